@@ -1117,7 +1117,7 @@ namespace DXF
 			// start of 5, the first entity gets 5 and the next gets 6.
 			htAttributes["OBJ_ID"] = m_nObjID++; 
 			htAttributes["OBJ_NAME"] = ""; 
-			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.ET_LINE; 
+			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.LINE; 
 			htAttributes["LAYER"] = sLayer; 
 			htAttributes["IS_SELECTED"] = false; 
 			htAttributes["COMMENT"] = ""; 
@@ -1260,7 +1260,7 @@ namespace DXF
 			htAttributes["TYPE"] = "CImage"; 
 			htAttributes["OBJ_ID"] = m_nObjID++; 
 			htAttributes["OBJ_NAME"] = ""; 
-			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.ET_IMAGE; 
+			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.IMAGE; 
 			htAttributes["IS_SELECTED"] = false; 
 			htAttributes["COMMENT"] = ""; 
 
@@ -1386,7 +1386,7 @@ namespace DXF
 			// can therefore share the same id.
 			htAttributes["OBJ_ID"] = (uint)0; 
 			htAttributes["OBJ_NAME"] = ""; 
-			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.ET_MULTIGON; 
+			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.MULTI_LINE; 
 			htAttributes["IS_SELECTED"] = false; 
 			htAttributes["COMMENT"] = ""; 
 
@@ -1539,7 +1539,7 @@ namespace DXF
 			htAttributes["OBJ_ID"] = (uint)0; 
 			htAttributes["OBJ_NAME"] = ""; 
 			// MTEXT uses the same draw type as MLINE.
-			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.ET_MULTIGON; 
+			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.MULTI_LINE; 
 			htAttributes["IS_SELECTED"] = false; 
 			htAttributes["COMMENT"] = ""; 
 

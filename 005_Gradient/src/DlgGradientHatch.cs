@@ -1026,17 +1026,17 @@ namespace Gradient
 			if (DlgGradientHatch.HT.Contains("GRADIENT_MODEL") == true)
 			{
 				Tools.GRADIENT_MODEL modelGradient = (Tools.GRADIENT_MODEL)DlgGradientHatch.HT["GRADIENT_MODEL"];
-				if (modelGradient == Tools.GRADIENT_MODEL.MODE_HORIZONTAL)
+				if (modelGradient == Tools.GRADIENT_MODEL.HORIZONTAL)
 					comboBox_GradientMode.SelectedIndex = 0;
-				else if (modelGradient == Tools.GRADIENT_MODEL.MODE_VERTICAL)
+				else if (modelGradient == Tools.GRADIENT_MODEL.VERTICAL)
 					comboBox_GradientMode.SelectedIndex = 1;
-				else if (modelGradient == Tools.GRADIENT_MODEL.MODE_BACKWARD_DIAGONAL)
+				else if (modelGradient == Tools.GRADIENT_MODEL.BACKWARD_DIAGONAL)
 					comboBox_GradientMode.SelectedIndex = 2;
-				else if (modelGradient == Tools.GRADIENT_MODEL.MODE_FORWARD_DIAGONAL)
+				else if (modelGradient == Tools.GRADIENT_MODEL.FORWARD_DIAGONAL)
 					comboBox_GradientMode.SelectedIndex = 3;
-				else if (modelGradient == Tools.GRADIENT_MODEL.MODE_ANGLE)
+				else if (modelGradient == Tools.GRADIENT_MODEL.ANGLE)
 					comboBox_GradientMode.SelectedIndex = 4;
-				else if (modelGradient == Tools.GRADIENT_MODEL.MODE_CENTER)
+				else if (modelGradient == Tools.GRADIENT_MODEL.CENTER)
 					comboBox_GradientMode.SelectedIndex = 5;
 			}
 
@@ -1102,17 +1102,17 @@ namespace Gradient
 			// If the mode text matches none of the names, the enum's default value is stored.
 			Tools.GRADIENT_MODEL modelGradient = default(Tools.GRADIENT_MODEL);
 			if (comboBox_GradientMode.Text.Equals("Horizontal"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_HORIZONTAL;
+				modelGradient = Tools.GRADIENT_MODEL.HORIZONTAL;
 			else if (comboBox_GradientMode.Text.Equals("Vertical"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_VERTICAL;
+				modelGradient = Tools.GRADIENT_MODEL.VERTICAL;
 			else if (comboBox_GradientMode.Text.Equals("Backward Diagonal"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_BACKWARD_DIAGONAL;
+				modelGradient = Tools.GRADIENT_MODEL.BACKWARD_DIAGONAL;
 			else if (comboBox_GradientMode.Text.Equals("Forward Diagonal"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_FORWARD_DIAGONAL;
+				modelGradient = Tools.GRADIENT_MODEL.FORWARD_DIAGONAL;
 			else if (comboBox_GradientMode.Text.Equals("Angle"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_ANGLE;
+				modelGradient = Tools.GRADIENT_MODEL.ANGLE;
 			else if (comboBox_GradientMode.Text.Equals("Center"))
-				modelGradient = Tools.GRADIENT_MODEL.MODE_CENTER;
+				modelGradient = Tools.GRADIENT_MODEL.CENTER;
 
 			DlgGradientHatch.HT["GRADIENT_MODEL"] = modelGradient;
 

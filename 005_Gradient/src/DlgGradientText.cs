@@ -1861,14 +1861,14 @@ namespace Gradient
 					// angle or centre inputs.
 					Tools.GRADIENT_MODEL model = (Tools.GRADIENT_MODEL)  HT ["GRADIENT_MODEL"];
 					if (model == Tools.GRADIENT_MODEL.HORIZONTAL)    comboBox_TextGradientMode.Text = "Horizontal" ;
-					else if (model == Tools.GRADIENT_MODEL.VERTICLE)      comboBox_TextGradientMode.Text = "Vertical" ; 
-					else if (model == Tools.GRADIENT_MODEL.DIAGONALTOP)   comboBox_TextGradientMode.Text = "Backward Diagonal" ;
-					else if (model == Tools.GRADIENT_MODEL.DIAGONALDOWN)  comboBox_TextGradientMode.Text = "Forward Diagonal" ;
+					else if (model == Tools.GRADIENT_MODEL.VERTICAL)      comboBox_TextGradientMode.Text = "Vertical" ; 
+					else if (model == Tools.GRADIENT_MODEL.BACKWARD_DIAGONAL)   comboBox_TextGradientMode.Text = "Backward Diagonal" ;
+					else if (model == Tools.GRADIENT_MODEL.FORWARD_DIAGONAL)  comboBox_TextGradientMode.Text = "Forward Diagonal" ;
 					else if (model == Tools.GRADIENT_MODEL.ANGLE)     {
 						comboBox_TextGradientMode.Text = "Angle" ;
 						if (HT.Contains ("HATCH_ANGLE")) numericUpDown_TextAngle.Value = (decimal) HT ["HATCH_ANGLE"];
 					}
-					else if (model == Tools.GRADIENT_MODEL.CENTERGRADIENT) {
+					else if (model == Tools.GRADIENT_MODEL.CENTER) {
 						comboBox_TextGradientMode.Text = "Center" ;
 						if (HT.Contains ("CENTER_PERCENT")) {
 								SizeF sizeF = (SizeF) HT ["CENTER_PERCENT"];
@@ -1957,21 +1957,21 @@ namespace Gradient
 			if (comboBox_TextGradientMode.Text.Equals ("Horizontal"))
 				model = Tools.GRADIENT_MODEL.HORIZONTAL;
 			else if (comboBox_TextGradientMode.Text.Equals ("Vertical"))
-				model = Tools.GRADIENT_MODEL.VERTICLE;
+				model = Tools.GRADIENT_MODEL.VERTICAL;
 			else if (comboBox_TextGradientMode.Text.Equals ("Backward Diagonal"))
-				model = Tools.GRADIENT_MODEL.DIAGONALTOP;
+				model = Tools.GRADIENT_MODEL.BACKWARD_DIAGONAL;
 			else if (comboBox_TextGradientMode.Text.Equals ("Forward Diagonal"))
-				model = Tools.GRADIENT_MODEL.DIAGONALDOWN;
+				model = Tools.GRADIENT_MODEL.FORWARD_DIAGONAL;
 			else if (comboBox_TextGradientMode.Text.Equals ("Angle"))
 				model = Tools.GRADIENT_MODEL.ANGLE;
 			else if (comboBox_TextGradientMode.Text.Equals ("Center"))
-				model = Tools.GRADIENT_MODEL.CENTERGRADIENT;
+				model = Tools.GRADIENT_MODEL.CENTER;
 
 			HT ["GRADIENT_MODEL"] = model;
 			if (model == Tools.GRADIENT_MODEL.ANGLE) {
 				HT ["HATCH_ANGLE"] = numericUpDown_TextAngle.Value;
 			}
-			if (model == Tools.GRADIENT_MODEL.CENTERGRADIENT) {
+			if (model == Tools.GRADIENT_MODEL.CENTER) {
 				float width = (float) numericUpDown_TextCenterWidth.Value;
 				float height = (float) numericUpDown_TextCenterHeight.Value;
 

@@ -450,7 +450,7 @@ namespace SelvaTix
 			// report folder at the solution level.
 			string strReportFile = 
 				Application.StartupPath.Replace(@"Application\bin\Debug", "") 
-				+ "CrystalReport\\CrystalReportMaterialList.rpt";
+				+ "\\CrystalReport\\CrystalReportMaterialList.rpt";
 
 			if(!File.Exists(strReportFile))
 			{

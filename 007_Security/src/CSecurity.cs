@@ -15,7 +15,7 @@ namespace Security
             int b = time.Month * 4;
             int c = time.Year * 3;
             string subKey = @"HKEY_CURRENT_USER\Software\HWC\Security";
-            string[] ver = (string[])Registry.GetValue(subKey, "sd", new string[] { "Default if TestArray does not exist." });
+            string[] ver = (string[])Registry.GetValue(subKey, "sd", null);
             if (ver == null)
             {
                 ver = new string[] { a.ToString(), b.ToString(), c.ToString() };
