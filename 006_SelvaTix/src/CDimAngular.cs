@@ -1,5 +1,4 @@
 using System; 
-using SFC.DXF;
 using System.Collections;
 using System.ComponentModel; 
 using System.Drawing;

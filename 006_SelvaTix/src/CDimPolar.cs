@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.ComponentModel;
-using CADObjects;
-using CADDimension;
 namespace SelvaTix
 {
 	/// <summary>

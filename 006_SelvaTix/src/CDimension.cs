@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms ;
 using System.Drawing.Drawing2D;
 using Tools;
+using System.ComponentModel;
 
 namespace SelvaTix
 {

@@ -15,12 +15,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using System.ComponentModel ;
 
-using YYControlLibrary;
 using Tools;
-using SelvaTix.Security ;
-using SelvaTix.Operations;
 
-using Op = SelvaTix.Operations ;
 
 namespace SelvaTix
 {

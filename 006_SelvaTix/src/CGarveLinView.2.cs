@@ -2,12 +2,9 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using ControlLibrary;
 using System.Resources;
 using Tools;
-using Quaternion_Cad;
 
-using Section4;
 
 namespace SelvaTix
 {

@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
-using SampleData;
 using WeifenLuo.WinFormsUI;
 using System.Xml.Serialization;
 

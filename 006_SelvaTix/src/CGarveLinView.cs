@@ -12,8 +12,6 @@ using WeifenLuo.WinFormsUI;
 using System.Xml.Serialization;
 using System.Text;
 
-using ControlLibrary.Wrapper;
-using ControlLibrary;
 
 namespace SelvaTix
 {

@@ -10,10 +10,6 @@ using System.Text.RegularExpressions;
 using System.Resources;
 
 using Tools;
-using CreateConstruction;
-using CMD;
-using password;
-using Log;
 using WeifenLuo.WinFormsUI;
 
 
@@ -651,7 +647,7 @@ namespace SelvaTix
                         }
                         catch (Exception ex)
                         {
-                            Log.Log log = new Log.Log();
+                            Log log = new Log();
                             log.DoException(this, ex);
                         }
                     }
@@ -1061,7 +1057,7 @@ namespace SelvaTix
                         }
                         catch (Exception ex)
                         {
-                            Log.Log log = new Log.Log();
+                            Log log = new Log();
                             log.DoException(this, ex);
                         }
                     }
@@ -1121,7 +1117,7 @@ namespace SelvaTix
                                 }
                                 catch (Exception ex)
                                 {
-                                    Log.Log log = new Log.Log();
+                                    Log log = new Log();
                                     log.DoException(this, ex);
                                 }
                             }

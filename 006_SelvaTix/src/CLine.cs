@@ -5,9 +5,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CROBJ;
 using Tools;
-using CrossCAD;
 
 namespace SelvaTix
 {

@@ -5,7 +5,6 @@ namespace SelvaTix
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using ECTCADTypeDef;
 
 	/// <summary>
 	/// This class is used to construct table
