@@ -378,7 +378,159 @@ namespace Tools
         /// <summary>
         /// 绘制表格
         /// </summary>
-        TABLE = 78
+        TABLE = 78,
+        /// <summary>
+        /// 动态拉长：拾取直线后以点击点定新端点
+        /// </summary>
+        LENGTHEN_DYNAMIC = 79,
+        /// <summary>
+        /// 渐变文本：以页面坐标放置
+        /// </summary>
+        TEXT_GRADIENT = 80,
+        /// <summary>
+        /// 细节修改
+        /// </summary>
+        DETAIL_MODIFY = 81,
+        /// <summary>
+        /// 编辑表格单元文字
+        /// </summary>
+        TABLE_CELL = 82,
+        /// <summary>
+        /// 引线
+        /// </summary>
+        DIALOG_LEADER = 83,
+        /// <summary>
+        /// 样条线预览
+        /// </summary>
+        DIALOG_SPINE = 84,
+        /// <summary>
+        /// 缩放预览
+        /// </summary>
+        DIALOG_ZOOM_PREVIEW = 85,
+        /// <summary>
+        /// 椭圆多边形
+        /// </summary>
+        POLYGONELLIPSE = 86,
+        /// <summary>
+        /// 五点弧线
+        /// </summary>
+        FIVEARCH = 87,
+        /// <summary>
+        /// 实心圆
+        /// </summary>
+        SOLID_CIRCLE = 88,
+        /// <summary>
+        /// 四分之一圆
+        /// </summary>
+        QUARTER_CIRCLE = 89,
+        /// <summary>
+        /// 抛物线
+        /// </summary>
+        PARABOLOID = 90,
+        /// <summary>
+        /// 多段带
+        /// </summary>
+        POLY_BAND = 91,
+        /// <summary>
+        /// 两弧一线
+        /// </summary>
+        NS_2ARCS_1_LINE = 92,
+        /// <summary>
+        /// 一弧一线
+        /// </summary>
+        NS_ARC_1_LINE = 93,
+        /// <summary>
+        /// 螺旋一线
+        /// </summary>
+        NS_SPIRE_1_LINE = 94,
+        /// <summary>
+        /// 多重多边形
+        /// </summary>
+        MULTI_POLYGON = 95,
+        /// <summary>
+        /// 大量文本
+        /// </summary>
+        MASS_TEXT = 96,
+        /// <summary>
+        /// 圆内大量文本
+        /// </summary>
+        MASS_TEXT_CIRCLE = 97,
+        /// <summary>
+        /// 矩形内大量文本
+        /// </summary>
+        MASS_TEXT_RECT = 98,
+        /// <summary>
+        /// 删除
+        /// </summary>
+        EDIT_ERASE = 99,
+        /// <summary>
+        /// 组合
+        /// </summary>
+        EDIT_GROUP = 100,
+        /// <summary>
+        /// 取消组合
+        /// </summary>
+        EDIT_UNGROUP = 101,
+        /// <summary>
+        /// 计数
+        /// </summary>
+        INFO_COUNTER = 102,
+        /// <summary>
+        /// 图元基类
+        /// </summary>
+        BASE = 103,
+        /// <summary>
+        /// 画笔
+        /// </summary>
+        DT_PEN = 104,
+        /// <summary>
+        /// 马赛克
+        /// </summary>
+        DT_MOSAIC = 105,
+        /// <summary>
+        /// 点斑
+        /// </summary>
+        DT_SPOTPOINT = 106,
+        /// <summary>
+        /// 像素点
+        /// </summary>
+        DT_PIXELPOINT = 107,
+        /// <summary>
+        /// 光谱图案
+        /// </summary>
+        DT_SEPCTRUM = 108,
+        /// <summary>
+        /// 交替图案
+        /// </summary>
+        DT_ALTERNATELY = 109,
+        /// <summary>
+        /// MATCHBUDGEN图案
+        /// </summary>
+        DT_MATCHBUDGEN = 110,
+        /// <summary>
+        /// 烟花图案
+        /// </summary>
+        DT_FIREWORKS = 111,
+        /// <summary>
+        /// 可点菱形图案
+        /// </summary>
+        DT_DIAMOND_POINTABLE = 112,
+        /// <summary>
+        /// 不可点菱形图案
+        /// </summary>
+        DT_DIAMOND_UNPOINTABLE = 113,
+        /// <summary>
+        /// 三角图案
+        /// </summary>
+        DT_TRIANGLE = 114,
+        /// <summary>
+        /// 自动矩形
+        /// </summary>
+        AutoRectangle = 115,
+        /// <summary>
+        /// 树
+        /// </summary>
+        Tree = 116
 
     };
 
@@ -571,7 +723,31 @@ namespace Tools
         /// <summary>
         /// 填充区域为云线
         /// </summary>
-        POLY_CLOUD
+        POLY_CLOUD,
+        /// <summary>
+        /// 光谱图案
+        /// </summary>
+        HT_SEPCTRUM,
+        /// <summary>
+        /// 交替图案
+        /// </summary>
+        HT_ALTERNATELY,
+        /// <summary>
+        /// MATCHBUDGEN图案
+        /// </summary>
+        HT_MATCHBUDGEN,
+        /// <summary>
+        /// 烟花图案
+        /// </summary>
+        HT_FIREWORKS,
+        /// <summary>
+        /// 菱形点图案
+        /// </summary>
+        HT_DIAMONDPOINT,
+        /// <summary>
+        /// 三角图案
+        /// </summary>
+        HT_TRIANGLE
     };
 
     /// <summary>
@@ -684,6 +860,21 @@ namespace Tools
         /// 底侧标注
         /// </summary>
         BOTTOM
+    };
+
+    /// <summary>
+    /// 光标类型，其值为CGarveLinView.setCursor所识别的编号
+    /// </summary>
+    public enum CURSOR_TYPE
+    {
+        /// <summary>
+        /// 选择光标
+        /// </summary>
+        CT_DEFAUT = 0,
+        /// <summary>
+        /// 十字光标
+        /// </summary>
+        CT_POINTER = 1
     };
     #endregion
 

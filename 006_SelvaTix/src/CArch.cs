@@ -51,7 +51,7 @@ namespace SelvaTix
 		/// <summary>
 		/// 拖动方向
 		/// </summary>
-		public RECTANGLE_DIRECTION m_RectDir = RECTANGLE_DIRECTION.NONE;
+		public RECTANGLE_DIRECTION m_RectDir = RECTANGLE_DIRECTION.NULL;
 		#endregion
 
 		#region 构造和析构函数
@@ -229,7 +229,7 @@ namespace SelvaTix
 		/// </summary>
 		public override DRAW_TYPE GetSystemDrawType()
 		{
-			return DRAW_TYPE.ARCH;
+			return DRAW_TYPE.DRAW_ARCH;
 		}
 
 		/// <summary>
@@ -519,8 +519,8 @@ namespace SelvaTix
 			ht["TYPE"] = typeof(CArch);
 			ht["ELLIPTICAL_ARCH"] = true;
 			ht["IS_CLOSED"] = false;
-			ht["ACTION_TYPE"] = ACTION_TYPE.BREAK;
-			ht["DRAW_TYPE"] = DRAW_TYPE.ARCH;
+			ht["ACTION_TYPE"] = ACTION_TYPE.MODIFIED;
+			ht["DRAW_TYPE"] = DRAW_TYPE.DRAW_ARCH;
 			ht["BOUND_RECT"] = m_rectBoundRectangle;
 			ht["CENTER_POINT"] = PointCenter;
 			ht["CLOCKWISE"] = true;
@@ -555,8 +555,8 @@ namespace SelvaTix
 			ht["TYPE"] = typeof(CArch);
 			ht["ELLIPTICAL_ARCH"] = true;
 			ht["IS_CLOSED"] = false;
-			ht["ACTION_TYPE"] = ACTION_TYPE.BREAK;
-			ht["DRAW_TYPE"] = DRAW_TYPE.ARCH;
+			ht["ACTION_TYPE"] = ACTION_TYPE.MODIFIED;
+			ht["DRAW_TYPE"] = DRAW_TYPE.DRAW_ARCH;
 			ht["BOUND_RECT"] = m_rectBoundRectangle;
 			ht["CENTER_POINT"] = PointCenter;
 			ht["CLOCKWISE"] = true;
@@ -681,13 +681,13 @@ namespace SelvaTix
 			// When the points share an X or a Y, no direction matches and m_RectDir keeps its
 			// previous value.
 			if (ptBegin.X < ptEnd.X && ptBegin.Y < ptEnd.Y)
-				m_RectDir = RECTANGLE_DIRECTION.LEFTTOP_RIGHTBOTTOM;
+				m_RectDir = RECTANGLE_DIRECTION.TOP_LEFT2BOTTOM_RIGHT;
 			else if (ptBegin.X < ptEnd.X && ptBegin.Y > ptEnd.Y)
-				m_RectDir = RECTANGLE_DIRECTION.LEFTBOTTOM_RIGHTTOP;
+				m_RectDir = RECTANGLE_DIRECTION.BOTTOM_LEFT2TOP_RIGHT;
 			else if (ptBegin.X > ptEnd.X && ptBegin.Y > ptEnd.Y)
-				m_RectDir = RECTANGLE_DIRECTION.RIGHTBOTTOM_LEFTTOP;
+				m_RectDir = RECTANGLE_DIRECTION.BOTTOM_RIGHT2TOP_LEFT;
 			else if (ptBegin.X > ptEnd.X && ptBegin.Y < ptEnd.Y)
-				m_RectDir = RECTANGLE_DIRECTION.RIGHTTOP_LEFTBOTTOM;
+				m_RectDir = RECTANGLE_DIRECTION.TOP_RIGHT2BOTTOM_LEFT;
 
 			// Missing keys or equal points return true without building points, so SetData still
 			// runs UpdateBorder on whatever PointsAL already holds.
@@ -704,7 +704,7 @@ namespace SelvaTix
 			BoundingRect = rect;
 			try
 			{
-				if (m_RectDir == RECTANGLE_DIRECTION.LEFTTOP_RIGHTBOTTOM)
+				if (m_RectDir == RECTANGLE_DIRECTION.TOP_LEFT2BOTTOM_RIGHT)
 				{
 					// Worked example: begin (0,0) and end (100,50) give rect (0,0,100,50). The
 					// offset moves it to (50,-25) and the inflate grows it to (0,-50,200,100), an
@@ -716,7 +716,7 @@ namespace SelvaTix
 					m_fBeginAngle = 180f;
 					m_fEndAngle = 90f;
 				}
-				else if (m_RectDir == RECTANGLE_DIRECTION.LEFTBOTTOM_RIGHTTOP)
+				else if (m_RectDir == RECTANGLE_DIRECTION.BOTTOM_LEFT2TOP_RIGHT)
 				{
 					rect.Offset(-rect.Width / 2, -rect.Height / 2);
 					rect.Inflate(rect.Width / 2, rect.Height / 2);
@@ -724,7 +724,7 @@ namespace SelvaTix
 					m_fBeginAngle = 90f;
 					m_fEndAngle = 0f;
 				}
-				else if (m_RectDir == RECTANGLE_DIRECTION.RIGHTBOTTOM_LEFTTOP)
+				else if (m_RectDir == RECTANGLE_DIRECTION.BOTTOM_RIGHT2TOP_LEFT)
 				{
 					rect.Offset(-rect.Width / 2, rect.Height / 2);
 					rect.Inflate(rect.Width / 2, rect.Height / 2);
@@ -732,7 +732,7 @@ namespace SelvaTix
 					m_fBeginAngle = 0f;
 					m_fEndAngle = -90f;
 				}
-				else if (m_RectDir == RECTANGLE_DIRECTION.RIGHTTOP_LEFTBOTTOM)
+				else if (m_RectDir == RECTANGLE_DIRECTION.TOP_RIGHT2BOTTOM_LEFT)
 				{
 					rect.Offset(rect.Width / 2, rect.Height / 2);
 					rect.Inflate(rect.Width / 2, rect.Height / 2);

@@ -80,7 +80,7 @@ namespace SelvaTix
         // return the type
         public override DRAW_TYPE GetSystemDrawType()
         {
-            return Tools.DRAW_TYPE.DRAW_TYPE_BLOCK;
+            return Tools.DRAW_TYPE.BLOCK;
         }
 
 

@@ -29,7 +29,7 @@ namespace SelvaTix
 
     public override DRAW_TYPE GetSystemDrawType()
     {
-      return DRAW_TYPE.HE_CONSTRUCTION_LINE;
+      return DRAW_TYPE.CONSTRUCTION_LINE;
     }
     public override void DrawGraph(IWinForm theView)
     {

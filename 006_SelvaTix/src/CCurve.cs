@@ -476,8 +476,8 @@ namespace SelvaTix
 					this.PointsAL : al;
 				htPoly[ObjectData.PATH_POINTS] = alPoints;
 				htPoly["IS_CLOSED"] = this.IsClose;
-				htPoly[ObjectData.ACTION_TYPE] = ACTION_TYPE.NEW;
-				htPoly[ObjectData.DRAW_TYPE] = DRAW_TYPE.POLYLINE;
+				htPoly[ObjectData.ACTION_TYPE] = ACTION_TYPE.CREATED;
+				htPoly[ObjectData.DRAW_TYPE] = DRAW_TYPE.POLY_LINE;
 				return htPoly;
 			}
 			else if ( t.Equals(typeof(CArch)) )

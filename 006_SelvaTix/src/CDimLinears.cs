@@ -87,11 +87,11 @@ namespace SelvaTix
       
       // Vertical layouts get extra height and horizontal ones extra width to cover the offset
       // dimension text; other locations keep the bare point bounds.
-      if(m_DimPosition == DIM_LOCATION.DL_VERTICAL || m_DimPosition == DIM_LOCATION.DL_VERTICAL_REVERSE)
+      if(m_DimPosition == DIM_LOCATION.LEFT || m_DimPosition == DIM_LOCATION.RIGHT)
       {
         rct.Inflate(10, 40);
       }
-      else if(m_DimPosition == DIM_LOCATION.DL_NORMAL || m_DimPosition == DIM_LOCATION.DL_NORMAL_REVERSE)
+      else if(m_DimPosition == DIM_LOCATION.TOP || m_DimPosition == DIM_LOCATION.BOTTOM)
       {
         rct.Inflate(40, 10);        
       }

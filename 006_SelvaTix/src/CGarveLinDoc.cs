@@ -37,7 +37,7 @@ namespace SelvaTix
 
         //type filed
 		public uint ObjID = 0;
-		public DRAW_TYPE drawType = DRAW_TYPE.MS_VOID_DRAW;
+		public DRAW_TYPE drawType = DRAW_TYPE.STAND_BY;
 		public string comment = "";
 		//attrs
 		
@@ -63,7 +63,7 @@ namespace SelvaTix
 		public bool bIsGroup = false;
 		
 		//-----尺寸标注用
-		public DIALOG_REPEAT dlgRepeat = DIALOG_REPEAT.DIALOG_NORMAL;
+		public DIALOG_REPEAT dlgRepeat = DIALOG_REPEAT.NULL;
 		public bool isDirty;
         
         //---以下属性用于编辑时传递参数-BEGIN-----

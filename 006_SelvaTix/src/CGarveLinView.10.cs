@@ -34,7 +34,7 @@ namespace SelvaTix
                         // object dialog.
                         EditTableText(graph, World2PagePoint(m_pMousePoint));
                     }
-                    else if (graph is CText && graph.DrawType == Tools.DRAW_TYPE.DIALOG_TEXTLIMITED)
+                    else if (graph is CText && graph.DrawType == Tools.DRAW_TYPE.LIMITED_TEXT)
                     {
                         EditLimitedText((CText)graph);
                     }
@@ -82,11 +82,11 @@ namespace SelvaTix
                             pNew = World2PagePoint(pNew);
                         }
 
-                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_RECT)
+                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.RECTANGLE)
                             this.Capture = false;
                         else
                         {
-                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REVISIONCLOUD)
+                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.FREE_HAND_DRAW)
                             {
                                 PointF[] p1 = new PointF[] { pNew };
                                 Page2WorldPointF(ref p1);
@@ -101,8 +101,8 @@ namespace SelvaTix
                                 // the next press must create a new one.
                                 m_CurrentGraph = null;
                             }
-                            else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_COPY ||
-                                     m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_MOVE)
+                            else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.COPY ||
+                                     m_TheDoc.DrawType == Tools.DRAW_TYPE.MOVE)
                             {
                                 m_LastPoint = Page2WorldPoint(new Point(e.X, e.Y));
 
@@ -113,7 +113,7 @@ namespace SelvaTix
                                     Point lastPoint = World2PagePoint(m_LastPoint);
                                     // Copy and move share CopySelectedObject; the last argument
                                     // chooses whether the originals are removed (true for move).
-                                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_COPY)
+                                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.COPY)
                                         CopySelectedObject(firstPoint, lastPoint, false);
                                     else
                                         CopySelectedObject(firstPoint, lastPoint, true);
@@ -121,11 +121,11 @@ namespace SelvaTix
                             }
                                 // select Graph within W1 
                             else if (m_bIsWinSelect && m_FirstPoint != Utilities.EmptyPoint &&
-                                    (m_TheDoc.DrawType == Tools.DRAW_TYPE.NULL ||
-                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_OBJECT_MATCHING ||
-                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_DIVIDELINE ||
-                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REPEAT && m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.DIALOG_BLOCK ||
-                                    m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.PRINTDIALOG))
+                                    (m_TheDoc.DrawType == Tools.DRAW_TYPE.STAND_BY ||
+                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.OBJECT_MATCHING ||
+                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.LENGTHEN ||
+                                    m_TheDoc.DrawType == Tools.DRAW_TYPE.BLOCK && m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT ||
+                                    m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.PRINT_SELECT_OBJECTS))
                             {
                                 Point point1 = World2PagePoint(m_FirstPoint);
                                 _WindowSelectionMode(point1, pNew);
@@ -154,29 +154,29 @@ namespace SelvaTix
                                 SetStatusInfo("Total number of selected object is: " +
                                               _GetSelectedNumber());
 
-                                if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_OBJECT_MATCHING)
+                                if (m_TheDoc.DrawType == Tools.DRAW_TYPE.OBJECT_MATCHING)
                                     _ObjectMatching(Utilities.EmptyPoint);
-                                else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REPEAT &&
-                                        m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.DIALOG_BLOCK)
+                                else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.BLOCK &&
+                                        m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT)
                                 {
                                     // dlgRepeat is cleared before MakeBlock runs, so a later
                                     // window selection does not start the block command again.
-                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NONE;//set dlgRepeat = none 防止下一次误调用MakeBlock3times
+                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;//set dlgRepeat = none 防止下一次误调用MakeBlock3times
                                     MakeBlock(null);
                                 }
-                                else if (m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.PRINTDIALOG)
+                                else if (m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.PRINT_SELECT_OBJECTS)
                                 {
                                     //reset dlgRepeat before printing
-                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NONE;
+                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;
                                     // dlgRepeat was reset just above, so the print dialog gets a
                                     // fresh state and a later selection does not reopen it.
                                     MainForm.m_MainFoorm.RunPrintDialog(Utilities.EmptyPointF);
                                 }
-                                else if (m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.DIALOG_MOVECOPY_BLANK)
+                                else if (m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.MOVE_COPY_SELECTION)
                                 {
                                     // dlgRepeat is cleared first so the next window selection does
                                     // not run move/copy again.
-                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NONE;//set dlgRepeat = none 防止下一次误调用MakeBlock3times
+                                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;//set dlgRepeat = none 防止下一次误调用MakeBlock3times
                                     RunMoveCopy(Utilities.EmptyPoint);
                                 }
                                 // Returning here skips ClearStringInfo at the end of the handler,
@@ -188,7 +188,7 @@ namespace SelvaTix
                             {
                                 //no winselection mode, normal selecting
                                 // remove the last point in the hotspot mode.
-                                if (m_TheDoc.DrawType == Tools.DRAW_TYPE.NULL && m_alPointSelSignList.Count > 0 &&
+                                if (m_TheDoc.DrawType == Tools.DRAW_TYPE.STAND_BY && m_alPointSelSignList.Count > 0 &&
                                     m_pHotspot != Utilities.EmptyPoint && m_alHotspot.Count > 0)
                                 {
                                     // Index 3 of m_alHotspot is read as the grip rectangle; that
@@ -207,7 +207,7 @@ namespace SelvaTix
                                     }
                                 }
                                 // process "zommin" command
-                                else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_ZOOMIN)
+                                else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.ZOOM_WINDOW)
                                 {
                                     try
                                     {
@@ -238,7 +238,7 @@ namespace SelvaTix
                                         setCursor(1);//当缩放对话框为下为准备状态，返回其他命令时应该恢复普通状态。
                                         // Resetting DrawType after zooming stops the next drag
                                         // from zooming again.
-                                        m_TheDoc.DrawType = Tools.DRAW_TYPE.NULL; // prevent re-zooming by new mouse
+                                        m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY; // prevent re-zooming by new mouse
                                     }
                                     catch (System.Exception ee)
                                     {
@@ -300,7 +300,7 @@ namespace SelvaTix
                     this._ShowMouseCoordinationPoint(pNew);
                     #region  // do hotspot for select mode
 
-                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.NULL && m_alPointSelSignList.Count > 0 &&
+                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.STAND_BY && m_alPointSelSignList.Count > 0 &&
                         m_bIsWinSelect == false)
                     {
                         // hotspot
@@ -348,17 +348,17 @@ namespace SelvaTix
                     _MouseMove_ObjectSnap(e);
                     #region //”” Line#21 process "Line"
 
-                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_LINE ||
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.OFFSET_LINE ||
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_HATCH ||
+                    if (m_TheDoc.DrawType == Tools.DRAW_TYPE.LINE ||
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.OFFSET ||
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.HATCH ||
 
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_POLYLINE ||
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_POINT ||
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_MULTILINE ||
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_LINE ||
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.POINT ||
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.MULTI_LINE ||
 
                         m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_LEADER ||
                         m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_SPINE ||
-                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_DIMLINE)
+                        m_TheDoc.DrawType == Tools.DRAW_TYPE.DIM_LINEAR)
                     {
                         if (m_FirstPoint != Utilities.EmptyPoint //Fi1
                             && !point1.Equals(pNew))
@@ -370,7 +370,7 @@ namespace SelvaTix
 							GraphicsPath path = this.getGPathForLine(point1, point2);
 
                             // redraw the closing edge back to the first point when drawing a hatch boundary
-                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_HATCH && m_CurrentGraph.PointsAL.Count > 1)
+                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.HATCH && m_CurrentGraph.PointsAL.Count > 1)
                             {
                                 PointF point = (PointF)m_CurrentGraph.PointsAL[0];
                                 point = World2PagePointF(point);
@@ -401,7 +401,7 @@ namespace SelvaTix
                             g.FillPath(b, path);
 
                             // redraw the closing edge back to the first point when drawing a hatch boundary
-                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_HATCH && m_CurrentGraph.PointsAL.Count > 1)
+                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.HATCH && m_CurrentGraph.PointsAL.Count > 1)
                             {
                                 PointF point = (PointF)m_CurrentGraph.PointsAL[0];
                                 point = World2PagePointF(point);
@@ -427,7 +427,7 @@ namespace SelvaTix
                             }
 
                             // process multiple line's final segment which will not be cleared in next MouseMove
-                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_MULTILINE)
+                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.MULTI_LINE)
                             {
                                 if(point1 != point2)
                                 {
@@ -455,7 +455,7 @@ namespace SelvaTix
 
                     }
                         //”” Line#22 process "Circle"		
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_CIRCLE)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON_RECT)
                     {
                         if (m_FirstPoint != Utilities.EmptyPoint //Fi1
                             && !point1.Equals(pNew))
@@ -498,10 +498,10 @@ namespace SelvaTix
                             }
                         }
                     } // end of 'circle
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_POLYGON)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON_POINT_RADIUS)
                     {
                         // 添加关于circumScripe 属性
-                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_POLYGON)
+                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON_POINT_RADIUS)
                         {
                             if (m_FirstPoint != Utilities.EmptyPoint //Fi1
                                 && !point1.Equals(pNew))
@@ -539,7 +539,7 @@ namespace SelvaTix
                         } // end of 'polygon
                     }
                         //”” Line#23 process "BSpline"		
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_BSPLINE)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.CURVE)
                     {
                         if (m_CurrentGraph != null && m_CurrentGraph.PointsAL.Count > 0)
                         {
@@ -608,11 +608,11 @@ namespace SelvaTix
                             this.m_FirstPoint = this.Page2WorldPoint(pNew);
                         }
                     }
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_ELLIPSE ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REGION)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.CIRCLE ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.ELLIPSE)
                     {
                         // While a dialog repeat is pending, the ellipse preview is turned off.
-                        if (m_TheDoc.dlgRepeat != Tools.DIALOG_REPEAT.NONE)
+                        if (m_TheDoc.dlgRepeat != Tools.DIALOG_REPEAT.NULL)
                             return;
                         // 画上次拖动的一圆周
                         if (m_FirstPoint != Utilities.EmptyPoint && !point1.Equals(pNew))
@@ -637,9 +637,9 @@ namespace SelvaTix
                             int nWidth = Math.Abs((pNew.X - point1.X));
                             int nHeight = Math.Abs((pNew.Y - point1.Y));
 
-                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_ELLIPSE)
+                            if (m_TheDoc.DrawType == Tools.DRAW_TYPE.CIRCLE)
                             {
-                                // The ellipse tool draws circles: both sides take the larger drag
+                                // The circle tool previews a circle: both sides take the larger drag
                                 // extent, e.g. 30×50 becomes 50×50.
                                 nWidth = nHeight = Math.Max(nWidth, nHeight);
                             }
@@ -668,15 +668,15 @@ namespace SelvaTix
                         return;
                     }
                         //"" "" Line#24 process "rectangle or window selection or zximin "		
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_RECT ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_SET_ZOOM_WINDOW ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_ZOOMIN ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_OBJECT_MATCHING ||
-                             (m_TheDoc.DrawType == Tools.DRAW_TYPE.NULL ||
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.RECTANGLE ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.ZOOM_WINDOW ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.ZOOM_WINDOW ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.OBJECT_MATCHING ||
+                             (m_TheDoc.DrawType == Tools.DRAW_TYPE.STAND_BY ||
                              m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_ZOOM_PREVIEW ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_TEXTLIMITED ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_DIVIDELINE ||
-                              m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.DIALOG_BLOCK)
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.LIMITED_TEXT ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.LENGTHEN ||
+                              m_TheDoc.dlgRepeat == Tools.DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT)
                              && m_FirstPoint != Utilities.EmptyPoint && m_bIsWinSelect)
                     {
                         if (m_FirstPoint != Utilities.EmptyPoint && !point1.Equals(pNew))
@@ -728,7 +728,7 @@ namespace SelvaTix
                         return;
                     }
                         //” ” ” ”Line#25 process "zoomin"//			
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_Z)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.ZOOM_REALTIME)
                     {
                         if (Capture && (e.Button == MouseButtons.Left) && (e.Y != point1.Y))
                         {
@@ -743,7 +743,7 @@ namespace SelvaTix
                         }
                     }
                         //" " " " ” Line#26 process "Pan"		
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_PAN)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.PAN_REAL)
                     {
                         if (!(Capture && (e.Button == MouseButtons.Left)))
                         {
@@ -763,17 +763,17 @@ namespace SelvaTix
                         }
                     }
                         //" " " "” Line#27 process "cloud"		
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REVISIONCLOUD ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_CLOUD)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.FREE_HAND_DRAW ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_CLOUD)
                     {
-                        if (m_FirstPoint == Utilities.EmptyPoint && m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_CLOUD ||
+                        if (m_FirstPoint == Utilities.EmptyPoint && m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_CLOUD ||
                             e.Button != MouseButtons.Left &&
-                            m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_REVISIONCLOUD)
+                            m_TheDoc.DrawType == Tools.DRAW_TYPE.FREE_HAND_DRAW)
                         {
                             return;
                         }
 
-                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_CLOUD)
+                        if (m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_CLOUD)
                         {
                             sCloudTickCount++;
                             // Cloud points are sampled only once every TICK_STEP mouse moves,
@@ -824,8 +824,8 @@ namespace SelvaTix
                     }
                         //” ” ” ”” Line#28 
 // process cutting line forecast
-                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_DIVIDELINE ||
-                             m_TheDoc.DrawType == Tools.DRAW_TYPE.DIALOG_HALFDIVIDE)
+                    else if (m_TheDoc.DrawType == Tools.DRAW_TYPE.LENGTHEN ||
+                             m_TheDoc.DrawType == Tools.DRAW_TYPE.LENGTHEN_DYNAMIC)
                     {
                         // The cutting-line preview starts once the third point is set and the
                         // reference line has length, because the projection needs a direction.

@@ -283,7 +283,7 @@ namespace SelvaTix
                 }
                 // The action type is set before AddUNDO so the undo record marks the shape as
                 // erased.
-                tmpGraph.ActionType = ACTION_TYPE.ACTION_ERASE;
+                tmpGraph.ActionType = ACTION_TYPE.DELETED;
                 AddUNDO(tmpGraph);
                 m_TheDoc.GraphsAL.RemoveAt(i);
             }

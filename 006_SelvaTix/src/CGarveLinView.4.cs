@@ -277,7 +277,7 @@ namespace SelvaTix
 				return;
 			}
 
-			m_TheDoc.DrawType = DRAW_TYPE.ZOOM_REAL_TIME;
+			m_TheDoc.DrawType = DRAW_TYPE.ZOOM_REALTIME;
 			SetStatusInfo("Draging mouse right for zooming larger, left for zooming smaller");
 		}
 
@@ -590,7 +590,7 @@ namespace SelvaTix
 			// The undo step is recorded when the mode starts, before any dragging moves the view.
 			this.AddZoomPanUNDO();
 			
-			m_TheDoc.DrawType = DRAW_TYPE.PAN_REAL_TIME;
+			m_TheDoc.DrawType = DRAW_TYPE.PAN_REAL;
 			SetStatusInfo("Draging mouse to pan any direction");
 		}
 
@@ -768,7 +768,7 @@ namespace SelvaTix
 			if (result == DialogResult.Cancel)
 			{
 				// Cancelling also drops any drawing mode in progress.
-				m_TheDoc.DrawType = DRAW_TYPE.NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				SetStatusInfo("Action canceled");
 			}
 			else
@@ -805,7 +805,7 @@ namespace SelvaTix
 				}
 
 				// Entering selection drops any running command mode first.
-				m_TheDoc.DrawType = DRAW_TYPE.NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				m_TheDoc.ReplacePen();
 
 				SetStatusInfo("Click on a graphic object for highlight");
@@ -835,7 +835,7 @@ namespace SelvaTix
 				// Clearing the selection also empties the matching table and the cutting line, so
 				// the next command starts fresh.
 				this.m_htMatching.Clear();
-				m_TheDoc.DrawType = DRAW_TYPE.NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				
 				m_FirstPoint = Utilities.EmptyPoint;
 				m_LastPoint = Utilities.EmptyPoint;
@@ -887,7 +887,7 @@ namespace SelvaTix
 
 			if (result == DialogResult.Cancel)
 			{
-				m_TheDoc.DrawType = DRAW_TYPE.NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				SetStatusInfo("Action canceled");
 			}
 			else
@@ -953,7 +953,7 @@ namespace SelvaTix
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint = Utilities.EmptyPoint;
 
-			m_TheDoc.DrawType = DRAW_TYPE.ARRAY_COPY;
+			m_TheDoc.DrawType = DRAW_TYPE.ARRAY;
 			this.m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Copy objects both in horizontal and vertical metrix");

@@ -18,7 +18,7 @@ namespace SelvaTix
 		{
 			m_objLastCommand = sender;
 			SetStatusInfo("Circle: Drawing a circle center point and radios");
-			m_TheDoc.DrawType = DRAW_TYPE.DT_CIRCLE;
+			m_TheDoc.DrawType = DRAW_TYPE.CIRCLE;
 
 			DlgCircleEllipse(Utilities.EmptyPoint, 1);
 
@@ -30,7 +30,7 @@ namespace SelvaTix
 		{
 			m_objLastCommand = sender;
 			SetStatusInfo("Circle: Drawing a circle by 3 points");
-			m_TheDoc.DrawType = DRAW_TYPE.DT_CIRCLE;
+			m_TheDoc.DrawType = DRAW_TYPE.CIRCLE;
 
 			DlgCircleEllipse(Utilities.EmptyPoint, 2);
 			
@@ -45,7 +45,7 @@ namespace SelvaTix
 			// previous one.
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_ELLIPSE;
+			m_TheDoc.DrawType = DRAW_TYPE.ELLIPSE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Ellipse: Drag and drop to draw an ellipse");
@@ -56,7 +56,7 @@ namespace SelvaTix
 		{
 			m_objLastCommand = sender;
 			SetStatusInfo("Ellipse by Rectangle");
-			m_TheDoc.DrawType = DRAW_TYPE.DT_ELLIPSE;
+			m_TheDoc.DrawType = DRAW_TYPE.ELLIPSE;
 
 			DlgCircleEllipse(Utilities.EmptyPoint, 0);
 
@@ -67,7 +67,7 @@ namespace SelvaTix
 		private void menuItemDrawDrawTypeEllipseByPointRD_Click(object sender, EventArgs e)
 		{
 			m_objLastCommand = sender;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_ELLIPSE;
+			m_TheDoc.DrawType = DRAW_TYPE.ELLIPSE;
 
 			DlgCircleEllipse(Utilities.EmptyPoint, 1);
 			
@@ -80,7 +80,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_RECTANGLE;
+			m_TheDoc.DrawType = DRAW_TYPE.RECTANGLE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Rectangle: Drag and drop to draw a rectangle");
@@ -92,7 +92,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_TEXT;
+			m_TheDoc.DrawType = DRAW_TYPE.TEXT;
 
 			SetStatusInfo("Text: Click screen point for text up-left corner to draw a text");
 		}
@@ -103,7 +103,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_TEXTINRECT;
+			m_TheDoc.DrawType = DRAW_TYPE.LIMITED_TEXT;
 
 			SetStatusInfo("Limited Text: Drag a rectangle on the screen to draw a limited text");
 		}
@@ -115,7 +115,7 @@ namespace SelvaTix
 			SetStatusInfo("Gradient Text: Create a gradient text object");
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_GTEXT;
+			m_TheDoc.DrawType = DRAW_TYPE.GRADIENT_TEXT;
 
 			DlgGradientText(PointF.Empty);
 		}
@@ -124,7 +124,7 @@ namespace SelvaTix
 		private void menuItemDrawPoint_Click(object sender, EventArgs e)
 		{
 			m_objLastCommand = sender;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_POINT;
+			m_TheDoc.DrawType = DRAW_TYPE.POINT;
 			SetStatusInfo("Point: Click screen point");
 		}
 
@@ -201,7 +201,7 @@ namespace SelvaTix
 						bool bIsRedraw = false;
 
 						//It has color data
-						if(g.m_ColorType == APPEARANCE_TYPE.AT_SPECIFY)
+						if(g.m_ColorType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
 							str = astrLayer[3];
 							// Color.FromName does not throw on an unknown name; it returns a color
@@ -213,7 +213,7 @@ namespace SelvaTix
 						}
 
 						//It has line-type data
-						if(g.m_LineTypeType == APPEARANCE_TYPE.AT_SPECIFY)
+						if(g.m_LineTypeType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
 							str = astrLayer[4];
 							g.SetDashStyle(System.Drawing.Drawing2D.DashStyle.DashDot);
@@ -221,7 +221,7 @@ namespace SelvaTix
 						}
 
 						//It has line-width data
-						if(g.m_LineWeightType == APPEARANCE_TYPE.AT_SPECIFY)
+						if(g.m_LineWeightType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
 							str = astrLayer[5];
 							// float.Parse uses the current culture and throws on text that is not
@@ -255,7 +255,7 @@ namespace SelvaTix
 				// clipboard.
 				System.Drawing.Image bmp = (System.Drawing.Bitmap)iData.GetData(DataFormats.Bitmap);
 
-				m_TheDoc.DrawType = DRAW_TYPE.DT_BITMAP;
+				m_TheDoc.DrawType = DRAW_TYPE.IMAGE;
 				SetStatusInfo("Insert an image from system clipboard");
 
 				// Create one new CGraph temporarily as parameter to call CreateBitmap() function
@@ -292,7 +292,7 @@ namespace SelvaTix
 		private void menuItemDrawGradientTable_Click(object sender, EventArgs e)
 		{
 			m_objLastCommand = sender;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_TABLE;
+			m_TheDoc.DrawType = DRAW_TYPE.TABLE;
 
 			SetStatusInfo("Gradient Table");
 			RunDlgTable(Utilities.EmptyPointF, Utilities.EmptyPointF);
@@ -353,7 +353,7 @@ namespace SelvaTix
 			m_LastPoint = Utilities.EmptyPoint;
 			// The distance is reset so the total counts only the points clicked from now on.
 			m_fDistance = 0.0f;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_MEASURE_DISTANCE;
+			m_TheDoc.DrawType = DRAW_TYPE.INFO_DISTANCE;
 
 			SetStatusInfo("Click/select points to see their total distance.");
 		}
@@ -361,7 +361,7 @@ namespace SelvaTix
 		//case WM.ID_INFO_LINIAR_LENGTH:
 		private void menuItemLength_Click(object sender, EventArgs e)
 		{
-			m_TheDoc.DrawType = DRAW_TYPE.DT_MEASURE_LENGTH;
+			m_TheDoc.DrawType = DRAW_TYPE.INFO_LENGTH;
 
 			SetStatusInfo("Click any graphic object to see its lieniar length.");
 
@@ -374,7 +374,7 @@ namespace SelvaTix
 		{
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.DT_MEASURE_ANGLE;
+			m_TheDoc.DrawType = DRAW_TYPE.INFO_ANGLE;
 
 			SetStatusInfo("Click 2 points to check its direction angle.");
 		}
@@ -382,7 +382,7 @@ namespace SelvaTix
 		//case WM.ID_INFO_PROPERTY:
 		private void menuItemProperty_Click(object sender, EventArgs e)
 		{
-			m_TheDoc.DrawType = DRAW_TYPE.DT_MEASURE_PROPERTY;
+			m_TheDoc.DrawType = DRAW_TYPE.INFO_PROPERTY;
 			SetStatusInfo("Click any graphic object to check/change its property.");
 		}
 
@@ -396,7 +396,7 @@ namespace SelvaTix
 				return;
 			}
 
-			m_TheDoc.DrawType = DRAW_TYPE.DT_MEASURE_MATCHING;
+			m_TheDoc.DrawType = DRAW_TYPE.OBJECT_MATCHING;
 
 			m_htMatching.Clear();
 			SetStatusInfo("Click a graphic object as matching model.");
@@ -471,13 +471,13 @@ namespace SelvaTix
 					// Status panel index 9 must exist on the main form's status bar or this
 					// throws.
 					m_MainForm.StatusBar.Panels[9].Text = "Mouse click/select a screen point, the dialogbox will be back again with that point";
-					m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_CIRCLE_ELLIPSE;
+					m_TheDoc.dlgRepeat = DIALOG_REPEAT.CIRCLE_ELLIPSE;
 				}
 				else
 				{
 					m_MainForm.StatusBar.Panels[9].Text = "Action canceled";
-					m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_NONE;
-					m_TheDoc.DrawType = DRAW_TYPE.DT_NONE;
+					m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
+					m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 					setCursor(1);
 				}
 			}
@@ -486,8 +486,8 @@ namespace SelvaTix
 				// Draw mode and dialog repeat are cleared before the data is read, so the early
 				// returns below still leave the view out of drawing mode.
 				m_MainForm.StatusBar.Panels[9].Text = "Object created";
-				m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_NONE;
-				m_TheDoc.DrawType = DRAW_TYPE.DT_NONE;
+				m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				setCursor(1);
 
 				Hashtable dict = DlgCircleEllipseImport.getData();
@@ -529,7 +529,7 @@ namespace SelvaTix
 						// 25 with a unit of 2 give a width of 30.
 						rectBE.Width  = (int)(Math.Abs(X-X1)*GetUnit());
 						rectBE.Height = (int)(Math.Abs(Y-Y1)*GetUnit());
-						if(m_TheDoc.DrawType == DRAW_TYPE.DT_CIRCLE)
+						if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
 						{
 							// Check if CIRCLE IN THE RECTANGLE
 							bool bIsInnenRect = ((string)dict["IS_INNEN_RECT"]) == "TRUE";
@@ -563,7 +563,7 @@ namespace SelvaTix
 						// 10). Otherwise it is used as the full width.
 						rectBE.Width  = (int)Math.Round(double.Parse((string)dict["TB1RDX"]))*(bIsInnenRadius ? 2:1);
 						// A circle ignores TB1RDY and copies the width into the height.
-						if(m_TheDoc.DrawType == DRAW_TYPE.DT_CIRCLE)
+						if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
 							rectBE.Height = rectBE.Width;
 						else
 							rectBE.Height = (int)Math.Round(double.Parse((string)dict["TB1RDY"]))*(bIsInnenRadius ? 2:1);
@@ -658,7 +658,7 @@ namespace SelvaTix
 				points[1] = new Point(rectBE.X + rectBE.Width, rectBE.Y + rectBE.Height);
 
 				Hashtable htParam = new Hashtable();
-				if(m_TheDoc.DrawType == DRAW_TYPE.DT_CIRCLE)
+				if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
 					htParam["TYPE"] = typeof(CCircle);
 				else
 					htParam["TYPE"] = typeof(CEllipse);
@@ -695,7 +695,7 @@ namespace SelvaTix
 		//-------------------------------------------
 		private void RunDlgTable(PointF ptFirst, PointF ptSecond)
 		{
-			m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_NONE;
+			m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
 			DlgTable dlg = new DlgTable(ptFirst, ptSecond);
 			DialogResult dlgResult = dlg.ShowDialog();
 
@@ -726,7 +726,7 @@ namespace SelvaTix
 				htResult["TYPE"] = typeof(CTable);
 				CreateNewGraph(htResult, null);
 				setCursor(1);
-				m_TheDoc.DrawType = DRAW_TYPE.DT_NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				SetStatusInfo("Table is created");
 				m_LastPoint		 = m_FirstPoint = Utilities.EmptyPoint;
 				this.m_bIsWinSelect = false;
@@ -771,18 +771,18 @@ namespace SelvaTix
 			{
 				// Abort, Retry and Ignore each choose which point a later mouse action feeds back
 				// into the reopened dialog.
-				m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_SECOND_POINT;
+				m_TheDoc.dlgRepeat = DIALOG_REPEAT.TABLE_WINDOW_BOUNDARY;
 				m_MainForm.StatusBar.Panels[9].Text = "Mouse click and drag a screen rectangle, the dialogbox will be back again with that value as the First and Second point";
 				m_FirstPoint = Utilities.EmptyPoint;
 			}
 			else if(dlgResult == DialogResult.Retry)
 			{
-				m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_FIRST_POINT;
+				m_TheDoc.dlgRepeat = DIALOG_REPEAT.TABLE_FIRST_POINT;
 				m_MainForm.StatusBar.Panels[9].Text = "Mouse click/select a screen point, the dialogbox will be back again with that point as First Point";
 			}
 			else if(dlgResult == DialogResult.Ignore)
 			{
-				m_TheDoc.dlgRepeat = DIALOG_REPEAT.DR_FIRST_POINT_AGAIN;
+				m_TheDoc.dlgRepeat = DIALOG_REPEAT.TABLE_SECOND_POINT;
 				m_MainForm.StatusBar.Panels[9].Text = "Mouse click/select a screen point, the dialogbox will be back again with that point as Second Point";
 			}
 		}

@@ -16,20 +16,20 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
 {
     // Cleared first so a repeat state left from an earlier dialog does not carry over when this
     // one ends with OK or Cancel.
-    this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_NONE;
+    this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;
     SelvaTix.DlgPointsImport dlg = new SelvaTix.DlgPointsImport(pt, this.m_TheDoc.DrawType);
     DialogResult result = dlg.ShowDialog();
     if (result == DialogResult.Retry)
     {
         // Retry means the user wants to pick the reference point on screen. The next click reopens
         // this dialog with that point.
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_REPEAT_IMPORT_POINT_GRAPH;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.IMPORT_RELATED_POINT;
         this.SetStatusInfo("Click a point on the screen, dialog shows up again with it");
         return;
     }
     if (result != DialogResult.OK)
     {
-        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
         this.SetStatusInfo("Action canceled");
         return;
     }
@@ -56,13 +56,13 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         points[i] = pt;
     }
     System.Collections.Hashtable ht = new System.Collections.Hashtable();
-    if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_LINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_CAPLINE)
+    if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.LINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.CAP_LINE)
     {
         // One segment is made per consecutive pair, so n points give n-1 segments.
         for (int i = 1; i < points.Length; i++)
         {
             ht = new System.Collections.Hashtable();
-            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_LINE)
+            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.LINE)
                 ht["TYPE"] = typeof(CLine);
             else
             {
@@ -87,7 +87,7 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         if (SelvaTix.DlgPointsImport.sm_bCloseGraph && !points[0].Equals(points[points.Length - 1]))
         {
             ht = new System.Collections.Hashtable();
-            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_LINE)
+            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.LINE)
                 ht["TYPE"] = typeof(CLine);
             else
                 ht["TYPE"] = typeof(CCapLine);
@@ -100,25 +100,25 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
 
         this.CancelCommand();
     }
-    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYLINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYGON
-    || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_CURVE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_MULTILINE
-    || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYLOUD)
+    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_LINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON
+    || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.CURVE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.MULTI_LINE
+    || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_CLOUD)
     {
         System.Collections.ArrayList alPoint = Utilities.ConvertArray2AL(points);
 
         // Closing appends a copy of the first point, except for curves, which rely on IS_CLOSED
         // alone. The multiline branch builds from points, so the appended point does not reach it.
         if (SelvaTix.DlgPointsImport.sm_bCloseGraph && !points[0].Equals(points[points.Length - 1])
-        && this.m_TheDoc.DrawType != Tools.DRAW_TYPE.DT_CURVE)
+        && this.m_TheDoc.DrawType != Tools.DRAW_TYPE.CURVE)
             alPoint.Add((System.Drawing.PointF)alPoint[0]);
 
-        if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYLINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYGON)
+        if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_LINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON)
             ht["TYPE"] = typeof(CPolyLine);
-        else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_CURVE)
+        else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.CURVE)
             ht["TYPE"] = typeof(CCurve);
         else
         {
-            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_MULTILINE)
+            if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.MULTI_LINE)
             {
                 ht["TYPE"] = typeof(CMultiLine);
                 // Line spacing is converted to world units, like the coordinates.
@@ -136,12 +136,12 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
                 this.m_CurrentGraph.RefreshObj(this);
                 this.m_CurrentGraph.DrawGraph(this);
                 this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
-                this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+                this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 this.m_CurrentGraph = null;
 
                 return;
             }
-            else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_POLYLOUD)
+            else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_CLOUD)
             {
                 ht["TYPE"] = typeof(CPolyCloud);
                 if (SelvaTix.DlgPointsImport.sm_bReverse)
@@ -152,7 +152,7 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         ht["IS_CLOSED"] = SelvaTix.DlgPointsImport.sm_bCloseGraph;
         ht["PATH_POINTS"] = alPoint;
     }
-    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_ARC)
+    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DRAW_ARCH)
     {
         ht["TYPE"] = typeof(CArch);
         // Only the first two points are used. Reverse swaps them and sets CLOCKWISE to match.
@@ -161,7 +161,7 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         ht["CENTER_RADIUS"] = false;
         ht["CLOCKWISE"] = SelvaTix.DlgPointsImport.sm_bReverse;
     }
-    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.DT_RECTANGLE)
+    else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.RECTANGLE)
     {
         ht["TYPE"] = typeof(CRectangle);
         // The first two points are the opposite corners.
@@ -172,7 +172,7 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
     this.CreateNewGraph(ht, null);
 
     this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
-    this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+    this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
     this.m_CurrentGraph = null;
 }
 private void  DlgGradientText(System.Drawing.PointF  p)
@@ -181,7 +181,7 @@ private void  DlgGradientText(System.Drawing.PointF  p)
     DialogResult result = dlg.ShowDialog();
     // Abort creates nothing and only sets the repeat state.
     if (result == DialogResult.Abort)
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_IMPORT_TEXT_GRAPH;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.GRADIENT_TEXT;
     else if (result == DialogResult.OK)
     {
         // The dialog's table is cloned so the keys set below do not change it. The clone is
@@ -239,7 +239,7 @@ private void  DlgGradientText(System.Drawing.PointF  p)
             this.FlashObject(m_CurrentGraph);
             this.SetStatusInfo("Gradient Text \"" + text + "\" is created");
             this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
-            this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+            this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
         }
     }
 }
@@ -253,7 +253,7 @@ private void  MoveNode(System.Drawing.Point  pt)
     DialogResult result = dlg.ShowDialog();
     if (result == DialogResult.Retry)
     {
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_MOVE_COPY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.MOVE_COPY;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     }
     else if (result == DialogResult.OK)
@@ -280,7 +280,7 @@ private void  MoveNode(System.Drawing.Point  pt)
 
         // The clone is taken before any change so undo restores the shape as it was.
         CGraph oldGraph = graph.Clone() as CGraph;
-        oldGraph.ActionType = Tools.ACTION_TYPE.AT_MODIFY;
+        oldGraph.ActionType = Tools.ACTION_TYPE.MODIFIED;
         this.AddUNDO(oldGraph);
 
         int spotIndex = (int)alSpotPoint[2];
@@ -367,8 +367,8 @@ private void  MoveNode(System.Drawing.Point  pt)
             graph.DrawGraph(this);
         }
         this.FlashObject(graph);
-        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_NONE;
+        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     }
 }
@@ -381,11 +381,11 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
     DialogResult result = dlg.ShowDialog();
     if (result == DialogResult.Retry)
     {
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_MOVE_COPY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.MOVE_COPY;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     }
     else if (result == DialogResult.Abort)
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_MOVECOPY_SELECT_OBJ;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.MOVE_COPY_SELECTION;
     else if (result == DialogResult.OK)
     {
         System.Collections.Hashtable ht = dlg.getData();
@@ -471,7 +471,7 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
                 {
                     graph.m_alSelectionSign.Clear();
                     this.FlashObject(graph);
-                    newGraph.ActionType = Tools.ACTION_TYPE.AT_MODIFY;
+                    newGraph.ActionType = Tools.ACTION_TYPE.MODIFIED;
                     this.AddUNDO(newGraph);
                 }
             }
@@ -529,7 +529,7 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
 
                     this.FlashObject(graph);
 
-                    newGraph.ActionType = Tools.ACTION_TYPE.AT_MOVE;
+                    newGraph.ActionType = Tools.ACTION_TYPE.MOVED;
                     this.AddUNDO(newGraph);
                 }
             }
@@ -585,15 +585,15 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
                     this.m_CurrentGraph.IsSelected = false;
 
                     this.m_TheDoc.GraphsAL.Add(this.m_CurrentGraph);
-                    this.m_CurrentGraph.ActionType = Tools.ACTION_TYPE.AT_ADD;
+                    this.m_CurrentGraph.ActionType = Tools.ACTION_TYPE.CREATED;
                     this.AddUNDO(this.m_CurrentGraph);
                     this.FlashObject(m_CurrentGraph);
                 }
             }
         }
 
-        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_NONE;
+        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     }
 }
@@ -623,11 +623,11 @@ private void  CopySelectedObject(System.Drawing.Point  fromPt, System.Drawing.Po
         bool bIsSuccessfullyMoved = this.MoveNodePoint(ref newGraph, delX, delY);
 
         if (bIsCopy)
-            newGraph.ActionType = Tools.ACTION_TYPE.AT_ADD;
+            newGraph.ActionType = Tools.ACTION_TYPE.CREATED;
         else
         {
             m_TheDoc.GraphsAL.Remove(aGraph);
-            newGraph.ActionType = Tools.ACTION_TYPE.AT_MOVE;
+            newGraph.ActionType = Tools.ACTION_TYPE.MOVED;
         }
 
         m_TheDoc.GraphsAL.Add(newGraph);
@@ -645,7 +645,7 @@ private void  CopySelectedObject(System.Drawing.Point  fromPt, System.Drawing.Po
     }
 
     this._ClearSelection();
-    this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+    this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
     this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     if (bIsCopy)
         this.SetStatusInfo("Done with copying object");
@@ -655,15 +655,15 @@ private void  CopySelectedObject(System.Drawing.Point  fromPt, System.Drawing.Po
 private bool  MoveNodePoint(ref CGraph ns, int X, int Y)
 {
     System.Drawing.PointF p = new System.Drawing.PointF();
-    if (ns.DrawType == Tools.DRAW_TYPE.DT_BITMAP
+    if (ns.DrawType == Tools.DRAW_TYPE.IMAGE
     || ns.DrawType == Tools.DRAW_TYPE.DT_PEN)
     {
         // only the bounding rectangle is moved for these
     }
-    else if (ns.DrawType == Tools.DRAW_TYPE.DT_LINE || ns.DrawType == Tools.DRAW_TYPE.DT_POLYLINE
-        || ns.DrawType == Tools.DRAW_TYPE.DT_TEXTBOX || ns.DrawType == Tools.DRAW_TYPE.DT_CURVE
-        || ns.DrawType == Tools.DRAW_TYPE.DT_CAPTURE_POLYLINE || ns.DrawType == Tools.DRAW_TYPE.DT_RECTANGLE
-        || ns.DrawType == Tools.DRAW_TYPE.DT_ELLIPSE || ns.DrawType == Tools.DRAW_TYPE.DT_CIRCLE)
+    else if (ns.DrawType == Tools.DRAW_TYPE.LINE || ns.DrawType == Tools.DRAW_TYPE.POLY_LINE
+        || ns.DrawType == Tools.DRAW_TYPE.LIMITED_TEXT || ns.DrawType == Tools.DRAW_TYPE.CURVE
+        || ns.DrawType == Tools.DRAW_TYPE.FREE_HAND_DRAW || ns.DrawType == Tools.DRAW_TYPE.RECTANGLE
+        || ns.DrawType == Tools.DRAW_TYPE.ELLIPSE || ns.DrawType == Tools.DRAW_TYPE.CIRCLE)
     {
         for (int i = 0; i < ns.PointsAL.Count; i++)
         {
@@ -726,12 +726,12 @@ private void  ArrayCopy()
     // Retry creates nothing. It sets the repeat state and the default cursor.
     if (result == DialogResult.Retry)
     {
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_ARRAY_COPY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ARRAY_COPY_SELECTION;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_DEFAUT);
     }
     else if (result == DialogResult.Cancel)
     {
-        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
+        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
         this.SetStatusInfo("Action canceled");
     }
     else
@@ -769,7 +769,7 @@ private void  ArrayCopy()
 
                     m_CurrentGraph = (SelvaTix.CGraph)graph.Clone();
                     this.m_CurrentGraph.ObjID = this.GetDocument().NewObjID("" + i + "_" + j + "_" + k);
-                    this.m_CurrentGraph.ActionType = Tools.ACTION_TYPE.AT_ADD;
+                    this.m_CurrentGraph.ActionType = Tools.ACTION_TYPE.CREATED;
                     this.m_CurrentGraph.IsSelected = this.m_CurrentGraph.IsHighlighted = false;
                     m_CurrentGraph.Move(new System.Drawing.SizeF((float)currentDisH, (float)currentDisV));
                     m_CurrentGraph.DrawGraph(this);
@@ -782,8 +782,8 @@ private void  ArrayCopy()
         }
         this._ClearSelection();
 
-        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.DT_NONE;
-        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DR_NONE;
+        this.m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
+        this.m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.NULL;
         this.setCursor((int)Tools.CURSOR_TYPE.CT_POINTER);
     }
 }

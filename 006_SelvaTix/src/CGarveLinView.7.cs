@@ -26,15 +26,15 @@ namespace SelvaTix
             DialogResult result = theRotateDlg.ShowDialog();
             if (result == DialogResult.Retry)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ROTATE_CHANGE_ANGLE;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ROTATE_OBJECT;
             }
             else if (result == DialogResult.Abort)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ROTATE_CLICK_SCREEN;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ROTATE_CENTER;
             }
             else if (result == DialogResult.Cancel)
             {
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Action canceled");
             }
             else
@@ -66,12 +66,12 @@ namespace SelvaTix
                     for (int i = 0; i < m_TheDoc.GraphsAL.Count; i ++ )
                     {
                         CGraph theGraph = (CGraph)m_TheDoc.GraphsAL[i];
-                        if (!theGraph.IsSelected || theGraph.DrawType == Tools.DRAW_TYPE.DIMENSION_ALIGNED)
+                        if (!theGraph.IsSelected || theGraph.DrawType == Tools.DRAW_TYPE.DIM_ALIGNED)
                             continue;
                         // The clone is taken before Rotate so the undo entry holds the shape as it
                         // was. OBJ_CHANGE marks it as a change to an existing object.
                         CGraph theObj = theGraph.Clone() as CGraph;
-                        theObj.ActionType = Tools.ACTION_TYPE.OBJ_CHANGE;
+                        theObj.ActionType = Tools.ACTION_TYPE.MODIFIED;
                         AddUNDO(theObj);
 
                         theGraph.Rotate(this, fAngle);
@@ -88,7 +88,7 @@ namespace SelvaTix
                         if (!theGraph.IsSelected)
                             continue;
                         CGraph theObj = theGraph.Clone() as CGraph;
-                        theObj.ActionType = Tools.ACTION_TYPE.OBJ_CHANGE;
+                        theObj.ActionType = Tools.ACTION_TYPE.MODIFIED;
                         AddUNDO(theObj);
                         // Captured before the move so the old position can be repainted. The
                         // one-pixel inflate covers the outline.
@@ -157,7 +157,7 @@ namespace SelvaTix
                     }
                 }
                 _ClearSelection();
-                m_TheDoc.drawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.drawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Object rotate success");
 
 
@@ -175,15 +175,15 @@ namespace SelvaTix
             DialogResult result = dlgPolarCopyer.ShowDialog();
             if (result == DialogResult.Retry)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLAR_CHANGE_ANGLE;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLAR_OBJECT;
             }
             else if (result == DialogResult.Abort)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLAR_CLICK_SCREEN;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLAR_CENTER;
             }
             else if (result == DialogResult.Cancel)
             {
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Action canceled");
             }
             else
@@ -312,7 +312,7 @@ namespace SelvaTix
                     theGraph.IsSelected = false;
                 }
                 _ClearSelection();
-                m_TheDoc.drawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.drawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Polar copy success");
 
             }
@@ -332,7 +332,7 @@ namespace SelvaTix
             SetStatusInfo("Select objects to build a block body and save in disc file");
             // Set before the dialog opens. The Abort, Retry and Ignore paths return early and
             // leave the view in this mode.
-            m_TheDoc.DrawType = Tools.DRAW_TYPE.DEFINE_BLOCK;
+            m_TheDoc.DrawType = Tools.DRAW_TYPE.BLOCK;
             Point pt = Utilities.EmptyPoint;
             // Only a mouse event carries a point. Otherwise the dialog gets EmptyPoint.
             if (e is MouseEventArgs)
@@ -351,7 +351,7 @@ namespace SelvaTix
                 {
                     SetStatusInfo("No object selected", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     setCursor(1);
-                    m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                    m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                     return;
                 }
                 Hashtable ht = new Hashtable();
@@ -401,23 +401,23 @@ namespace SelvaTix
             }
             else if (dlgResult == DialogResult.Abort)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DEFINE_BLOCK_CHANGE_POINT;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.BLOCK_DEFINITION_PICK_POINT;
                 return;
             }
             else if (dlgResult == DialogResult.Retry)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DEFINE_BLOCK_PICK_INSERT_POINT;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.BLOCK_DEFINITION_PICK_OBJECT;
                 setCursor(0);
                 return;
             }
             else if (dlgResult == DialogResult.Ignore)
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.DEFINE_BLOCK_ADD_OBJECTS;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT;
                 setCursor(1);
                 return;
             }
             setCursor(1);
-            m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+            m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
         }
 
         /// <summary>
@@ -552,7 +552,7 @@ namespace SelvaTix
                         IntPtr hIcon = theBmp.GetHicon();
                         this.Cursor = new Cursor(hIcon);
                         theBmp.Dispose();
-                        m_TheDoc.DrawType = Tools.DRAW_TYPE.DEFINE_BLOCK;
+                        m_TheDoc.DrawType = Tools.DRAW_TYPE.BLOCK;
                         return;
                     }
                     ((CBlock)theBlock).UpdateBorder();
@@ -569,7 +569,7 @@ namespace SelvaTix
                     }
                     SetStatusInfo("Block \"" + strBlockName + "\" has been successfully imported");
                     setCursor(1);
-                    m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                    m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 }
                 else
                 {
@@ -595,7 +595,7 @@ namespace SelvaTix
             {
                 // Panels[9] requires a status bar with at least ten panels.
                 m_MainForm.StatusBar.Panels[9].Text="Left mouse click a screen point, the dialogbox will be back again with that point imputed";
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.COORDIANTION_ORIGIN_PARALLEL;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.CLICK_COORD_ORIGIN;
             }
             else 
             {
@@ -635,16 +635,16 @@ namespace SelvaTix
                 ht["END_POINT"] = ptEnd;
                 ht["CENTER_POINT"] = ptCenter;
                 CreateNewGraph(ht, null);
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Arch created"); 
             }else if(result == DialogResult.Cancel)
             {
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 SetStatusInfo("Action canceled");
             }else if(result == DialogResult.Abort ||result == DialogResult.Retry ||result == DialogResult.Ignore)
             {
                 m_TheDoc.DrawType = Tools.DRAW_TYPE.CONSTRUCT_ARCH;
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.CONSTRUCT_ARCH;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.ARCH;
                 SetStatusInfo("Click a point on the screen, dialog shows up again with this data");
             }
             
@@ -659,15 +659,15 @@ namespace SelvaTix
             {
                 if (result == DialogResult.Abort)
                 {
-                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.SCALE_CLICK_SCREEN;
+                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.SCALE_PICK_POINTS;
                 }
                 else if (result == DialogResult.Retry)
                 {
-                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.SCALE_CHANGE_SCALE_FACTOR;
+                    m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.SCALE_SELECT_OBJECTS;
                 }
                 else
                 {
-                    m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                    m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
                 }
 
             }
@@ -754,7 +754,7 @@ namespace SelvaTix
                 }
 
                 _ClearSelection();
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
             }
         }
 
@@ -767,21 +767,21 @@ namespace SelvaTix
             // angle.
             if (dlgResult == DialogResult.Abort)//pickup point
             {
-                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLYGON_CLICK_SCREEN;
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_CENTER;
+                m_TheDoc.dlgRepeat = Tools.DIALOG_REPEAT.POLYGON;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON;
                 SetStatusInfo("Please click a screen point seve al polygon center");
                 setCursor(1);
             }
             else if (dlgResult == DialogResult.Retry)//change radiu
             {
                 m_FirstPoint = Utilities.EmptyPoint;
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_CENTER_RADIUS;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_RECT;
                 SetStatusInfo("Please click a screen point seve al polygon center");
             }
             else if (dlgResult == DialogResult.Ignore)
             {
                 m_FirstPoint = Utilities.EmptyPoint;
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_CENTER_RADIUS_START_ANGLE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_POINT_RADIUS;
                 SetStatusInfo("Draging a polygon with center and radius and start angle");
             }
             else if (dlgResult == DialogResult.OK)
@@ -801,7 +801,7 @@ namespace SelvaTix
                 // returns before the shared steps below.
                 if(!(bool)ht["POLYLINE_ABLE"])
                 {
-                    m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON_CENTER;
+                    m_TheDoc.DrawType = Tools.DRAW_TYPE.POLYGON;
                     ht["TYPE"] = typeof(CPolygon);
                     m_CurrentGraph = m_TheDoc.NewGraph(ht);
                 }
@@ -828,7 +828,7 @@ namespace SelvaTix
                 AddUNDO(m_CurrentGraph);
                 SetStatusInfo("The polygon is created");
                 setCursor(1);
-                m_TheDoc.DrawType = Tools.DRAW_TYPE.NONE;
+                m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
 
 
             }

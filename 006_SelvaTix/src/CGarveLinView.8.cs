@@ -55,7 +55,7 @@ namespace SelvaTix {
 			}
 		}
 		void menuItemArea_Click( object sender, EventArgs e ) {
-			m_TheDoc.DrawType = DRAW_TYPE.NS_GET_AREA;
+			m_TheDoc.DrawType = DRAW_TYPE.INFO_AREA;
 			SetStatusInfo( "Click an enclosed graphic object to see its area." );
 			setCursor( 0 );
 		}
@@ -388,7 +388,7 @@ namespace SelvaTix {
 					// A NEW_OBJECT entry goes to redo as it is. Otherwise the live object with the
 					// same ID is pushed to redo and taken out of the document, so redo can bring
 					// it back.
-					if( TempGraph.ActionType == ACTION_TYPE.NEW_OBJECT ) {
+					if( TempGraph.ActionType == ACTION_TYPE.CREATED ) {
 						AddREDO( TempGraph );
 					}
 					else {
@@ -400,7 +400,7 @@ namespace SelvaTix {
 					}
 
 					// Every entry except a deletion puts the stored object back into the document.
-					if( TempGraph.ActionType != ACTION_TYPE.DELETE_OBJECT ) {
+					if( TempGraph.ActionType != ACTION_TYPE.DELETED ) {
 						m_TheDoc.GraphsAL.Add( TempGraph );
 					}
 					TempGraph.RefreshObj( this );
@@ -440,7 +440,7 @@ namespace SelvaTix {
 
 					CGraph BeforeGraph = m_TheDoc.GetGraphByID( TempGraph.ObjID );
 
-					if( TempGraph.ActionType == ACTION_TYPE.NEW_OBJECT ) {
+					if( TempGraph.ActionType == ACTION_TYPE.CREATED ) {
 						m_TheDoc.GraphsAL.Remove( TempGraph );
 					}
 					else {
@@ -576,8 +576,8 @@ namespace SelvaTix {
 				else if( TheGraph.DrawType == DRAW_TYPE.NS_SPIRE_1_LINE ) {
 					gp = TheGraph.GetGraphicsPath( null, false );
 				}
-				else if( TheGraph.DrawType == DRAW_TYPE.POLYBEZIER
-				 || TheGraph.DrawType == DRAW_TYPE.SMOOTH
+				else if( TheGraph.DrawType == DRAW_TYPE.CURVE
+				 || TheGraph.DrawType == DRAW_TYPE.CLOSED_CURVE
 				 )
 				{
 					PointF[] tempPTs2 = new PointF[ TheGraph.PointsAL.Count ];
@@ -626,7 +626,7 @@ namespace SelvaTix {
 					else
 						continue;
 				}
-				else if( TheGraph.DrawType == DRAW_TYPE.TEXT_ARIAL ) {
+				else if( TheGraph.DrawType == DRAW_TYPE.TEXT ) {
 					Rectangle trect = TheGraph.BoundingRect;
 
 					if( trect.Contains( pt ) ) {
@@ -682,8 +682,8 @@ namespace SelvaTix {
 						if( TheGraph.DrawType == DRAW_TYPE.SOLID_CIRCLE
 							|| TheGraph.DrawType == DRAW_TYPE.POLYGON
 							|| TheGraph.DrawType == DRAW_TYPE.LINE
-							|| TheGraph.DrawType == DRAW_TYPE.POLYBEZIER
-							|| TheGraph.DrawType == DRAW_TYPE.SMOOTH
+							|| TheGraph.DrawType == DRAW_TYPE.CURVE
+							|| TheGraph.DrawType == DRAW_TYPE.CLOSED_CURVE
 							) {
 							if( ( (CVector)TheGraph ).m_bIsClosed ) {
 								bIsClosed = true;
@@ -824,7 +824,7 @@ namespace SelvaTix {
 
 			// ms_ShowPointGrip
 			// to show/display the grip(points) of an object when it's selected
-			if( st is CLine || st is CPolyLine || st.DrawType == DRAW_TYPE.POLYBEZIER || st.DrawType == DRAW_TYPE.SMOOTH
+			if( st is CLine || st is CPolyLine || st.DrawType == DRAW_TYPE.CURVE || st.DrawType == DRAW_TYPE.CLOSED_CURVE
 				|| st.DrawType == DRAW_TYPE.MULTI_POLYGON || st.DrawType == DRAW_TYPE.RECTANGLE ) {
 				tempPTs = Utilities.ConvertAL2Array( st.PointsAL );
 				for( int i = 0;i < tempPTs.Length;i++ ) {
@@ -935,22 +935,22 @@ namespace SelvaTix {
 				// changed.
 				HATCH_TYPE t = ( (CHatch)st ).m_htBorderType;
 
-				if( t == HATCH_TYPE.ENG_CIRCLE ) {
+				if( t == HATCH_TYPE.CIRCLE ) {
 					st.DrawType = DRAW_TYPE.CIRCLE;
 				}
-				else if( t == HATCH_TYPE.ENG_ELLIPSE ) {
+				else if( t == HATCH_TYPE.ELLIPSE ) {
 					st.DrawType = DRAW_TYPE.ELLIPSE;
 				}
-				else if( t == HATCH_TYPE.ENG_POLYGON 
-					|| t == HATCH_TYPE.ENG_IRREGULAR
-					|| t == HATCH_TYPE.ENG_CLOUD
+				else if( t == HATCH_TYPE.POLYGON 
+					|| t == HATCH_TYPE.CLOSED_CURVE
+					|| t == HATCH_TYPE.POLY_CLOUD
 					) {
-					st.DrawType = DRAW_TYPE.POLYBEZIER;
+					st.DrawType = DRAW_TYPE.CURVE;
 				}
-				else if( t == HATCH_TYPE.ENG_RECT ) {
+				else if( t == HATCH_TYPE.RECTANGLE ) {
 					st.DrawType = DRAW_TYPE.RECTANGLE;
 				}
-				else if( t == HATCH_TYPE.OTHER ) {
+				else if( t == HATCH_TYPE.JOIN_END_CURVE ) {
 					st.DrawType = DRAW_TYPE.MULTI_POLYGON;
 				}
 				else {
@@ -1067,6 +1067,45 @@ namespace SelvaTix {
 
 			// Reset the CGarveLinView status
 			setCursor( 1 );
+		}
+
+		// The one-object form: clears the selection of st alone (of each member of a block) and
+		// takes off the screen the grips that lie on st and on no other selected object.
+		private void _ClearSelection( CGraph st ) {
+			st.IsSelected = false;
+
+			if( st is CBlock ) {
+				ArrayList al = ( (CBlock)st ).BlockObjects;
+				for( int j = 0;j < al.Count;j++ ) {
+					_ClearSelection( (CGraph)al[ j ] );
+				}
+			}
+			else {
+				st.RefreshObj( this );
+			}
+
+			int p = 3;
+			Rectangle rtObj = st.BoundingRect;
+			rtObj.Inflate( p, p );
+			for( int i = m_alPointSelSignList.Count - 1;i >= 0;i-- ) {
+				Point temp = (Point)m_alPointSelSignList[ i ];
+				if( !rtObj.Contains( temp ) )
+					continue;
+
+				bool bOther = false;
+				for( int j = 0;j < m_TheDoc.GraphsAL.Count && !bOther;j++ ) {
+					CGraph Graph = (CGraph)m_TheDoc.GraphsAL[ j ];
+					Rectangle rt = Graph.BoundingRect;
+					rt.Inflate( p, p );
+					bOther = Graph.IsSelected && rt.Contains( temp );
+				}
+				if( bOther )
+					continue;
+
+				temp = _World2PagePoint( temp );
+				Invalidate( new Rectangle( temp.X - p, temp.Y - p, 2 * p, 2 * p ) );
+				m_alPointSelSignList.RemoveAt( i );
+			}
 		}
 	}
 }

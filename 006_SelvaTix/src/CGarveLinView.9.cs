@@ -81,8 +81,8 @@ namespace SelvaTix
 
 		private Point _perpendicularPoint(Point pt0, Point pt1, Point pt)
 		{
-			double dDis = Utilities.DistanceOfTwoPoints(pt0, pt1);
-			double dDis2 = Utilities.DistanceOfTwoPoints(pt0, pt);
+			double dDis = Utilities.DistanceOfTwoPoints(pt0, pt1, false);
+			double dDis2 = Utilities.DistanceOfTwoPoints(pt0, pt, false);
 			double dSubAngle = Utilities.AngleOfPoints(pt0, pt1) - Utilities.AngleOfPoints(pt0, pt);
 			// Projects pt onto the line through pt0 and pt1. The angles are in degrees and the
 			// factor is pi/180. pt0 and pt1 must differ, otherwise dDis is zero and the increments
@@ -92,8 +92,8 @@ namespace SelvaTix
 			double dOffsetY = (pt1.Y - pt0.Y) * 1.0;
 			double dIncX = dOffsetX * dDis22/dDis;
 			double dIncY = dOffsetY * dDis22/dDis;
-			double dDistance1 = Utilities.DistanceOfTwoPoints(pt0, m_pCuttingLine[2]);
-			double dDistance2 = Utilities.DistanceOfTwoPoints(pt1, m_pCuttingLine[2]);
+			double dDistance1 = Utilities.DistanceOfTwoPoints(pt0, m_pCuttingLine[2], false);
+			double dDistance2 = Utilities.DistanceOfTwoPoints(pt1, m_pCuttingLine[2], false);
 			int xx = 0;
 			int yy = 0;
 			// The direction depends on which end the click stored in m_pCuttingLine[2] lies
@@ -286,8 +286,8 @@ namespace SelvaTix
 				{
 					// fp, sp and ptMouse are all in page units here. The endpoint farther from the
 					// click goes into [2].
-					double dDistance1 = Utilities.DistanceOfTwoPoints(fp, ptMouse);
-					double dDistance2 = Utilities.DistanceOfTwoPoints(sp, ptMouse);
+					double dDistance1 = Utilities.DistanceOfTwoPoints(fp, ptMouse, false);
+					double dDistance2 = Utilities.DistanceOfTwoPoints(sp, ptMouse, false);
 					if(dDistance1 > dDistance2)
 						m_pCuttingLine[2] = m_pCuttingLine[0];		//corss point is nearer to first point or second point
 					else
@@ -335,7 +335,7 @@ namespace SelvaTix
 		{
 			// Removing "bin\Debug" points a debug build at the project's Cursors folder. Other
 			// values of nCursorType leave the cursor unchanged.
-			string strCursorDir = Application.StartupPath.Replace("bin\\Debug", "") + "Cursors\\";
+			string strCursorDir = System.IO.Path.Combine(Application.StartupPath.Replace("bin\\Debug", ""), "Cursors\\");
 			switch(nCursorType)
 			{
 				case 0:
@@ -350,33 +350,29 @@ namespace SelvaTix
 
 		private void _SetCursor()
 		{
-			// NULL and any type not listed keep the current cursor.
+			// Any type not listed keeps the current cursor.
 			switch(m_TheDoc.drawType)
 			{
-				case Tools.DRAW_TYPE.NULL:
-					break;
-				case Tools.DRAW_TYPE.SELECT:
+				case Tools.DRAW_TYPE.STAND_BY:
 					Cursor = Cursors.Cross;
 					break;
 				case Tools.DRAW_TYPE.LINE:
 				case Tools.DRAW_TYPE.POLYGON:
-				case Tools.DRAW_TYPE.POLYGONCIRCLE:
+				case Tools.DRAW_TYPE.POLYGON_RECT:
 				case Tools.DRAW_TYPE.POLYGONELLIPSE:
 					Cursor = getCursorResX("DrawLine.cur");
 					break;
-				case Tools.DRAW_TYPE.POLYLINE:
-				case Tools.DRAW_TYPE.PLOYRECT:
-				case Tools.DRAW_TYPE.MULTILINE:
+				case Tools.DRAW_TYPE.POLY_LINE:
+				case Tools.DRAW_TYPE.WIPEOUT:
 					Cursor = getCursorResX("DrawPolyLine.cur");
 					break;
-				case Tools.DRAW_TYPE.FREEHAND:
-				case Tools.DRAW_TYPE.FREEGRAPH:
+				case Tools.DRAW_TYPE.FREE_HAND_DRAW:
 					Cursor = getCursorResX("DrawFreeHand.cur");
 					break;
-				case Tools.DRAW_TYPE.DBLINE:
+				case Tools.DRAW_TYPE.MULTI_LINE:
 					Cursor = getCursorResX("DrawDbLine.cur");
 					break;
-				case Tools.DRAW_TYPE.ARCH:
+				case Tools.DRAW_TYPE.DRAW_ARCH:
 				case Tools.DRAW_TYPE.FIVEARCH:
 					Cursor = getCursorResX("DrawArch.cur");
 					break;
@@ -389,7 +385,7 @@ namespace SelvaTix
 				case Tools.DRAW_TYPE.ELLIPSE:
 					Cursor = getCursorResX("DrawEllipse.cur");
 					break;
-				case Tools.DRAW_TYPE.RECT:
+				case Tools.DRAW_TYPE.RECTANGLE:
 					Cursor = getCursorResX("DrawRect.cur");
 					break;
 				case Tools.DRAW_TYPE.TEXT:
@@ -404,19 +400,19 @@ namespace SelvaTix
 				case Tools.DRAW_TYPE.IMAGE:
 					Cursor = getCursorResX("DrawImage.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_ARRAYCOPY:
+				case Tools.DRAW_TYPE.ARRAY:
 					Cursor = getCursorResX("EditArrayCopy.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_COPY:
+				case Tools.DRAW_TYPE.COPY:
 					Cursor = getCursorResX("EditCopy.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_MOVE:
+				case Tools.DRAW_TYPE.MOVE:
 					Cursor = getCursorResX("EditMove.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_ROTATE:
+				case Tools.DRAW_TYPE.ROTATE:
 					Cursor = getCursorResX("EditRotate.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_POLARCOPY:
+				case Tools.DRAW_TYPE.POLAR_COPY:
 					Cursor = getCursorResX("EditPolarCopy.cur");
 					break;
 				case Tools.DRAW_TYPE.EDIT_ERASE:
@@ -440,10 +436,9 @@ namespace SelvaTix
 				case Tools.DRAW_TYPE.CHAMFER:
 					Cursor = getCursorResX("EditChamfer.cur");
 					break;
-				case Tools.DRAW_TYPE.BREAK_AT_POINT:
-				case Tools.DRAW_TYPE.BREAK_ON_TWOPOINT:
-				case Tools.DRAW_TYPE.BREAK_AT_TWOPOINT:
-				case Tools.DRAW_TYPE.BREAK_ON_POINT:
+				case Tools.DRAW_TYPE.BREAK:
+				case Tools.DRAW_TYPE.BREAK_LENGTH:
+				case Tools.DRAW_TYPE.BREAK_ANGLE:
 					Cursor = getCursorResX("EditBreak.cur");
 					break;
 				case Tools.DRAW_TYPE.TRIM:
@@ -452,13 +447,13 @@ namespace SelvaTix
 				case Tools.DRAW_TYPE.EXTEND:
 					Cursor = getCursorResX("EditExtend.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_MIRROR:
+				case Tools.DRAW_TYPE.MIRROR:
 					Cursor = getCursorResX("EditMirror.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_OFFSET:
+				case Tools.DRAW_TYPE.OFFSET:
 					Cursor = getCursorResX("EditOffset.cur");
 					break;
-				case Tools.DRAW_TYPE.EDIT_SCALE:
+				case Tools.DRAW_TYPE.SCALE:
 					Cursor = getCursorResX("EditScale.cur");
 					break;
 				case Tools.DRAW_TYPE.ZOOM_REALTIME:
@@ -482,16 +477,16 @@ namespace SelvaTix
 				case Tools.DRAW_TYPE.ZOOM_IN:
 					Cursor = getCursorResX("ZoomIn.cur");
 					break;
-				case Tools.DRAW_TYPE.ZOOM_OUT:
+				case Tools.DRAW_TYPE.ZOOM_OLUT:
 					Cursor = getCursorResX("ZoomOut.cur");
 					break;
 				case Tools.DRAW_TYPE.ZOOM_ALL:
 					Cursor = getCursorResX("ZoomAll.cur");
 					break;
-				case Tools.DRAW_TYPE.ZOOM_EXTENTS:
+				case Tools.DRAW_TYPE.ZOOM_EXTENT:
 					Cursor = getCursorResX("ZoomExtent.cur");
 					break;
-				case Tools.DRAW_TYPE.PAN_REALTIME:
+				case Tools.DRAW_TYPE.PAN_REAL:
 					Cursor = getCursorResX("PanRealtime.cur");
 					break;
 				case Tools.DRAW_TYPE.PAN_POINT:
@@ -732,10 +727,10 @@ namespace SelvaTix
 			// The undo entries are cloned before any point changes, so they hold the shapes as
 			// they were.
 			CGraph tmpGraph = gph2.Clone() as CGraph;
-			tmpGraph.ActionType = Tools.ACTION_TYPE.DELETE;
+			tmpGraph.ActionType = Tools.ACTION_TYPE.DELETED;
 			AddUNDO(tmpGraph);
 			tmpGraph = gph1.Clone() as CGraph;
-			tmpGraph.ActionType = Tools.ACTION_TYPE.ADD;
+			tmpGraph.ActionType = Tools.ACTION_TYPE.CREATED;
 			AddUNDO(tmpGraph);
 
 			// Both regions are taken before the points change, so both old outlines get repainted.
@@ -787,7 +782,7 @@ namespace SelvaTix
 			rgn0.Dispose();
 			m_alHotspot.Clear();
 			// After a join the tool falls back to selection with the cross cursor.
-			m_TheDoc.DrawType = Tools.DRAW_TYPE.SELECT;
+			m_TheDoc.DrawType = Tools.DRAW_TYPE.STAND_BY;
 			setCursor(1);	
 			FlashObject(gph1);
 		}	

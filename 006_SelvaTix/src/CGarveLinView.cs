@@ -653,17 +653,17 @@ namespace SelvaTix
 					}
 
 					// Polygons and closed curves are skipped and keep their colour.
-					if (st.DrawType == DRAW_TYPE.POLYGON_GRAPH ||
-						st.DrawType == DRAW_TYPE.CLOSED_CURVE_GRAPH)
+					if (st.DrawType == DRAW_TYPE.POLYGON ||
+						st.DrawType == DRAW_TYPE.CLOSED_CURVE)
 					{
 						continue;
 					}
 
-					if (st.DrawType == DRAW_TYPE.TEXT_GRAPH)
+					if (st.DrawType == DRAW_TYPE.TEXT)
 					{
 						// The undo copy is taken before the colour changes, so it holds the old
 						// colour. It is stored unselected, whatever the live shape's state.
-						st.ActionType					= ACTION_TYPE.UPDATE;
+						st.ActionType					= ACTION_TYPE.MODIFIED;
 						CGraph CloneObj					= (CGraph)st.Clone();
 						CloneObj.IsSelected				= false;
 						AddUNDO(CloneObj);
@@ -672,7 +672,7 @@ namespace SelvaTix
 					}
 					else
 					{
-						st.ActionType					= ACTION_TYPE.UPDATE;
+						st.ActionType					= ACTION_TYPE.MODIFIED;
 						CGraph CloneObj					= (CGraph)st.Clone();
 						CloneObj.IsSelected				= false;
 						AddUNDO(CloneObj);
@@ -770,7 +770,7 @@ namespace SelvaTix
 					}
 
 					CGraph CloneObj= st.Clone() as CGraph;
-					CloneObj.ActionType			= ACTION_TYPE.UPDATE;
+					CloneObj.ActionType			= ACTION_TYPE.MODIFIED;
 					AddUNDO(CloneObj);
 
 					st.SetPenWidth(nPenWidth);
@@ -808,7 +808,7 @@ namespace SelvaTix
 					}
 
 					CGraph CloneObj= st.Clone() as CGraph;
-					CloneObj.ActionType			= ACTION_TYPE.UPDATE;
+					CloneObj.ActionType			= ACTION_TYPE.MODIFIED;
 					AddUNDO(CloneObj);
 
 					st.SetDashStyle((DashStyle)obj);
@@ -842,7 +842,7 @@ namespace SelvaTix
 					}
 
 					CGraph CloneObj= st.Clone() as CGraph;
-					CloneObj.ActionType			= ACTION_TYPE.UPDATE;
+					CloneObj.ActionType			= ACTION_TYPE.MODIFIED;
 					AddUNDO(CloneObj);
 
 					// Slot 1 of a text shape's point list holds its font. It is replaced in place,
@@ -901,7 +901,7 @@ namespace SelvaTix
 
 			// 保存undo信息
 			CGraph CloneObj							= st.Clone() as CGraph;
-			CloneObj.ActionType						= ACTION_TYPE.UPDATE;
+			CloneObj.ActionType						= ACTION_TYPE.MODIFIED;
 			AddUNDO(CloneObj);
 
 			// The region is captured before breaking, so the area the shape covered is repainted
@@ -972,7 +972,7 @@ namespace SelvaTix
 			resetCuttingLine();
 
 			// 设置绘图种类
-			m_TheDoc.DrawType						= DRAW_TYPE.SELECT;
+			m_TheDoc.DrawType						= DRAW_TYPE.STAND_BY;
 
 			// 设置光标
 			setCursor(DDMouseCursorType.CURSOR_ARROW);
@@ -992,7 +992,7 @@ namespace SelvaTix
 
 			// 保存undo信息
 			CGraph CloneObj							= st.Clone() as CGraph;
-			CloneObj.ActionType						= ACTION_TYPE.UPDATE;
+			CloneObj.ActionType						= ACTION_TYPE.MODIFIED;
 			AddUNDO(CloneObj);
 
 			// 根据Trim方式打断
@@ -1023,7 +1023,7 @@ namespace SelvaTix
 			AddUNDO(m_CurrentGraph);
 
 			// 重置绘图种类
-			m_TheDoc.DrawType						= DRAW_TYPE.SELECT;
+			m_TheDoc.DrawType						= DRAW_TYPE.STAND_BY;
 
 			// 设置光标
 			setCursor(DDMouseCursorType.CURSOR_ARROW);
@@ -1063,7 +1063,7 @@ namespace SelvaTix
 
 			// 保存undo信息
 			CGraph CloneObj							= st.Clone() as CGraph;
-			CloneObj.ActionType						= ACTION_TYPE.UPDATE;
+			CloneObj.ActionType						= ACTION_TYPE.MODIFIED;
 			AddUNDO(CloneObj);
 
 			if (!htValues.Contains("KEEP_ORIGINAL"))
@@ -1124,7 +1124,7 @@ namespace SelvaTix
 			
 
 			// 设置绘图种类
-			m_TheDoc.DrawType						= DRAW_TYPE.SELECT;
+			m_TheDoc.DrawType						= DRAW_TYPE.STAND_BY;
 
 			// 设置光标
 			setCursor(DDMouseCursorType.CURSOR_ARROW);
@@ -1152,11 +1152,11 @@ namespace SelvaTix
 				CGraph st						= (CGraph)al[i];
 
 				// 检查是否属于可添加节点的对象
-				if (st.DrawType == DRAW_TYPE.LINE_GRAPH ||
-					st.DrawType == DRAW_TYPE.CURVE_GRAPH ||
-					st.DrawType == DRAW_TYPE.ARC_GRAPH ||
-					st.DrawType == DRAW_TYPE.POLYLINE_GRAPH ||
-					st.DrawType == DRAW_TYPE.CONSTRUCT_ARC_GRAPH)
+				if (st.DrawType == DRAW_TYPE.LINE ||
+					st.DrawType == DRAW_TYPE.CURVE ||
+					st.DrawType == DRAW_TYPE.DRAW_ARCH ||
+					st.DrawType == DRAW_TYPE.POLY_LINE ||
+					st.DrawType == DRAW_TYPE.CONSTRUCT_ARCH)
 				{
 					// The hit test uses the page point. The point is converted to world
 					// coordinates only after a hit, because the stored vertices and the segment
@@ -1168,8 +1168,8 @@ namespace SelvaTix
 						// 检查所在段Index
 						int nSegmentNo;
 
-						if (st.DrawType == DRAW_TYPE.CURVE_GRAPH ||
-							st.DrawType == DRAW_TYPE.ARC_GRAPH)
+						if (st.DrawType == DRAW_TYPE.CURVE ||
+							st.DrawType == DRAW_TYPE.DRAW_ARCH)
 						{
 							nSegmentNo		= Utilities.OnCurveSegmentNo(
 								st.GetGraphicsPath(
@@ -1187,7 +1187,7 @@ namespace SelvaTix
 
 						// 保存undo信息
 						CGraph CloneObj		= st.Clone() as CGraph;
-						CloneObj.ActionType	= ACTION_TYPE.UPDATE;
+						CloneObj.ActionType	= ACTION_TYPE.MODIFIED;
 						AddUNDO(CloneObj);
 
 						// The new vertex goes after the start of the segment it lies on. On
@@ -1334,7 +1334,7 @@ namespace SelvaTix
 
 					// 保存undo信息
 					CGraph CloneObj				= st.Clone() as CGraph;
-					CloneObj.ActionType			= ACTION_TYPE.UPDATE;
+					CloneObj.ActionType			= ACTION_TYPE.MODIFIED;
 					// The undo copy is taken before Convert, so it holds the shape as it was.
 					AddUNDO(CloneObj);
 
@@ -1439,7 +1439,7 @@ namespace SelvaTix
 			setCursor(DDMouseCursorType.CURSOR_ARROW);
 
 			// 设置绘图种类
-			m_TheDoc.DrawType				= DRAW_TYPE.SELECT;
+			m_TheDoc.DrawType				= DRAW_TYPE.STAND_BY;
 		}
 
 

@@ -71,7 +71,7 @@ namespace SelvaTix
                 // A pending dialog command gets the left click first. It consumes the click only
                 // when DlgRepeat reports success; otherwise the click falls through to the tool
                 // handling below.
-                if (m_TheDoc.dlgRepeat != DIALOG_REPEAT.NONE && e.Button == MouseButtons.Left)
+                if (m_TheDoc.dlgRepeat != DIALOG_REPEAT.NULL && e.Button == MouseButtons.Left)
                 {
                     bool bSuccess_dlgRepeat = this.DlgRepeat(sender, e);
                     if (bSuccess_dlgRepeat)
@@ -100,12 +100,12 @@ namespace SelvaTix
                     return;
                 }
 
-                if (m_TheDoc.DrawType == DRAW_TYPE.AUTO_MATCHING)
+                if (m_TheDoc.DrawType == DRAW_TYPE.OBJECT_MATCHING)
                 {
                     bool bMatched = _ObjectMatching(pt);
                     if (bMatched == true) return;
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.WIN_SELECTION)  // let user click two points to draw area
+                else if (m_TheDoc.DrawType == DRAW_TYPE.LIMITED_TEXT)  // let user click two points to draw area
                 {
                     // A window selection takes two clicks. The second click uses m_LastPoint,
                     // which is not set in this method, as the opposite corner.
@@ -152,11 +152,11 @@ namespace SelvaTix
                 // Dragging a hotspot of a selected object starts here. The MODIFY snapshot is
                 // taken before the drag changes the object, so undo returns it to its pre-drag
                 // state.
-                if (m_TheDoc.DrawType == DRAW_TYPE.NONE && m_alPointSelSignList.Count > 0 && m_pHotspot != Utilities.EmptyPoint && m_alHotspot.Count > 0)
+                if (m_TheDoc.DrawType == DRAW_TYPE.STAND_BY && m_alPointSelSignList.Count > 0 && m_pHotspot != Utilities.EmptyPoint && m_alHotspot.Count > 0)
                 {
                     CGraph cgHotspot = (CGraph)m_alHotspot[0];
                     CGraph cgUndo = cgHotspot.Clone() as CGraph;
-                    cgUndo.ActionType = ACTION_TYPE.MODIFY;
+                    cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                     cgUndo.IsHighlighted = cgUndo.IsSelected = false;
                     this.AddUNDO(cgUndo);
                     m_FirstPoint = Page2WorldPoint(pt);
@@ -176,12 +176,12 @@ namespace SelvaTix
 
                 // These modes use the click to select objects. For the listed dialog commands, the
                 // click also ends the selection and runs the command.
-                if (m_TheDoc.DrawType == DRAW_TYPE.NONE || m_TheDoc.DrawType == DRAW_TYPE.DETAIL_MODIFY ||
-                        m_TheDoc.DrawType == DRAW_TYPE.AUTO_MATCHING || m_TheDoc.dlgRepeat == DIALOG_REPEAT.POLAR_COPY ||
-                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.ROTATE || m_TheDoc.dlgRepeat == DIALOG_REPEAT.SCALE ||
-                         m_TheDoc.dlgRepeat == DIALOG_REPEAT.TRANSLATE_COPY || m_TheDoc.dlgRepeat == DIALOG_REPEAT.ARRAY_COPY ||
-                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.MAKE_BLOCK || m_TheDoc.dlgRepeat == DIALOG_REPEAT.WBLOCK ||
-                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.PRINT || m_TheDoc.dlgRepeat == DIALOG_REPEAT.PLOT)
+                if (m_TheDoc.DrawType == DRAW_TYPE.STAND_BY || m_TheDoc.DrawType == DRAW_TYPE.DETAIL_MODIFY ||
+                        m_TheDoc.DrawType == DRAW_TYPE.OBJECT_MATCHING || m_TheDoc.dlgRepeat == DIALOG_REPEAT.POLAR_OBJECT ||
+                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.ROTATE_OBJECT || m_TheDoc.dlgRepeat == DIALOG_REPEAT.SCALE_SELECT_OBJECTS ||
+                         m_TheDoc.dlgRepeat == DIALOG_REPEAT.MOVE_COPY_SELECTION || m_TheDoc.dlgRepeat == DIALOG_REPEAT.ARRAY_COPY_SELECTION ||
+                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.BLOCK_DEFINITION_PICK_OBJECT || m_TheDoc.dlgRepeat == DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT ||
+                        m_TheDoc.dlgRepeat == DIALOG_REPEAT.PRINT_PICK_OBJECT || m_TheDoc.dlgRepeat == DIALOG_REPEAT.PRINT_SELECT_OBJECTS)
                 {
 
                     if (e.Button != MouseButtons.Left) return;
@@ -215,10 +215,10 @@ namespace SelvaTix
                         }
                     }
                     else
-                        if (m_TheDoc.DrawType == DRAW_TYPE.NONE || m_TheDoc.DrawType == DRAW_TYPE.AUTO_MATCHING
+                        if (m_TheDoc.DrawType == DRAW_TYPE.STAND_BY || m_TheDoc.DrawType == DRAW_TYPE.OBJECT_MATCHING
                             || m_TheDoc.DrawType == DRAW_TYPE.LENGTHEN
-                            || (m_TheDoc.DrawType == DRAW_TYPE.TABLE && m_TheDoc.dlgRepeat == DIALOG_REPEAT.TABLE)
-                            || (m_TheDoc.DrawType == DRAW_TYPE.INSERT_BLOCK && m_TheDoc.dlgRepeat == DIALOG_REPEAT.WBLOCK))
+                            || (m_TheDoc.DrawType == DRAW_TYPE.TABLE && m_TheDoc.dlgRepeat == DIALOG_REPEAT.TABLE_WINDOW_BOUNDARY)
+                            || (m_TheDoc.DrawType == DRAW_TYPE.BLOCK && m_TheDoc.dlgRepeat == DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT))
                         {
                             // A click on empty space starts a window selection. The method
                             // returns, so no dialog command runs on this click.
@@ -229,57 +229,57 @@ namespace SelvaTix
 
                     #region This part is added for our dlg division
 
-                    if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.POLAR_COPY)
+                    if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.POLAR_OBJECT)
                     {
                         // Each dialog command clears dlgRepeat before it runs. A command therefore
                         // runs once per click and is not re-entered by the next press.
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         this.PolarCopyObject(true, Utilities.EmptyPoint);
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.ROTATE)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.ROTATE_OBJECT)
                     {
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         this.RotateObject(Utilities.EmptyPoint);
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.SCALE)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.SCALE_SELECT_OBJECTS)
                     {
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         this.ScaleObject(Utilities.EmptyPointF);
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.TRANSLATE_COPY)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.MOVE_COPY_SELECTION)
                     {
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         this.RunMoveCopy(Utilities.EmptyPoint);
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.ARRAY_COPY)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.ARRAY_COPY_SELECTION)
                     {
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         this.ArrayCopy();
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.MAKE_BLOCK || m_TheDoc.dlgRepeat == DIALOG_REPEAT.WBLOCK)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.BLOCK_DEFINITION_PICK_OBJECT || m_TheDoc.dlgRepeat == DIALOG_REPEAT.BLOCK_DEFINITION_QUICK_SELECT)
                     {
                         // A block is not made while a window selection is still open. The command
                         // waits for the window to finish.
                         if (this.m_bIsWinSelect == false)
                         {
-                            m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                            m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                             this.MakeBlock(null);
                         }
                     }
-                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.PRINT)
+                    else if (m_TheDoc.dlgRepeat == DIALOG_REPEAT.PRINT_PICK_OBJECT)
                     {
-                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+                        m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
                         MainForm.m_MainFoorm.RunPrintDialog(Utilities.EmptyPointF);
                     }
                     #endregion
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.EDIT_HATCH)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.HATCH)
                 {
                     if (e.Button != MouseButtons.Left) return;
 
                     this.CreateHatch(pt);
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.EDIT_GRADIENT_HATCH)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.GRADIENT_HATCH)
                 {
                     if (e.Button != MouseButtons.Left) return;
 
@@ -307,7 +307,7 @@ namespace SelvaTix
                             this.AddUNDO(this.m_CurrentGraph);
 
                             this.setCursor(1);
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                     }
                 }
@@ -341,12 +341,12 @@ namespace SelvaTix
                             this.AddUNDO(this.m_CurrentGraph);
 
                             this.setCursor(1);
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.ONE_LINE || m_TheDoc.DrawType == DRAW_TYPE.LINE ||
-                         m_TheDoc.DrawType == DRAW_TYPE.RAY || m_TheDoc.DrawType == DRAW_TYPE.LINE_CAP)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.LINE || m_TheDoc.DrawType == DRAW_TYPE.CONSTRUCTION_LINE ||
+                         m_TheDoc.DrawType == DRAW_TYPE.RAY || m_TheDoc.DrawType == DRAW_TYPE.CAP_LINE)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -363,10 +363,10 @@ namespace SelvaTix
                             PointF[] pointFArray = { m_FirstPoint, this.Page2WorldPoint(pt) };
                             Hashtable htbl = new Hashtable();
 
-                            if (m_TheDoc.DrawType == DRAW_TYPE.ONE_LINE) htbl["TYPE"] = typeof(CLine);
-                            else if (m_TheDoc.DrawType == DRAW_TYPE.LINE) htbl["TYPE"] = typeof(CConstructionLine);
+                            if (m_TheDoc.DrawType == DRAW_TYPE.LINE) htbl["TYPE"] = typeof(CLine);
+                            else if (m_TheDoc.DrawType == DRAW_TYPE.CONSTRUCTION_LINE) htbl["TYPE"] = typeof(CConstructionLine);
                             else if (m_TheDoc.DrawType == DRAW_TYPE.RAY) htbl["TYPE"] = typeof(CRay);
-                            else if (m_TheDoc.DrawType == DRAW_TYPE.LINE_CAP)
+                            else if (m_TheDoc.DrawType == DRAW_TYPE.CAP_LINE)
                             {
                                 // If the line-cap dialog supplies no settings, both ends use flat
                                 // caps.
@@ -387,13 +387,13 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.POLY_LINE || m_TheDoc.DrawType == DRAW_TYPE.CLOSE_POLYLINE)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.POLY_LINE || m_TheDoc.DrawType == DRAW_TYPE.WIPEOUT)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
                         if (m_FirstPoint == Utilities.EmptyPoint)
                         {
-                            bool bIsClosed = m_TheDoc.DrawType == DRAW_TYPE.CLOSE_POLYLINE ? true : false;
+                            bool bIsClosed = m_TheDoc.DrawType == DRAW_TYPE.WIPEOUT ? true : false;
                             Hashtable htbl = new Hashtable();
                             htbl["TYPE"] = typeof(CPolyLine);
                             htbl["IS_CLOSED"] = bIsClosed;
@@ -402,7 +402,7 @@ namespace SelvaTix
                             // IS_CLOSED.
                             if (bIsClosed == true) m_TheDoc.DrawType = DRAW_TYPE.POLY_LINE;
                             this.m_CurrentGraph = m_TheDoc.NewGraph(htbl);
-                            if (bIsClosed == true) m_TheDoc.DrawType = DRAW_TYPE.CLOSE_POLYLINE;
+                            if (bIsClosed == true) m_TheDoc.DrawType = DRAW_TYPE.WIPEOUT;
                             this.m_TheDoc.GraphsAL.Add(this.m_CurrentGraph);
                             this.AddUNDO(this.m_CurrentGraph);
                         }
@@ -447,7 +447,7 @@ namespace SelvaTix
                         m_FirstPoint = this.Page2WorldPoint(pt);
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.SPLINE)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.CURVE)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -469,14 +469,14 @@ namespace SelvaTix
                         m_FirstPoint = this.Page2WorldPoint(pt);
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.RECT)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.POLYGON_RECT)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
                         this.CreatePolygonWithRectangle(ref m_FirstPoint, this.Page2WorldPoint(pt));
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.POLYGON)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.POLYGON_POINT_RADIUS)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -575,7 +575,7 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.ARC)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.DRAW_ARCH)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -652,7 +652,7 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.FREEHAND)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.FREE_HAND_DRAW)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -666,7 +666,7 @@ namespace SelvaTix
                         this.AddUNDO(this.m_CurrentGraph);
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.POLYCLOUD)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.POLY_CLOUD)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -700,14 +700,14 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE_TOOL || m_TheDoc.DrawType == DRAW_TYPE.ROTATE_TOOL)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE || m_TheDoc.DrawType == DRAW_TYPE.ROTATE)
                 {
                     // Scale and rotate tools only record their anchor point on the press.
                     m_FirstPoint = Page2WorldPoint(new Point(e.X, e.Y));
                 }
                 else if (m_TheDoc.DrawType.ToString().StartsWith("DIM_"))
                 {
-                    if (m_TheDoc.DrawType == DRAW_TYPE.DIM_ALIGNED || m_TheDoc.DrawType == DRAW_TYPE.DIM_HORIZONTAL)
+                    if (m_TheDoc.DrawType == DRAW_TYPE.DIM_ALIGNED || m_TheDoc.DrawType == DRAW_TYPE.DIM_LINEAR)
                     {
                         if (e.Button == MouseButtons.Right) this._ContextMenu(null, e);
                         else this.AddingSelectedDimPoint(e);
@@ -749,14 +749,14 @@ namespace SelvaTix
                                     this.SetStatusInfo("Angular dimension created");
 
                                     this.setCursor(1);
-                                    m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                                    m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                                     this.resetCuttingLine();
                                 }
                                 else this.SetStatusInfo("Second line segment is the same as first one! Please try again.");
                             }
                         }
                     }
-                    else if (m_TheDoc.DrawType == DRAW_TYPE.DIM_RADIUS || m_TheDoc.DrawType == DRAW_TYPE.DIM_DIAMETER)
+                    else if (m_TheDoc.DrawType == DRAW_TYPE.DIM_POLAR_RADIUS || m_TheDoc.DrawType == DRAW_TYPE.DIM_POLAR_DIAMETER)
                     {
                         if (e.Button == MouseButtons.Left)
                         {
@@ -765,7 +765,7 @@ namespace SelvaTix
                             if (gObj == null) return;
                             // The same handler serves radius and diameter. bIsDiameter selects
                             // which one is created.
-                            bool bIsDiameter = (m_TheDoc.DrawType == DRAW_TYPE.DIM_DIAMETER);
+                            bool bIsDiameter = (m_TheDoc.DrawType == DRAW_TYPE.DIM_POLAR_DIAMETER);
 
                             if (gObj is CArch)
                             {
@@ -807,7 +807,7 @@ namespace SelvaTix
                             gPath.Dispose();
                             r.Dispose();
 
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                         return;
                     }
@@ -827,7 +827,7 @@ namespace SelvaTix
                             for (num = 0; num < this.m_TheDoc.GraphsAL.Count; num++)
                             {
                                 cgHit = (CGraph)this.m_TheDoc.GraphsAL[num];
-                                if (cgHit.DrawType != DRAW_TYPE.ONE_LINE)
+                                if (cgHit.DrawType != DRAW_TYPE.LINE)
                                     continue;
 
                                 // The cutting line is also a ONE_LINE in GraphsAL. It is
@@ -856,7 +856,7 @@ namespace SelvaTix
                                     // The undo snapshot is taken before any endpoint is moved.
                                     // Every branch below mutates cgHit in place.
                                     cgTemp_1 = (CGraph)cgHit.Clone();
-                                    cgTemp_1.ActionType = ACTION_TYPE.MODIFY;
+                                    cgTemp_1.ActionType = ACTION_TYPE.MODIFIED;
                                     this.AddUNDO(cgTemp_1);
                                     if (m_TheDoc.DrawType == DRAW_TYPE.TRIM)
                                     {
@@ -931,7 +931,7 @@ namespace SelvaTix
                                         // the same object when this second click arrives.
                                         cgTemp_1 = (CGraph)m_TheDoc.GraphsAL[m_pCuttingLine[3].X];
                                         CGraph cgUndo = cgTemp_1.Clone() as CGraph;
-                                        cgUndo.ActionType = ACTION_TYPE.MODIFY;
+                                        cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                                         this.AddUNDO(cgUndo);
 
                                         p_1 = this.World2PagePointF((PointF)cgTemp_1.PointsAL[0]);
@@ -1088,11 +1088,11 @@ namespace SelvaTix
                                         CGraph cgHit = (CGraph)this.m_TheDoc.GraphsAL[num];
                                         // Only these curve and line types can be broken. Any other
                                         // object is passed over even when clicked.
-                                        if (cgHit.DrawType != DRAW_TYPE.ONE_LINE && cgHit.DrawType != DRAW_TYPE.POLY_LINE &&
-                                            cgHit.DrawType != DRAW_TYPE.POLY_BAND && cgHit.DrawType != DRAW_TYPE.SPLINE &&
+                                        if (cgHit.DrawType != DRAW_TYPE.LINE && cgHit.DrawType != DRAW_TYPE.POLY_LINE &&
+                                            cgHit.DrawType != DRAW_TYPE.POLY_BAND && cgHit.DrawType != DRAW_TYPE.CURVE &&
                                             cgHit.DrawType != DRAW_TYPE.ELLIPSE && cgHit.DrawType != DRAW_TYPE.CIRCLE &&
                                             cgHit.DrawType != DRAW_TYPE.QUARTER_CIRCLE && cgHit.DrawType != DRAW_TYPE.PARABOLOID &&
-                                            cgHit.DrawType != DRAW_TYPE.ARC && cgHit.DrawType != DRAW_TYPE.FREEHAND &&
+                                            cgHit.DrawType != DRAW_TYPE.DRAW_ARCH && cgHit.DrawType != DRAW_TYPE.FREE_HAND_DRAW &&
                                             cgHit.DrawType != DRAW_TYPE.MULTI_LINE && cgHit.DrawType != DRAW_TYPE.RECTANGLE)
                                             continue;
 
@@ -1125,7 +1125,7 @@ namespace SelvaTix
                                 this.BreakObject((PointF)pt1);
                         }
                     }
-                    else if (m_TheDoc.DrawType == DRAW_TYPE.BREAK_2_POINTS)
+                    else if (m_TheDoc.DrawType == DRAW_TYPE.BREAK_LENGTH)
                     {
                         int num = -1;
                         CGraph cgHit = this.ObjectOnClickedPoint(new Point(e.X, e.Y), ref num);
@@ -1133,7 +1133,7 @@ namespace SelvaTix
                         if (cgHit != null)
                             this.BreakObjectN(cgHit, num, true);
                     }
-                    else if (m_TheDoc.DrawType == DRAW_TYPE.BREAK_ARC_CIRCLE)
+                    else if (m_TheDoc.DrawType == DRAW_TYPE.BREAK_ANGLE)
                     {
                         int num = -1;
                         CGraph cgHit = this.ObjectOnClickedPoint(new Point(e.X, e.Y), ref num);
@@ -1147,7 +1147,7 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.JOIN_OBJECTS)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.JOIN)
                 {
                     Point pt1 = new Point(e.X, e.Y);
                     CGraph cgHit = null;
@@ -1196,7 +1196,7 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.NODE)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.ADDING_NODE)
                 {
                     AddingNode(new Point(e.X, e.Y));
                     return;
@@ -1213,7 +1213,7 @@ namespace SelvaTix
                         if (m_pCuttingLine[0] == Utilities.EmptyPoint && m_pCuttingLine[1] == Utilities.EmptyPoint)
                         {
                             this.resetCuttingLine();
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                     }
                     else
@@ -1237,7 +1237,7 @@ namespace SelvaTix
                             gPath.Widen(new Pen(Color.Black, 2f));
                             Region r = new Region(gPath);
                             this.Invalidate(r);
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                             gPath.Dispose();
                             r.Dispose();
                         }
@@ -1256,7 +1256,7 @@ namespace SelvaTix
                             if (m_pCuttingLine[0] != Utilities.EmptyPoint && m_pCuttingLine[1] != Utilities.EmptyPoint)
                             {
                                 resetCuttingLine();
-                                this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                                this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                                 this.setCursor(1);
                             }
                         }
@@ -1282,14 +1282,14 @@ namespace SelvaTix
                                 // otherwise undo would restore the already lengthened line.
                                 CGraph cgUndo = cgTemp_1.Clone() as CGraph;
                                 cgUndo.IsSelected = cgUndo.IsHighlighted = false;
-                                cgUndo.ActionType = ACTION_TYPE.MODIFY;
+                                cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                                 this.AddUNDO(cgUndo);
                                 cgTemp_1.PointsAL[0] = (Object)(PointF)m_pCuttingLine[2];
                                 cgTemp_1.PointsAL[1] = (Object)(PointF)my_point;
                                 cgTemp_1.UpdateBorder();
 
                                 this.resetCuttingLine();
-                                this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                                this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                                 this.setCursor(1);
                             }
                         }
@@ -1348,7 +1348,7 @@ namespace SelvaTix
                         if (this._GetSelectedNumber() > 0)
                         {
                             this._ClearSelection();
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                     }
                     else
@@ -1360,7 +1360,7 @@ namespace SelvaTix
                         {
                             bool bIsFar = true;
                             CGraph cg = this._ObjectOnClickedPoint(new Point(e.X, e.Y), ref bIsFar);
-                            if (cg != null && cg.DrawType == DRAW_TYPE.ONE_LINE)
+                            if (cg != null && cg.DrawType == DRAW_TYPE.LINE)
                             {
                                 m_pCuttingLine[0] = Point.Round((PointF)cg.PointsAL[0]);
                                 m_pCuttingLine[1] = Point.Round((PointF)cg.PointsAL[1]);
@@ -1402,7 +1402,7 @@ namespace SelvaTix
                                 else
                                 {
                                     CGraph cgTmp = cgSelected.Clone() as CGraph;
-                                    cgTmp.ActionType = ACTION_TYPE.MODIFY;
+                                    cgTmp.ActionType = ACTION_TYPE.MODIFIED;
                                     this.AddUNDO(cgTmp);
                                     cgSelected.MirrorObject(this, (PointF)m_pCuttingLine[0], (PointF)m_pCuttingLine[1]);
                                 }
@@ -1423,7 +1423,7 @@ namespace SelvaTix
                         if (this._GetSelectedNumber() > 0)
                         {
                             this._ClearSelection();
-                            this.m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                            this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                         }
                     }
                     else
@@ -1475,7 +1475,7 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.PAN_OBJECT)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.PAN_POINT)
                 {
                     if (e.Button != MouseButtons.Left) return;
                     // Panning needs mouse capture. The first click stores the start, and later
@@ -1498,7 +1498,7 @@ namespace SelvaTix
 
                     // During ZOOM_PAN, a press with a start already stored is ignored, so the
                     // anchor is not moved.
-                    if (m_TheDoc.DrawType == DRAW_TYPE.ZOOM_PAN && m_FirstPoint != Utilities.EmptyPoint)
+                    if (m_TheDoc.DrawType == DRAW_TYPE.ZOOM_DYNAMIC && m_FirstPoint != Utilities.EmptyPoint)
                     {
                         return;
                     }
@@ -1529,9 +1529,9 @@ namespace SelvaTix
 
                     this.SetStatusInfo("Gradient Text \"" + this.m_CurrentGraph.GetText() + "\" is created");
                     this.setCursor(1);
-                    m_TheDoc.DrawType = DRAW_TYPE.NONE;
+                    m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.INSERT_BLOCK)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.BLOCK)
                 {
                     // The block is inserted at the world position of the click.
                     this.InsertBlock(_Page2WorldPoint(pt));

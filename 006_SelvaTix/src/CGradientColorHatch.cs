@@ -103,29 +103,29 @@ namespace SelvaTix
 
                 switch (this.m_GradientModel)
                 {
-                    case GRADIENT_MODEL.GRADIENT_MODEL_LINE_HORIZONTAL_LEFT_UPPER:
+                    case GRADIENT_MODEL.HORIZONTAL:
                         theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                             System.Drawing.Drawing2D.LinearGradientMode.Horizontal); 
                         break;
-                    case GRADIENT_MODEL.GRADIENT_MODEL_LINE_VERTICAL_UPPER_LEFT:
+                    case GRADIENT_MODEL.VERTICAL:
                         theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                             System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                         break;
-                    case GRADIENT_MODEL.GRADIENT_MODEL_LINE_BACKWARD_DIAGONAL_UPPER_LEFT:
+                    case GRADIENT_MODEL.BACKWARD_DIAGONAL:
                         theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                             System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal);
                         break;
-                    case GRADIENT_MODEL.GRADIENT_MODEL_LINE_FORWARD_DIAGONAL_UPPER_LEFT:
+                    case GRADIENT_MODEL.FORWARD_DIAGONAL:
                         theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                             System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal);
                         break;
-                    case GRADIENT_MODEL.GRADIENT_MODEL_LINE_GENERAL:
+                    case GRADIENT_MODEL.ANGLE:
                         // Angle in degrees, as given by AngleHatchColor; false means the angle is
                         // not scaled by the rectangle's aspect ratio.
                         theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                             AngleHatchColor, false);
                         break;
-                    case GRADIENT_MODEL.GRADIENT_MODEL_RECTANGLE:
+                    case GRADIENT_MODEL.CENTER:
                         // The centre-point brush follows the shape's own outline in page
                         // coordinates, so the fill fades from the edge inward rather than across a
                         // rectangle.
@@ -170,7 +170,7 @@ namespace SelvaTix
                     // The brush type follows the model: only the centre-point model builds a
                     // PathGradientBrush, every other one a LinearGradientBrush, so the cast
                     // matches.
-                    if (m_GradientModel != GRADIENT_MODEL.GRADIENT_MODEL_RECTANGLE)
+                    if (m_GradientModel != GRADIENT_MODEL.CENTER)
                         ((System.Drawing.Drawing2D.LinearGradientBrush)theBrush).Blend = blend;
                     else
                         ((System.Drawing.Drawing2D.PathGradientBrush)theBrush).Blend = blend;
@@ -205,27 +205,27 @@ namespace SelvaTix
 
             switch (this.m_GradientModel)
             {
-                case GRADIENT_MODEL.GRADIENT_MODEL_LINE_HORIZONTAL_LEFT_UPPER:
+                case GRADIENT_MODEL.HORIZONTAL:
                     theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                         System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                     break;
-                case GRADIENT_MODEL.GRADIENT_MODEL_LINE_VERTICAL_UPPER_LEFT:
+                case GRADIENT_MODEL.VERTICAL:
                     theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                         System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                     break;
-                case GRADIENT_MODEL.GRADIENT_MODEL_LINE_BACKWARD_DIAGONAL_UPPER_LEFT:
+                case GRADIENT_MODEL.BACKWARD_DIAGONAL:
                     theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                         System.Drawing.Drawing2D.LinearGradientMode.BackwardDiagonal);
                     break;
-                case GRADIENT_MODEL.GRADIENT_MODEL_LINE_FORWARD_DIAGONAL_UPPER_LEFT:
+                case GRADIENT_MODEL.FORWARD_DIAGONAL:
                     theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                         System.Drawing.Drawing2D.LinearGradientMode.ForwardDiagonal);
                     break;
-                case GRADIENT_MODEL.GRADIENT_MODEL_LINE_GENERAL:
+                case GRADIENT_MODEL.ANGLE:
                     theBrush = new System.Drawing.Drawing2D.LinearGradientBrush(boundingRect, m_cBeginHatchColor, m_cEndHatchColor,
                         AngleHatchColor, false);
                     break;
-                case GRADIENT_MODEL.GRADIENT_MODEL_RECTANGLE:
+                case GRADIENT_MODEL.CENTER:
                     gp = (System.Drawing.Drawing2D.GraphicsPath)GetGraphicsPath(null, true, 0);
                     theBrush = new System.Drawing.Drawing2D.PathGradientBrush(gp);
                     ((System.Drawing.Drawing2D.PathGradientBrush)theBrush).SurroundColors = new Color[] { m_cBeginHatchColor };
@@ -260,7 +260,7 @@ namespace SelvaTix
                 for (int i = 0; i < m_nBlend.Length; i++)
                     blend.Factors[i] = m_nBlend[i] / 100f;
 
-                if (m_GradientModel != GRADIENT_MODEL.GRADIENT_MODEL_RECTANGLE)
+                if (m_GradientModel != GRADIENT_MODEL.CENTER)
                     ((System.Drawing.Drawing2D.LinearGradientBrush)theBrush).Blend = blend;
                 else
                     ((System.Drawing.Drawing2D.PathGradientBrush)theBrush).Blend = blend;
@@ -287,14 +287,14 @@ namespace SelvaTix
             if (ht.Contains("GRADIENT_MODEL"))
             {
                 m_GradientModel = (GRADIENT_MODEL)ht["GRADIENT_MODEL"];
-                if (m_GradientModel == GRADIENT_MODEL.GRADIENT_MODEL_LINE_GENERAL)
+                if (m_GradientModel == GRADIENT_MODEL.ANGLE)
                 {
                     if (ht.Contains("HATCH_ANGLE"))
                     {
                         m_fAngle = (float)ht["HATCH_ANGLE"];
                     }
                 }
-                else if (m_GradientModel == GRADIENT_MODEL.GRADIENT_MODEL_RECTANGLE)
+                else if (m_GradientModel == GRADIENT_MODEL.CENTER)
                 {
                     m_sfCenterPercent = (SizeF)ht["CENTER_PERCENT"];
                 }

@@ -33,7 +33,7 @@ namespace SelvaTix
         {
             m_cBeginHatchColor = Color.Transparent;
             m_cEndHatchColor = Color.Transparent;
-            m_GradientModel = GRADIENT_MODEL.BgPlane;
+            m_GradientModel = GRADIENT_MODEL.NULL;
             m_fAngle = 0.0f;
             m_sfCenterPercent = SizeF.Empty;
             m_TextRenderingHint = TextRenderingHint.SystemDefault;
@@ -49,7 +49,7 @@ namespace SelvaTix
 
         public override DRAW_TYPE GetSystemDrawType()
         {
-            return DRAW_TYPE.CH_GRADIENT;
+            return DRAW_TYPE.GRADIENT_TEXT;
         }
 
         public override void UpdateBorder(IWinForm theView)
@@ -88,27 +88,27 @@ namespace SelvaTix
 
             #region Create Brush
 
-            if (m_GradientModel == GRADIENT_MODEL.LEFT_2_RIGHT)
+            if (m_GradientModel == GRADIENT_MODEL.HORIZONTAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.Horizontal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.TOP_2_BUTTOM)
+            else if (m_GradientModel == GRADIENT_MODEL.VERTICAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.Vertical);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.RIGHT_BUTTOM_2_LEFT_TOP)
+            else if (m_GradientModel == GRADIENT_MODEL.BACKWARD_DIAGONAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.BackwardDiagonal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.LEFT_TOP_2_RIGHT_BUTTOM)
+            else if (m_GradientModel == GRADIENT_MODEL.FORWARD_DIAGONAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.ForwardDiagonal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.LINEAR)
+            else if (m_GradientModel == GRADIENT_MODEL.ANGLE)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, m_fAngle, false);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.CENTERED)
+            else if (m_GradientModel == GRADIENT_MODEL.CENTER)
             {
                 // Centred mode uses a path brush over the rect corners: the surround colour is the
                 // begin colour and the centre colour is the end colour.
@@ -155,7 +155,7 @@ namespace SelvaTix
                 }
                 // The cast follows the branch that built the brush: only centred mode makes a path
                 // brush.
-                if (m_GradientModel != GRADIENT_MODEL.CENTERED)
+                if (m_GradientModel != GRADIENT_MODEL.CENTER)
                 {
                     ((LinearGradientBrush)brush).Blend = blend;
                 }
@@ -272,27 +272,27 @@ namespace SelvaTix
 
             #region Create Brush
 
-            if (m_GradientModel == GRADIENT_MODEL.LEFT_2_RIGHT)
+            if (m_GradientModel == GRADIENT_MODEL.HORIZONTAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.Horizontal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.TOP_2_BUTTOM)
+            else if (m_GradientModel == GRADIENT_MODEL.VERTICAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.Vertical);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.RIGHT_BUTTOM_2_LEFT_TOP)
+            else if (m_GradientModel == GRADIENT_MODEL.BACKWARD_DIAGONAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.BackwardDiagonal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.LEFT_TOP_2_RIGHT_BUTTOM)
+            else if (m_GradientModel == GRADIENT_MODEL.FORWARD_DIAGONAL)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, LinearGradientMode.ForwardDiagonal);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.LINEAR)
+            else if (m_GradientModel == GRADIENT_MODEL.ANGLE)
             {
                 brush = (Brush)new LinearGradientBrush(rect, m_cBeginHatchColor, m_cEndHatchColor, m_fAngle, false);
             }
-            else if (m_GradientModel == GRADIENT_MODEL.CENTERED)
+            else if (m_GradientModel == GRADIENT_MODEL.CENTER)
             {
                 PointF[] points = Utilities.ConvertRectangleF2Array(rect);
                 brush = (Brush)new PathGradientBrush(points);
@@ -328,7 +328,7 @@ namespace SelvaTix
                 {
                     blend.Factors[i] = (float)m_nBlend[i] / 100.0f;
                 }
-                if (m_GradientModel != GRADIENT_MODEL.CENTERED)
+                if (m_GradientModel != GRADIENT_MODEL.CENTER)
                 {
                     ((LinearGradientBrush)brush).Blend = blend;
                 }
@@ -417,7 +417,7 @@ namespace SelvaTix
             if (ht.Contains("GRADIENT_MODEL"))
             {
                 this.m_GradientModel = (GRADIENT_MODEL)ht["GRADIENT_MODEL"];
-                if (m_GradientModel == GRADIENT_MODEL.LINEAR)
+                if (m_GradientModel == GRADIENT_MODEL.ANGLE)
                 {
                     if (ht.Contains("HATCH_ANGLE"))
                     {
@@ -426,7 +426,7 @@ namespace SelvaTix
                         m_fAngle = (float)ht["HATCH_ANGLE"];
                     }
                 }
-                else if (m_GradientModel == GRADIENT_MODEL.CENTERED)
+                else if (m_GradientModel == GRADIENT_MODEL.CENTER)
                 {
                     // CENTER_PERCENT is read without a Contains check, so a centred model requires
                     // that key or the unboxing throws.

@@ -614,7 +614,7 @@ namespace SelvaTix
 
 		public virtual Tools.HATCH_TYPE GetHatchInnerBorderType(int nIdx)
 		{
-			return Tools.HATCH_TYPE.NONE;
+			return Tools.HATCH_TYPE.NULL;
 		}
 
 		public virtual PointF[] GetHatchInnerBorderNodes(int nIdx)

@@ -36,7 +36,7 @@ namespace SelvaTix
 		public int m_nTabIndex = 0;
 		public float m_fScale = 1.0f;
 		public float m_fAngle = 0.0f;
-        public Tools.HATCH_TYPE m_htBorderType = Tools.HATCH_TYPE.NONE;
+        public Tools.HATCH_TYPE m_htBorderType = Tools.HATCH_TYPE.NULL;
 		public ArrayList m_alIslands = new ArrayList();
 
 		public CHatch()
@@ -85,7 +85,7 @@ namespace SelvaTix
         //gets the graph type that windows system use to
         public override Tools.DRAW_TYPE GetSystemDrawType()
         {
-            return Tools.DRAW_TYPE.SYS_HATCH_OBJ;
+            return Tools.DRAW_TYPE.HATCH;
         }
 		
 		//sets hatch scale value
@@ -122,7 +122,7 @@ namespace SelvaTix
 		{
 			if(nIdx < 0 || nIdx >= InnerIslands.Count)
 			{
-                return Tools.HATCH_TYPE.NONE;
+                return Tools.HATCH_TYPE.NULL;
 			}
 			return ((CHatchborder)InnerIslands[nIdx]).HatchType;
 		}
@@ -186,7 +186,7 @@ namespace SelvaTix
 			GraphicsPath gpath = new GraphicsPath();
             // No path is returned for a NONE type or for fewer than two nodes.
             // Region(GraphicsPath) then receives null in GetOuterRegion and GetInnerRegion.
-            if (ht == Tools.HATCH_TYPE.NONE || pts == null || pts.Length < 2)
+            if (ht == Tools.HATCH_TYPE.NULL || pts == null || pts.Length < 2)
 			{
 				return null;
 			}
@@ -196,11 +196,11 @@ namespace SelvaTix
                 theView.World2PagePointF(ref pts);
 			}
 
-            if (ht == Tools.HATCH_TYPE.CLOSED_POLYGON) //Polygen
+            if (ht == Tools.HATCH_TYPE.POLYGON) //Polygen
 			{
 				gpath.AddPolygon(pts);
 			}
-            else if (ht == Tools.HATCH_TYPE.CURVE) //Curve
+            else if (ht == Tools.HATCH_TYPE.JOIN_END_CURVE) //Curve
 			{
 				gpath.AddCurve(pts);
 			}
@@ -208,7 +208,7 @@ namespace SelvaTix
 			{
 				gpath.AddClosedCurve(pts);
 			}
-            else if ((ht == Tools.HATCH_TYPE.BEZIER_ELLIPSE) || (ht == Tools.HATCH_TYPE.BEZIER_BORDER))
+            else if ((ht == Tools.HATCH_TYPE.ELLIPSE) || (ht == Tools.HATCH_TYPE.CIRCLE))
 			{
 				gpath.AddBeziers(pts);
 			}
@@ -225,7 +225,7 @@ namespace SelvaTix
 				gpath.AddRectangle(rt);
 
 			}
-            else if (ht == Tools.HATCH_TYPE.CLOUD_BORDER)
+            else if (ht == Tools.HATCH_TYPE.POLY_CLOUD)
             {
                 if (theView != null)
                 {
@@ -302,7 +302,7 @@ namespace SelvaTix
         {
             // Cloud outlines take their bounds from the generated cloud path, not from the raw
             // nodes, so the drawn scallops fall inside the bounding rectangle.
-            if (this.m_htBorderType == Tools.HATCH_TYPE.CLOUD_BORDER)
+            if (this.m_htBorderType == Tools.HATCH_TYPE.POLY_CLOUD)
             {
                 if (theView != null)
                 {
@@ -341,7 +341,7 @@ namespace SelvaTix
 				// outline replaces them.
 				this.BoundingRect = Rectangle.Round(Utilities.GetBounder(pfs));
 				//get the real outer border's points (opacity now)
-                if (this.m_htBorderType == Tools.HATCH_TYPE.BEZIER_ELLIPSE)
+                if (this.m_htBorderType == Tools.HATCH_TYPE.ELLIPSE)
 				{
 					GraphicsPath gpath = new GraphicsPath();
 					try
@@ -358,7 +358,7 @@ namespace SelvaTix
 					}
 
 				}
-                else if (this.m_htBorderType == Tools.HATCH_TYPE.BEZIER_BORDER)
+                else if (this.m_htBorderType == Tools.HATCH_TYPE.CIRCLE)
 				{
 					GraphicsPath gpath = new GraphicsPath();
 					try

@@ -65,7 +65,7 @@ namespace SelvaTix
         /// <returns>System define draw type</returns>
         public override DRAW_TYPE GetSystemDrawType()
         {
-            return DRAW_TYPE.S_FREE_HAND_DRAW;
+            return DRAW_TYPE.FREE_HAND_DRAW;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace SelvaTix
             Hashtable ht = base.BreakOnSpotNode( i ) ;
 
             ht[ KEYS_ENUM.TYPE.ToString() ] = typeof(CFreeHandDraw) ;
-            ht[ KEYS_ENUM.DRAW_TYPE.ToString() ] = DRAW_TYPE.S_FREE_HAND_DRAW ;
+            ht[ KEYS_ENUM.DRAW_TYPE.ToString() ] = DRAW_TYPE.FREE_HAND_DRAW ;
 
             return ht ;
         }
@@ -130,7 +130,7 @@ namespace SelvaTix
         /// <returns>System define draw type</returns>
         public override DRAW_TYPE GetSystemDrawType()
         {
-            return DRAW_TYPE.S_POLY_CLOUD ;
+            return DRAW_TYPE.POLY_CLOUD ;
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace SelvaTix
             Hashtable ht = base.BreakOnSpotNode( i ) ;
 
             ht[ KEYS_ENUM.TYPE.ToString() ] = typeof(CPolyCloud) ;
-            ht[ KEYS_ENUM.DRAW_TYPE.ToString() ] = DRAW_TYPE.S_POLY_CLOUD ;
+            ht[ KEYS_ENUM.DRAW_TYPE.ToString() ] = DRAW_TYPE.POLY_CLOUD ;
 
             return ht ;
         }

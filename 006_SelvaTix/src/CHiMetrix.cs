@@ -405,7 +405,7 @@ namespace SelvaTix
         /// </summary>
         public override DRAW_TYPE GetSystemDrawType()
         {
-            return( DRAW_TYPE.S_IMAGE );
+            return( DRAW_TYPE.IMAGE );
         }
 
         /// <summary>

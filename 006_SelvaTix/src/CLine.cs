@@ -312,7 +312,7 @@ namespace SelvaTix
 			ht[ "IS_CLOSED" ] = false;
 			ht[ "PATH_POINTS" ] = Utilities.ConvertArray2AL( arrPts );
 			//	Members.
-			ht[ "ACTION_TYPE" ] = ACTION_TYPE.UN_KNOWN;
+			ht[ "ACTION_TYPE" ] = ACTION_TYPE.CONVERTED;
 			ht[ "COMMENT" ] = "Converted from CLine";
 			ht[ "DRAW_TYPE" ] = DRAW_TYPE.POLY_LINE;
 			ht[ "IS_SELECTED" ] = false;
@@ -338,7 +338,7 @@ namespace SelvaTix
 				// other than CPolyLine yields an empty table.
 				ht[ "PATH_POINTS" ] = pointal;	
 				ht[ "IS_CLOSED" ] = false;
-				ht[ "ACTION_TYPE" ] = ACTION_TYPE.UN_KNOWN;
+				ht[ "ACTION_TYPE" ] = ACTION_TYPE.CONVERTED;
 				ht[ "DRAW_TYPE" ] = DRAW_TYPE.POLY_LINE;
 			}
 			return ht;
@@ -385,7 +385,7 @@ namespace SelvaTix
 				m_lcEnd = value;
 			}
 		}
-		public override DRAW_TYPE GetSystemDrawType(){return DRAW_TYPE.LINE_CAP;}
+		public override DRAW_TYPE GetSystemDrawType(){return DRAW_TYPE.CAP_LINE;}
 		public override Region GetRegion( IWinForm theView, bool bWiden )
 		{
 			Region rgn = base.GetRegion( theView, bWiden );

@@ -100,7 +100,7 @@ namespace SelvaTix
 		
 		public override Tools.DRAW_TYPE GetSystemDrawType()
 		{
-			return Tools.DRAW_TYPE.TWOLINES;
+			return Tools.DRAW_TYPE.MULTI_LINE;
 		}
 
 		public override bool GetClose()

@@ -84,7 +84,7 @@ namespace SelvaTix
 
     public override DRAW_TYPE GetSystemDrawType()
     {
-      return DRAW_TYPE.HE_POINT;
+      return DRAW_TYPE.POINT;
     }
 
     public override GraphicsPath GetGraphicsPath(IWinForm theView, bool bWiden)

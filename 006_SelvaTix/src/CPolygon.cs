@@ -254,12 +254,12 @@ namespace SelvaTix
 			ht["IS_CLOSED"] = true;
 
 			//Action type
-			ht["ACTION_TYPE"] = Tools.ACTION_TYPE.MODIFY_POINTS;
+			ht["ACTION_TYPE"] = Tools.ACTION_TYPE.MODIFIED;
 
 			//Convert to CPolyLine
 			if( t.Equals( typeof( CPolyLine ) ) )
 			{
-				ht["DRAW_TYPE"] = Tools.DRAW_TYPE.POLYLINE;
+				ht["DRAW_TYPE"] = Tools.DRAW_TYPE.POLY_LINE;
 				return ht;
 			}
 					

@@ -116,7 +116,7 @@ namespace SelvaTix
 		/// </summary>
 		override public Tools.DRAW_TYPE GetSystemDrawType()
 		{
-			return Tools.DRAW_TYPE.enumTextString;
+			return Tools.DRAW_TYPE.TEXT;
 		}
 		
 		/// <summary>
@@ -592,7 +592,7 @@ namespace SelvaTix
 		#region Virtual Member Function
 		override public Tools.DRAW_TYPE GetSystemDrawType()
 		{
-			return Tools.DRAW_TYPE.enumRichText;
+			return Tools.DRAW_TYPE.RICH_TEXT;
 		}
 
 		#endregion

@@ -56,10 +56,10 @@ namespace SelvaTix
 				sm_strPointX = pt.X.ToString(); sm_strPointY = pt.Y.ToString();
 			}
 			
-			if (dt == Tools.DRAW_TYPE.Line || dt == Tools.DRAW_TYPE.Polyline || dt == Tools.DRAW_TYPE.Rectangle
-				|| dt == Tools.DRAW_TYPE.Polygon || dt == Tools.DRAW_TYPE.Arc || dt == Tools.DRAW_TYPE.Curve) {
+			if (dt == Tools.DRAW_TYPE.LINE || dt == Tools.DRAW_TYPE.POLY_LINE || dt == Tools.DRAW_TYPE.RECTANGLE
+				|| dt == Tools.DRAW_TYPE.POLYGON || dt == Tools.DRAW_TYPE.DRAW_ARCH || dt == Tools.DRAW_TYPE.CURVE) {
 				chbCloseGraph.Visible = true;
-				if (dt == Tools.DRAW_TYPE.Rectangle) {
+				if (dt == Tools.DRAW_TYPE.RECTANGLE) {
 					// A rectangle is always closed, so the box is forced on and locked.
 					chbCloseGraph.Enabled = false;  sm_bCloseGraph = true;
 				}
@@ -67,14 +67,14 @@ namespace SelvaTix
 				chbCloseGraph.Visible = false;
 			}
 
-			chbReverse.Visible = dt == Tools.DRAW_TYPE.Arc || dt == Tools.DRAW_TYPE.AutoRectangle;
+			chbReverse.Visible = dt == Tools.DRAW_TYPE.DRAW_ARCH || dt == Tools.DRAW_TYPE.AutoRectangle;
 			
 			if (dt == Tools.DRAW_TYPE.AutoRectangle || dt == Tools.DRAW_TYPE.Tree) {
 				dataGrid.CaptionText = "TopLeft and BottomRight points";
 			}
 
-			numBoxDistance.Visible = dt == Tools.DRAW_TYPE.Polygon;
-			lbDistance.Visible = dt == Tools.DRAW_TYPE.Polygon;
+			numBoxDistance.Visible = dt == Tools.DRAW_TYPE.POLYGON;
+			lbDistance.Visible = dt == Tools.DRAW_TYPE.POLYGON;
 			
 			numBoxDistance.Text = sm_strDistance;
 			dataGrid.SetDataBinding(MakeDataSet(), "PointsDataTable");

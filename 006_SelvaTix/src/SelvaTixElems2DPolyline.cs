@@ -248,7 +248,7 @@ namespace SelvaTix
 
         protected void GetMemberData( ref Hashtable ht)
         {
-            ht["ACTION_TYPE"] = Tools.ACTION_TYPE.ACTION_CONVERT;
+            ht["ACTION_TYPE"] = Tools.ACTION_TYPE.CONVERTED;
             ht["COMMENT"] = "Converted object";
             ht["IS_SELECTED"] = false;
             ht["LAYER"] = Layer;
@@ -426,7 +426,7 @@ namespace SelvaTix
         }
         public override Tools.HATCH_TYPE GetHatchInnerBorderType(int nIdx)
         {
-            return Tools.HATCH_TYPE.HT_NONE;
+            return Tools.HATCH_TYPE.NULL;
         }
         public override PointF[] GetHatchInnerBorderNodes(int nIdx)
         {
@@ -484,26 +484,26 @@ namespace SelvaTix
             GetMemberData(ref ht);
             ht["TYPE"] = t;
             ht["IS_CLOSED"] = true;
-            ht["ACTION_TYPE"] = Tools.ACTION_TYPE.ACTION_CONVERT;
+            ht["ACTION_TYPE"] = Tools.ACTION_TYPE.CONVERTED;
 
             int nSegNum = 0;
 
             ht["DRAW_TYPE"] = DrawType;
             if (t.Equals(typeof(CPolyLine)))
             {
-                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.SYS_LINE;
+                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.POLY_LINE;
 
                 nSegNum = 10;
             }
             else if (t.Equals(typeof(CCurve)))
             {
-                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.SYS_CURVE;
+                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.CURVE;
 
                 nSegNum = 4;
             }
             else if (t.Equals(typeof(CFreeHandDraw)))
             {
-                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.SYS_FREEHAND;
+                ht["DRAW_TYPE"] = Tools.DRAW_TYPE.FREE_HAND_DRAW;
 
                 nSegNum = 36;
             }
@@ -580,7 +580,7 @@ namespace SelvaTix
 		/// <returns></returns>
 		public override Tools.DRAW_TYPE GetSystemDrawType()
 		{
-			return Tools.DRAW_TYPE.SYS_LINE;
+			return Tools.DRAW_TYPE.POLY_LINE;
 		}
 
 		/// <summary>
@@ -1045,7 +1045,7 @@ namespace SelvaTix
 
 			Hashtable htAdd = new Hashtable();
 			htAdd["TYPE"]=typeof(CPolyLine);
-			htAdd["DRAW_TYPE"]=Tools.DRAW_TYPE.SYS_LINE;
+			htAdd["DRAW_TYPE"]=Tools.DRAW_TYPE.POLY_LINE;
 			htAdd["KEEP_ORIGINAL"]=true;
 			htAdd["PATH_POINTS"]=alpts;
 
@@ -1090,8 +1090,8 @@ namespace SelvaTix
 				// The curve is given this object's own point list, not a copy.
 				ht["PATH_POINTS"]=alpts;
 				ht["IS_CLOSED"]=IsClosed;
-				ht["ACTION_TYPE"] = Tools.ACTION_TYPE.ACTION_CONVERT;
-				ht["DRAW_TYPE"] = Tools.DRAW_TYPE.SYS_CURVE;
+				ht["ACTION_TYPE"] = Tools.ACTION_TYPE.CONVERTED;
+				ht["DRAW_TYPE"] = Tools.DRAW_TYPE.CURVE;
 				return ht;
 			}
 			else if(t.Equals(typeof(CArch)))

@@ -696,9 +696,9 @@ namespace SelvaTix
             {
                 ht = HATCH_TYPE.HT_DIAMONDPOINT;
             }
-            else if (dt == DRAW_TYPE.DT_RECTANGLE)
+            else if (dt == DRAW_TYPE.RECTANGLE)
             {
-                ht = HATCH_TYPE.HT_RECTANGLE;
+                ht = HATCH_TYPE.RECTANGLE;
             }
             else if (dt == DRAW_TYPE.DT_TRIANGLE)
             {
@@ -1990,7 +1990,7 @@ namespace SelvaTix
             // The clone is pushed to undo before any point is changed, so undo restores the line
             // as it was before the stretch.
             CGraph stUndo = st.Clone() as CGraph;
-            stUndo.ActionType = ACTION_TYPE.AT_STRETCH;
+            stUndo.ActionType = ACTION_TYPE.MODIFIED;
             theView.AddUNDO(stUndo);
             st.RefreshObj(theView);
             PointF pt0 = ((CLine)st).PointBegin, pt1 = ((CLine)st).PointEnd;
@@ -2013,20 +2013,20 @@ namespace SelvaTix
                     // Segment span adds fValue to the current length. Example: a line 100 long
                     // with fValue 20 gets its end at local X 120; with bReverse the length is
                     // negated first, giving -80.
-                    case DRAW_TYPE.DT_SEGMENTSPAN:
+                    case DRAW_TYPE.LENGTHEN_DELTA:
                         dis0 *= (bReverse) ? -1 : 1;
                         pts[1].X = dis0 + fValue;
                         break;
                     // Percent mode scales the current length by |fValue|/100. Example: length 100
                     // and fValue 150 put the end at local X 150; a negative fValue acts like its
                     // absolute value.
-                    case DRAW_TYPE.DT_PERCENTPLUS:
+                    case DRAW_TYPE.LENGTHEN_PERCENT:
                         dis0 *= (bReverse) ? -1 : 1;
                         pts[1].X = dis0 * System.Math.Abs(fValue) / 100;
                         break;
                     // Trim places the end at exactly fValue along the line from the begin point,
                     // ignoring the old length.
-                    case DRAW_TYPE.DT_TRIM:
+                    case DRAW_TYPE.LENGTHEN_TOTAL:
                         pts[1].X = fValue;
                         break;
                     default:
