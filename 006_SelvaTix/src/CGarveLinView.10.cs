@@ -372,8 +372,9 @@ namespace SelvaTix
                             // redraw the closing edge back to the first point when drawing a hatch boundary
                             if (m_TheDoc.DrawType == Tools.DRAW_TYPE.HATCH && m_CurrentGraph.PointsAL.Count > 1)
                             {
-                                PointF point = (PointF)m_CurrentGraph.PointsAL[0];
-                                point = World2PagePointF(point);
+                                PointF[] pts = { (PointF)m_CurrentGraph.PointsAL[0] };
+                                World2PagePointF(ref pts);
+                                PointF point = pts[0];
                                 path.CloseFigure();
                                 path.AddPath(this.getGPathForLine(Point.Round(point), point2), false);
                             }
@@ -403,8 +404,9 @@ namespace SelvaTix
                             // redraw the closing edge back to the first point when drawing a hatch boundary
                             if (m_TheDoc.DrawType == Tools.DRAW_TYPE.HATCH && m_CurrentGraph.PointsAL.Count > 1)
                             {
-                                PointF point = (PointF)m_CurrentGraph.PointsAL[0];
-                                point = World2PagePointF(point);
+                                PointF[] pts = { (PointF)m_CurrentGraph.PointsAL[0] };
+                                World2PagePointF(ref pts);
+                                PointF point = pts[0];
                                 // If the cursor is on the hatch's first vertex, the closing edge
                                 // would have zero length, so nothing more is drawn.
                                 if (Point.Round(point) == pNew)		// point暂时无法与Point比较，所以只能如此。未来可以变更为PointF类型。

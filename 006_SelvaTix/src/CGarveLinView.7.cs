@@ -236,7 +236,9 @@ namespace SelvaTix
                     }
                     // This method computes offsets from page coordinates, while RotateObject uses
                     // world coordinates.
-                    ptStartCenter = World2PagePointF(ptStartCenter);// World coordiante to page coordiante
+                    PointF[] ptsCenter = { ptStartCenter };
+                    World2PagePointF(ref ptsCenter);// World coordiante to page coordiante
+                    ptStartCenter = ptsCenter[0];
                     Point pt = _World2PagePoint(m_pRotateCenter);
                     double R = System.Math.Sqrt((pt.X - ptStartCenter.X) * (pt.X - ptStartCenter.X) + (pt.Y - ptStartCenter.Y) * (pt.Y - ptStartCenter.Y));
                     double A = System.Math.Atan((ptStartCenter.Y - pt.Y) * 1.0 / (ptStartCenter.X - pt.X) * 1.0) * (180.0 / Math.PI);

@@ -914,8 +914,10 @@ namespace SelvaTix
                                         PointF p_1, p_2;
                                         p_1 = (PointF)cgHit.PointsAL[0];
                                         p_2 = (PointF)cgHit.PointsAL[1];
-                                        p_1 = this.World2PagePointF(p_1);
-                                        p_2 = this.World2PagePointF(p_2);
+                                        PointF[] pfs_12 = { p_1, p_2 };
+                                        this.World2PagePointF(ref pfs_12);
+                                        p_1 = pfs_12[0];
+                                        p_2 = pfs_12[1];
                                         gPath.AddLine(p_1, p_2);
                                         gPath.AddLine((PointF)ptHit, p_2);
                                         gPath.AddLine((PointF)ptHit, p_1);
@@ -934,8 +936,10 @@ namespace SelvaTix
                                         cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                                         this.AddUNDO(cgUndo);
 
-                                        p_1 = this.World2PagePointF((PointF)cgTemp_1.PointsAL[0]);
-                                        p_2 = this.World2PagePointF((PointF)cgTemp_1.PointsAL[1]);
+                                        pfs_12 = new PointF[] { (PointF)cgTemp_1.PointsAL[0], (PointF)cgTemp_1.PointsAL[1] };
+                                        this.World2PagePointF(ref pfs_12);
+                                        p_1 = pfs_12[0];
+                                        p_2 = pfs_12[1];
                                         pt1 = this.World2PagePoint(m_pCuttingLine[2]);
                                         gPath.AddLine(p_1, p_2);
                                         gPath.AddLine((PointF)ptHit, p_2);
@@ -1035,11 +1039,13 @@ namespace SelvaTix
                                         // intersection is replaced by the chamfer or fillet end.
                                         // pf[0] goes to the clicked line and pf[1] to the cutting
                                         // line.
-                                        if ((PointF)ptHit == this.World2PagePointF((PointF)cgHit.PointsAL[0]))
+                                        pfs_12 = new PointF[] { (PointF)cgHit.PointsAL[0], (PointF)cgTemp_1.PointsAL[0] };
+                                        this.World2PagePointF(ref pfs_12);
+                                        if ((PointF)ptHit == pfs_12[0])
                                             cgHit.PointsAL[0] = pf[0];
                                         else cgHit.PointsAL[1] = pf[0];
 
-                                        if ((PointF)ptHit == this.World2PagePointF((PointF)cgTemp_1.PointsAL[0]))
+                                        if ((PointF)ptHit == pfs_12[1])
                                             cgTemp_1.PointsAL[0] = pf[1];
                                         else cgTemp_1.PointsAL[1] = pf[1];
 

@@ -1127,7 +1127,7 @@ namespace SelvaTix
 
 			rect		= theView.World2PageRect(BoundingRect);
 			rect.Inflate(10,10);
-			theView.Invalidate(rect);
+			((Control)theView).Invalidate(rect);
 		}//end of Member function InsertRow
 
 		/// <summary>
@@ -1204,7 +1204,7 @@ namespace SelvaTix
 			LayoutTableCell();
 			rect		= theView.World2PageRect(BoundingRect);
 			rect.Inflate(10,10);
-			theView.Invalidate(rect);
+			((Control)theView).Invalidate(rect);
 		}//end of member function "InsertColumn"
 
 		/// <summary>
@@ -1274,7 +1274,7 @@ namespace SelvaTix
 
 			LayoutTableCell();
 
-			theView.Invalidate(oldRectangle);
+			((Control)theView).Invalidate(oldRectangle);
 		}
 
 		/// <summary>
@@ -1338,7 +1338,7 @@ namespace SelvaTix
 
 			LayoutTableCell();
 
-			theView.Invalidate(oldRectangle);
+			((Control)theView).Invalidate(oldRectangle);
 		}
 
         
