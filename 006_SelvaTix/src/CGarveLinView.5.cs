@@ -265,7 +265,7 @@ namespace SelvaTix
 				htPara["IMAGE"] = bmp;
 				htPara["IMAGE_WIDTH"] = (float)bmp.Width;
 				htPara["IMAGE_HEIGHT"] = (float)bmp.Height;
-				// The new image is only held in m_CurrentGraph. The DT_BITMAP mode lets a later
+				// The new image is only held in m_CurrentGraph. The IMAGE mode lets a later
 				// click place it.
 				m_CurrentGraph = m_TheDoc.NewGraph(htPara);
 				// Create a list contains one graph data

@@ -484,7 +484,7 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
             for (int i = 0; i < alGraphs.Count; i++)
             {
                 graph = alGraphs[i] as CGraph;
-                // Cloned before moving so the AT_MOVE undo entry keeps the old position.
+                // Cloned before moving so the MOVED undo entry keeps the old position.
                 newGraph = graph.Clone() as CGraph;
                 if (graph.IsSelected)
                 {

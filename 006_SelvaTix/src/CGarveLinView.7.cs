@@ -69,7 +69,7 @@ namespace SelvaTix
                         if (!theGraph.IsSelected || theGraph.DrawType == Tools.DRAW_TYPE.DIM_ALIGNED)
                             continue;
                         // The clone is taken before Rotate so the undo entry holds the shape as it
-                        // was. OBJ_CHANGE marks it as a change to an existing object.
+                        // was. MODIFIED marks it as a change to an existing object.
                         CGraph theObj = theGraph.Clone() as CGraph;
                         theObj.ActionType = Tools.ACTION_TYPE.MODIFIED;
                         AddUNDO(theObj);

@@ -385,7 +385,7 @@ namespace SelvaTix {
 						_ClearSelection( TempGraph );
 					}
 
-					// A NEW_OBJECT entry goes to redo as it is. Otherwise the live object with the
+					// A CREATED entry goes to redo as it is. Otherwise the live object with the
 					// same ID is pushed to redo and taken out of the document, so redo can bring
 					// it back.
 					if( TempGraph.ActionType == ACTION_TYPE.CREATED ) {
@@ -856,7 +856,7 @@ namespace SelvaTix {
 				|| st.DrawType == DRAW_TYPE.NS_SPIRE_1_LINE
 				) {
 				tempPTs = Utilities.ConvertAL2Array( st.PointsAL );
-				// Just anothe shell of the POLYBEZIER
+				// Just anothe shell of the CURVE
 				for( int i = 0;i < 2;i++ ) {
 					if( i == 0 )
 						tempPT = Point.Round( tempPTs[ 0 ] );

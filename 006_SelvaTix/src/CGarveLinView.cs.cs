@@ -813,7 +813,7 @@ namespace SelvaTix
                     }
 
                     // The first click only picks the cutting line. Later clicks act on other
-                    // ONE_LINE objects, and the cutting line stays picked between them.
+                    // LINE objects, and the cutting line stays picked between them.
                     if (m_pCuttingLine[0] == Utilities.EmptyPoint && m_pCuttingLine[1] == Utilities.EmptyPoint)
                         this._setCuttingLine(e);
                     else
@@ -830,7 +830,7 @@ namespace SelvaTix
                                 if (cgHit.DrawType != DRAW_TYPE.LINE)
                                     continue;
 
-                                // The cutting line is also a ONE_LINE in GraphsAL. It is
+                                // The cutting line is also a LINE in GraphsAL. It is
                                 // recognised by its rounded endpoints and skipped, so it is never
                                 // trimmed against itself.
                                 if (m_pCuttingLine[0] == Point.Round((PointF)cgHit.PointsAL[0]) &&
@@ -1359,7 +1359,7 @@ namespace SelvaTix
                     }
                     else
                     {
-                        // The first left click must hit a ONE_LINE, which becomes the mirror axis.
+                        // The first left click must hit a LINE, which becomes the mirror axis.
                         // Each later click mirrors the clicked object about it.
                         if (m_pCuttingLine[0] == Utilities.EmptyPoint ||
                             m_pCuttingLine[1] == Utilities.EmptyPoint)
@@ -1502,7 +1502,7 @@ namespace SelvaTix
                     if (e.Button != MouseButtons.Left) return;
                     if (!this.Capture) return;
 
-                    // During ZOOM_PAN, a press with a start already stored is ignored, so the
+                    // During ZOOM_DYNAMIC, a press with a start already stored is ignored, so the
                     // anchor is not moved.
                     if (m_TheDoc.DrawType == DRAW_TYPE.ZOOM_DYNAMIC && m_FirstPoint != Utilities.EmptyPoint)
                     {

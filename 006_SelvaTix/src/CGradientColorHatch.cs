@@ -21,7 +21,7 @@ namespace SelvaTix
         public GRADIENT_MODEL m_GradientModel;
         /// <summary>
         /// Centre of the centre-point fill as percentages of the bounding rectangle; 50,50 is the
-        /// middle. Only read for GRADIENT_MODEL_RECTANGLE.
+        /// middle. Only read for CENTER.
         /// </summary>
         public SizeF m_sfCenterPercent = SizeF.Empty;
         /// <summary>
@@ -282,7 +282,7 @@ namespace SelvaTix
             }
 
             // Angle and centre keys are read only for the model that uses them. Unlike the angle,
-            // CENTER_PERCENT is not checked with Contains; for GRADIENT_MODEL_RECTANGLE the table
+            // CENTER_PERCENT is not checked with Contains; for CENTER the table
             // has to hold that key.
             if (ht.Contains("GRADIENT_MODEL"))
             {
