@@ -87,7 +87,7 @@ namespace SelvaTix
 				return;
 			}
 
-			this.m_TheDoc.DrawType = DRAW_TYPE.BREAK_2_POINTS;
+			this.m_TheDoc.DrawType = DRAW_TYPE.BREAK_LENGTH;
 			this.resetCuttingLine();
 
 			SetStatusInfo("Click an object to break it into " + m_TheDoc.BREAK_LENGTH + " parts of equal length");
@@ -107,7 +107,7 @@ namespace SelvaTix
 				return;
 			}
 
-			this.m_TheDoc.DrawType = DRAW_TYPE.BREAK_ARC_CIRCLE;
+			this.m_TheDoc.DrawType = DRAW_TYPE.BREAK_ANGLE;
 			this.resetCuttingLine();
 
 			SetStatusInfo("Click an arch or ellipse to break it into " + m_TheDoc.BREAK_ANGLE + " parts of equal angle");
@@ -127,7 +127,7 @@ namespace SelvaTix
 				return;
 			}
 
-			this.m_TheDoc.DrawType = DRAW_TYPE.NODE;
+			this.m_TheDoc.DrawType = DRAW_TYPE.ADDING_NODE;
 
 			SetStatusInfo("Click on a line, poly line, curve or arch where the new node goes");
 		}
@@ -252,7 +252,7 @@ namespace SelvaTix
 
 				Region r = st.GetRegion(this, true);
 				st.IsSelected = false;
-				st.ActionType = ACTION_TYPE.ACTION_ERASE;
+				st.ActionType = ACTION_TYPE.DELETED;
 				AddUNDO(st);
 				m_TheDoc.GraphsAL.Remove(st);
 				if (r != null)
@@ -353,7 +353,7 @@ namespace SelvaTix
 
 			this._ClearSelection();
 			m_alJoin.Clear();
-			this.m_TheDoc.DrawType = DRAW_TYPE.JOIN_OBJECTS;
+			this.m_TheDoc.DrawType = DRAW_TYPE.JOIN;
 
 			SetStatusInfo("Click near the joining end of the first object, then of the second");
 		}
@@ -495,7 +495,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.ONE_LINE;
+			m_TheDoc.DrawType = DRAW_TYPE.LINE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Line: Click the begin point and the end point to draw a line");
@@ -519,7 +519,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.CLOSE_POLYLINE;
+			m_TheDoc.DrawType = DRAW_TYPE.WIPEOUT;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Closed Poly Line: Click the nodes of the closed poly line, double click to end it");
@@ -533,7 +533,7 @@ namespace SelvaTix
 			m_LastPoint  = Utilities.EmptyPoint;
 			// The dialog's button chooses the polygon tool (by center, rectangle or point and
 			// radius); a cancelled dialog leaves no tool running.
-			m_TheDoc.DrawType = DRAW_TYPE.NONE;
+			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 			m_TheDoc.ReplacePen();
 
 			CreatePolygon(Utilities.EmptyPointF);
@@ -557,7 +557,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.FREEHAND;
+			m_TheDoc.DrawType = DRAW_TYPE.FREE_HAND_DRAW;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Free Hand Line: Press and drag the mouse to draw");
@@ -569,7 +569,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.POLYCLOUD;
+			m_TheDoc.DrawType = DRAW_TYPE.POLY_CLOUD;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Poly Cloud: Click the begin point and the end point of the cloud");
@@ -581,7 +581,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.ARC;
+			m_TheDoc.DrawType = DRAW_TYPE.DRAW_ARCH;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Arch: Click the begin point and the end point of the arch");
@@ -605,7 +605,7 @@ namespace SelvaTix
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
 			m_CurrentGraph = null;
-			m_TheDoc.DrawType = DRAW_TYPE.SPLINE;
+			m_TheDoc.DrawType = DRAW_TYPE.CURVE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Curve: Click the nodes of the curve");
@@ -628,7 +628,7 @@ namespace SelvaTix
 		{
 			m_objLastCommand = sender;
 			SetStatusInfo("Circle by Rectangle");
-			m_TheDoc.DrawType = DRAW_TYPE.DT_CIRCLE;
+			m_TheDoc.DrawType = DRAW_TYPE.CIRCLE;
 
 			DlgCircleEllipse(Utilities.EmptyPoint, 0);
 
@@ -641,7 +641,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.LINE;
+			m_TheDoc.DrawType = DRAW_TYPE.CONSTRUCTION_LINE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Construction Line: Click two points the construction line goes through");
@@ -665,7 +665,7 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			m_FirstPoint = Utilities.EmptyPoint;
 			m_LastPoint  = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.LINE_CAP;
+			m_TheDoc.DrawType = DRAW_TYPE.CAP_LINE;
 			m_TheDoc.ReplacePen();
 
 			SetStatusInfo("Cap Line: Click the begin point and the end point to draw a cap line");
@@ -708,7 +708,7 @@ namespace SelvaTix
 				return;
 			}
 
-			m_TheDoc.DrawType = DRAW_TYPE.EDIT_HATCH;
+			m_TheDoc.DrawType = DRAW_TYPE.HATCH;
 			if ((bool)ht["PICK_OBJ"])
 				SetStatusInfo("Create Hatch: Click a closed object to hatch");
 			else
@@ -757,7 +757,7 @@ namespace SelvaTix
 			Point ptLeftTop = Point.Round(Utilities.CenterOfRectangle(ClientRectangle));
 			ptLeftTop.Offset(-(int)(bmp.Width * m_fZoomScale / 2), -(int)(bmp.Height * m_fZoomScale / 2));
 
-			m_TheDoc.DrawType = DRAW_TYPE.DT_BITMAP;
+			m_TheDoc.DrawType = DRAW_TYPE.IMAGE;
 			Hashtable htPara = new Hashtable();
 			htPara["TYPE"] = typeof(CImage);
 			htPara["IMAGE"] = bmp;
@@ -765,7 +765,7 @@ namespace SelvaTix
 			htPara["IMAGE_HEIGHT"] = (float)bmp.Height;
 			htPara["LEFT_TOP"] = Page2WorldPoint(ptLeftTop);
 			CreateNewGraph(htPara, null);
-			m_TheDoc.DrawType = DRAW_TYPE.NONE;
+			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 
 			SetStatusInfo("Image \"" + dlg.FileName + "\" is inserted");
 		}
@@ -832,7 +832,7 @@ namespace SelvaTix
 				return;
 			}
 
-			m_TheDoc.DrawType = DRAW_TYPE.EDIT_GRADIENT_HATCH;
+			m_TheDoc.DrawType = DRAW_TYPE.GRADIENT_HATCH;
 			if ((bool)ht["PICK_OBJ"])
 				SetStatusInfo("Create Gradient Hatch: Click a closed object to hatch");
 			else
@@ -866,14 +866,14 @@ namespace SelvaTix
 			SetStatusInfo("Linear Dimension");
 
 			// Choosing the item again after picking the points makes the dimension.
-			if (m_TheDoc.DrawType == DRAW_TYPE.DIM_HORIZONTAL && m_alPointSelSignList.Count > 1)
+			if (m_TheDoc.DrawType == DRAW_TYPE.DIM_LINEAR && m_alPointSelSignList.Count > 1)
 			{
 				CreateLinearDim();
 				return;
 			}
 
 			_ClearSelection();
-			m_TheDoc.DrawType = DRAW_TYPE.DIM_HORIZONTAL;
+			m_TheDoc.DrawType = DRAW_TYPE.DIM_LINEAR;
 
 			SetStatusInfo("Linear Dimension: Click the points to dimension, then choose Linear again");
 		}
@@ -916,7 +916,7 @@ namespace SelvaTix
 			}
 
 			_ClearSelection();
-			m_TheDoc.DrawType = DRAW_TYPE.DIM_RADIUS;
+			m_TheDoc.DrawType = DRAW_TYPE.DIM_POLAR_RADIUS;
 
 			SetStatusInfo("Radius Dimension: Click a circle or an arch");
 		}
@@ -934,7 +934,7 @@ namespace SelvaTix
 			}
 
 			_ClearSelection();
-			m_TheDoc.DrawType = DRAW_TYPE.DIM_DIAMETER;
+			m_TheDoc.DrawType = DRAW_TYPE.DIM_POLAR_DIAMETER;
 
 			SetStatusInfo("Diameter Dimension: Click a circle or an arch");
 		}
@@ -1022,7 +1022,7 @@ namespace SelvaTix
 					continue;
 
 				CGraph cgUndo = dim.Clone() as CGraph;
-				cgUndo.ActionType = ACTION_TYPE.UPDATE;
+				cgUndo.ActionType = ACTION_TYPE.MODIFIED;
 				cgUndo.IsSelected = false;
 				AddUNDO(cgUndo);
 
@@ -1135,12 +1135,12 @@ namespace SelvaTix
 
 			CGraph stBorder = null;
 			PointF[] pfBorder = null;
-			HATCH_TYPE htBorder = HATCH_TYPE.CLOSED_POLYGON;
+			HATCH_TYPE htBorder = HATCH_TYPE.POLYGON;
 			long lArea = long.MaxValue;
 			for (int i = 0; i < m_TheDoc.GraphsAL.Count; i++)
 			{
 				CGraph st = (CGraph)m_TheDoc.GraphsAL[i];
-				HATCH_TYPE htType = HATCH_TYPE.CLOSED_POLYGON;
+				HATCH_TYPE htType = HATCH_TYPE.POLYGON;
 				PointF[] pfs = _GetHatchBorderNodes(st, ref htType);
 				if (pfs == null)
 					continue;
@@ -1185,7 +1185,7 @@ namespace SelvaTix
 					CGraph st = (CGraph)m_TheDoc.GraphsAL[i];
 					if (st == stBorder || !stBorder.BoundingRect.Contains(st.BoundingRect))
 						continue;
-					HATCH_TYPE htType = HATCH_TYPE.CLOSED_POLYGON;
+					HATCH_TYPE htType = HATCH_TYPE.POLYGON;
 					PointF[] pfs = _GetHatchBorderNodes(st, ref htType);
 					if (pfs == null)
 						continue;
@@ -1208,7 +1208,7 @@ namespace SelvaTix
 			if ((bool)ht["EREASE_BOUNDER"])
 			{
 				Region r = stBorder.GetRegion(this, true);
-				stBorder.ActionType = ACTION_TYPE.ACTION_ERASE;
+				stBorder.ActionType = ACTION_TYPE.DELETED;
 				AddUNDO(stBorder);
 				m_TheDoc.GraphsAL.Remove(stBorder);
 				if (r != null)
@@ -1231,11 +1231,11 @@ namespace SelvaTix
 
 			if (st is CPolyCloud)
 			{
-				htType = HATCH_TYPE.CLOUD_BORDER;
+				htType = HATCH_TYPE.POLY_CLOUD;
 				return st.PointsAL.Count < 3 ? null : Utilities.ConvertAL2Array(st.PointsAL);
 			}
 
-			htType = HATCH_TYPE.CLOSED_POLYGON;
+			htType = HATCH_TYPE.POLYGON;
 			GraphicsPath gp = st.GetGraphicsPath(null, false, 0);
 			if (gp == null)
 				return null;
@@ -1493,7 +1493,7 @@ namespace SelvaTix
 			AddUNDO(m_CurrentGraph);
 			SetStatusInfo("The polygon is created");
 			setCursor(1);
-			m_TheDoc.DrawType = DRAW_TYPE.NONE;
+			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 		}
 		#endregion
 	}
