@@ -218,6 +218,37 @@ namespace SelvaTix
             return "000";
         }
 
+        /// <summary>
+        /// Graphics.TransformPoints worked out from the graphics' world transform and page scale,
+        /// because Mono's libgdiplus does not implement GdipTransformPoints.
+        /// </summary>
+        private static void TransformPoints(Graphics g, CoordinateSpace destSpace, CoordinateSpace srcSpace, PointF[] pts)
+        {
+            Matrix m = SpaceToDevice(g, srcSpace);
+            Matrix toDest = SpaceToDevice(g, destSpace);
+            toDest.Invert();
+            m.Multiply(toDest, MatrixOrder.Append);
+            m.TransformPoints(pts);
+        }
+
+        private static Matrix SpaceToDevice(Graphics g, CoordinateSpace space)
+        {
+            Matrix m = space == CoordinateSpace.World ? g.Transform : new Matrix();
+            if (space != CoordinateSpace.Device)
+            {
+                float fScale = g.PageScale;
+                switch (g.PageUnit)
+                {
+                    case GraphicsUnit.Point: fScale *= g.DpiX / 72f; break;
+                    case GraphicsUnit.Inch: fScale *= g.DpiX; break;
+                    case GraphicsUnit.Document: fScale *= g.DpiX / 300f; break;
+                    case GraphicsUnit.Millimeter: fScale *= g.DpiX / 25.4f; break;
+                }
+                m.Scale(fScale, fScale, MatrixOrder.Append);
+            }
+            return m;
+        }
+
         public static double DistancePointToLine(Graphics g, Point pt, Point pt0, Point pt1, out Point outPt)
         {
             outPt = EmptyPoint;
@@ -234,13 +265,13 @@ namespace SelvaTix
             float fAngle = (float)AngleOfPoints(pt0, pt1);
             g.RotateTransform(fAngle);
             PointF[] pts = { (PointF)pt, };
-            g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
+            TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Page, pts);
 
             // The distance keeps its sign, which tells the side of the line. Setting Y to 0 and
             // mapping back gives the foot of the perpendicular in outPt.
             float fDistance = pts[0].Y;
             pts[0].Y = 0f;
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             // ResetTransform clears any transform the caller had set on g, not just the ones added
             // here.
             g.ResetTransform();
@@ -266,7 +297,7 @@ namespace SelvaTix
             // The new point lies fDistance off the pt1-pt2 direction, measured from pt0.
             PointF ptNew = new PointF(0, fDistance);
             PointF[] pts = { ptNew, };
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             g.ResetTransform();
             return pts[0];
         }
@@ -290,9 +321,9 @@ namespace SelvaTix
                 // the caller's transform is restored.
                 g.TranslateTransform(pt.X, pt.Y);
                 g.RotateTransform(-angle);
-                g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pts);
+                TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Device, pts);
                 g.RotateTransform(angle);
-                g.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pts);
+                TransformPoints(g, CoordinateSpace.Device, CoordinateSpace.World, pts);
                 g.ResetTransform();
                 // The same ArrayList is cleared and refilled, so the caller's list is changed in
                 // place; the returned list is the argument.
@@ -771,12 +802,12 @@ namespace SelvaTix
                 g.TranslateTransform(pt0.X, pt0.Y);
                 g.RotateTransform(angle);
                 // get the local cordinates of pts
-                g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
+                TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Page, pts);
                 // add the distance of the vertexes
                 for (int i = 0; i < pts.Length; i++)
                     pts[i].Y += dist;
                 // relocated the coordinates 
-                g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+                TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
                 // done transform
                 g.ResetTransform();
             }
@@ -791,13 +822,13 @@ namespace SelvaTix
         {
             Graphics g = theView.GetGraphics();
             g.TranslateTransform(pt.X, pt.Y);
-            g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, points);
+            TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Page, points);
             for (int i = 0; i < points.Length; i++)
             {
                 points[i].X *= dScaleX;
                 points[i].Y *= dScaleY;
             }
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, points);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, points);
             g.ResetTransform();
             g.Dispose();
         }
@@ -1075,14 +1106,14 @@ namespace SelvaTix
             g.TranslateTransform(pt0.X, pt0.Y);
             float fAngle = (float)AngleOfPoints(pt0, pt1);
             g.RotateTransform(fAngle);
-            g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
+            TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Page, pts);
 
             for (int i = 0; i < pts.Length; i++)
             {
                 pts[i].Y *= -1;
             }
 
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             g.ResetTransform();
             return ConvertArray2AL(pts);
         }
@@ -1129,7 +1160,7 @@ namespace SelvaTix
             PointF ptTemp = new PointF((float)(fDis / System.Math.Tan(dTemp * Utilities.DEGREE_TO_GRAD)), fDis);
 
             PointF[] pts = { ptTemp };
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             // Which output receives which point depends on the turn direction; the return value
             // reports it.
             if (b)
@@ -1142,7 +1173,7 @@ namespace SelvaTix
             }
             ptTemp.Y -= (2 * fDis);
             pts[0] = ptTemp;
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             if (b)
             {
                 _pt2 = pts[0];
@@ -1203,7 +1234,7 @@ namespace SelvaTix
             PointF ptTemp = new PointF((float)(fRadius / System.Math.Sin(dTemp * Utilities.DEGREE_TO_GRAD)), 0);
 
             PointF[] pts = { ptTemp };
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             ptCenter = pts[0];
 
             Boolean b = fAngle1 >= fAngle2;
@@ -1215,7 +1246,7 @@ namespace SelvaTix
             float py = (float)(dis * System.Math.Cos(dTemp * Utilities.DEGREE_TO_GRAD));
             ptTemp = new PointF(py, px);
             pts[0] = ptTemp;
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             if (b)
             {
                 pt2 = pts[0];
@@ -1226,7 +1257,7 @@ namespace SelvaTix
             }
             ptTemp.Y = -px;
             pts[0] = ptTemp;
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
             if (b)
             {
                 _pt2 = pts[0];
@@ -1340,7 +1371,7 @@ namespace SelvaTix
             g.TranslateTransform(ptIntersect.X, ptIntersect.Y);
             g.RotateTransform((float)fAngle1);
             pts = new PointF[1] { _pt2 };
-            g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Page, pts);
+            TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Page, pts);
             _pt2 = pts[0];
             //atan2(pt.Y,pt.X) jiaodu zhi ji suan
             double dAngle = System.Math.Atan2(_pt2.Y, _pt2.X) * Utilities.GRAD_TO_DEGREE;
@@ -1838,7 +1869,7 @@ namespace SelvaTix
             g.RotateTransform(angle);
             PointF[] pts = { new PointF(dis / 4, h / 1.3f), new PointF(dis / 2, h),
 							   new PointF(dis * 3 / 4, h / 1.3f)};
-            g.TransformPoints(CoordinateSpace.Page, CoordinateSpace.World, pts);
+            TransformPoints(g, CoordinateSpace.Page, CoordinateSpace.World, pts);
 
             g.ResetTransform();
             return pts;
@@ -2007,7 +2038,7 @@ namespace SelvaTix
                 // length from pt0.
                 g.TranslateTransform(pt0.X, pt0.Y);
                 g.RotateTransform(angle);
-                g.TransformPoints(CoordinateSpace.World, CoordinateSpace.Device, pts);
+                TransformPoints(g, CoordinateSpace.World, CoordinateSpace.Device, pts);
                 switch (dt)
                 {
                     // Segment span adds fValue to the current length. Example: a line 100 long
@@ -2036,7 +2067,7 @@ namespace SelvaTix
                 // Y is zeroed so the new end stays on the line through pt0 even if rounding left a
                 // small offset.
                 pts[1].Y = 0;
-                g.TransformPoints(CoordinateSpace.Device, CoordinateSpace.World, pts);
+                TransformPoints(g, CoordinateSpace.Device, CoordinateSpace.World, pts);
                 g.ResetTransform();
             }
             catch (Exception e)
