@@ -558,7 +558,7 @@ namespace SelvaTix
 			Update();
 
 			m_FirstPoint = Utilities.EmptyPoint;
-			m_TheDoc.DrawType = DRAW_TYPE.NONE;
+			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 			setCursor(1);
 			SetStatusInfo("Done of Pan Point");
 		}
@@ -689,7 +689,7 @@ namespace SelvaTix
 			else if (m_arSnapSetting.Contains("OBJECT_SNAP_ON"))
 				alTypes.AddRange(m_arSnapSetting);
 
-			bool bPicking = m_TheDoc.DrawType != DRAW_TYPE.NONE || m_TheDoc.dlgRepeat != DIALOG_REPEAT.NONE;
+			bool bPicking = m_TheDoc.DrawType != DRAW_TYPE.STAND_BY || m_TheDoc.dlgRepeat != DIALOG_REPEAT.NULL;
 
 			PointF ptBest = Utilities.EmptyPointF;
 			string strBest = "";
@@ -1071,7 +1071,7 @@ namespace SelvaTix
 			Menu menu = contextMenu1;
 			DRAW_TYPE dt = m_TheDoc.DrawType;
 
-			if (dt == DRAW_TYPE.NONE && m_TheDoc.dlgRepeat == DIALOG_REPEAT.NONE)
+			if (dt == DRAW_TYPE.STAND_BY && m_TheDoc.dlgRepeat == DIALOG_REPEAT.NULL)
 			{
 				if (m_objLastCommand is MenuItem)
 				{
@@ -1153,10 +1153,10 @@ namespace SelvaTix
 			}
 
 			// A tool runs or a dialog waits for a point.
-			if (dt == DRAW_TYPE.POLY_LINE || dt == DRAW_TYPE.CLOSE_POLYLINE || dt == DRAW_TYPE.MULTI_LINE || dt == DRAW_TYPE.SPLINE)
+			if (dt == DRAW_TYPE.POLY_LINE || dt == DRAW_TYPE.WIPEOUT || dt == DRAW_TYPE.MULTI_LINE || dt == DRAW_TYPE.CURVE)
 			{
 				AddContextItem(menu, "Enter", null);
-				if (dt != DRAW_TYPE.CLOSE_POLYLINE)
+				if (dt != DRAW_TYPE.WIPEOUT)
 					AddContextItem(menu, "Close", null);
 			}
 			if (dt == DRAW_TYPE.MULTI_LINE)
@@ -1167,7 +1167,7 @@ namespace SelvaTix
 				AddContextItem(menu, "Chamfer Distance...", null);
 			if (dt == DRAW_TYPE.OFFSET)
 				AddContextItem(menu, "Offset Distance...", null);
-			if (dt == DRAW_TYPE.BREAK_2_POINTS || dt == DRAW_TYPE.BREAK_ARC_CIRCLE)
+			if (dt == DRAW_TYPE.BREAK_LENGTH || dt == DRAW_TYPE.BREAK_ANGLE)
 				AddContextItem(menu, "Number of Pieces...", null);
 			if (dt.ToString().StartsWith("LENGTHEN"))
 			{
@@ -1176,9 +1176,9 @@ namespace SelvaTix
 				AddContextItem(menu, "Total...", null);
 				AddContextItem(menu, "Dynamic", null);
 			}
-			if (dt == DRAW_TYPE.DT_LINE || dt == DRAW_TYPE.DT_CAPLINE || dt == DRAW_TYPE.DT_POLYLINE ||
-				dt == DRAW_TYPE.DT_POLYGON || dt == DRAW_TYPE.DT_CURVE || dt == DRAW_TYPE.DT_MULTILINE ||
-				dt == DRAW_TYPE.DT_POLYLOUD || dt == DRAW_TYPE.DT_ARC || dt == DRAW_TYPE.DT_RECTANGLE)
+			if (dt == DRAW_TYPE.LINE || dt == DRAW_TYPE.CAP_LINE || dt == DRAW_TYPE.POLY_LINE ||
+				dt == DRAW_TYPE.POLYGON || dt == DRAW_TYPE.CURVE || dt == DRAW_TYPE.MULTI_LINE ||
+				dt == DRAW_TYPE.POLY_CLOUD || dt == DRAW_TYPE.DRAW_ARCH || dt == DRAW_TYPE.RECTANGLE)
 			{
 				AddContextItem(menu, "Import Points...", null);
 			}
@@ -1260,8 +1260,8 @@ namespace SelvaTix
 					m_CurrentGraph = null;
 					if (GO != null && GO.Visible)
 						GO.Hide();
-					m_TheDoc.DrawType = DRAW_TYPE.NONE;
-					m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+					m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
+					m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
 					setCursor(1);
 					Invalidate();
 					SetStatusInfo("Action canceled");
@@ -1282,7 +1282,7 @@ namespace SelvaTix
 						}
 						m_CurrentGraph.UpdateBorder();
 						// A spline is only collected while its points are clicked.
-						if (dt == DRAW_TYPE.SPLINE && m_CurrentGraph.PointsAL.Count > 1 && !m_TheDoc.GraphsAL.Contains(m_CurrentGraph))
+						if (dt == DRAW_TYPE.CURVE && m_CurrentGraph.PointsAL.Count > 1 && !m_TheDoc.GraphsAL.Contains(m_CurrentGraph))
 						{
 							m_TheDoc.GraphsAL.Add(m_CurrentGraph);
 							AddUNDO(m_CurrentGraph);
@@ -1318,7 +1318,7 @@ namespace SelvaTix
 					SetStatusInfo("Type the offset distance and click the view");
 					break;
 				case "Number of Pieces...":
-					ShowGopher(dt == DRAW_TYPE.BREAK_2_POINTS ? m_TheDoc.BREAK_LENGTH : m_TheDoc.BREAK_ANGLE);
+					ShowGopher(dt == DRAW_TYPE.BREAK_LENGTH ? m_TheDoc.BREAK_LENGTH : m_TheDoc.BREAK_ANGLE);
 					SetStatusInfo("Type the number of pieces and click the view");
 					break;
 
@@ -1365,7 +1365,7 @@ namespace SelvaTix
 					if (table == null)
 						break;
 					CGraph cgUndo = table.Clone() as CGraph;
-					cgUndo.ActionType = ACTION_TYPE.MODIFY;
+					cgUndo.ActionType = ACTION_TYPE.MODIFIED;
 					cgUndo.IsSelected = cgUndo.IsHighlighted = false;
 					AddUNDO(cgUndo);
 					if (item.Text == "Insert Row Above")
@@ -1457,7 +1457,7 @@ namespace SelvaTix
 			{
 				CText text = GO.obj as CText;
 				GO.obj = null;
-				m_TheDoc.DrawType = DRAW_TYPE.NONE;
+				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
 				if (text == null)
 					return;
 
@@ -1480,7 +1480,7 @@ namespace SelvaTix
 				if (owner != null)
 				{
 					CGraph cgUndo = owner.Clone() as CGraph;
-					cgUndo.ActionType = ACTION_TYPE.MODIFY;
+					cgUndo.ActionType = ACTION_TYPE.MODIFIED;
 					cgUndo.IsSelected = cgUndo.IsHighlighted = false;
 					AddUNDO(cgUndo);
 				}
@@ -1506,7 +1506,7 @@ namespace SelvaTix
 			}
 
 			if (dt == DRAW_TYPE.FILLET || dt == DRAW_TYPE.CHAMFER || dt == DRAW_TYPE.OFFSET ||
-				dt == DRAW_TYPE.MULTI_LINE || dt == DRAW_TYPE.BREAK_2_POINTS || dt == DRAW_TYPE.BREAK_ARC_CIRCLE ||
+				dt == DRAW_TYPE.MULTI_LINE || dt == DRAW_TYPE.BREAK_LENGTH || dt == DRAW_TYPE.BREAK_ANGLE ||
 				dt.ToString().StartsWith("LENGTHEN"))
 			{
 				float fValue;
@@ -1524,9 +1524,9 @@ namespace SelvaTix
 					m_TheDoc.OFFSET_DISTANCE = fValue * GetUnit();
 				else if (dt == DRAW_TYPE.MULTI_LINE)
 					m_TheDoc.MULTI_LINE_DISTANCE = fValue * GetUnit();
-				else if (dt == DRAW_TYPE.BREAK_2_POINTS)
+				else if (dt == DRAW_TYPE.BREAK_LENGTH)
 					m_TheDoc.BREAK_LENGTH = (uint)Math.Max(1, Math.Round(fValue));
-				else if (dt == DRAW_TYPE.BREAK_ARC_CIRCLE)
+				else if (dt == DRAW_TYPE.BREAK_ANGLE)
 					m_TheDoc.BREAK_ANGLE = (uint)Math.Max(1, Math.Round(fValue));
 
 				if (dt.ToString().StartsWith("LENGTHEN"))
@@ -1556,7 +1556,7 @@ namespace SelvaTix
 
 			// The table's window: the first click gives its first corner, the second click the
 			// other one, and the dialog opens with both.
-			if (dr == DIALOG_REPEAT.DR_SECOND_POINT)
+			if (dr == DIALOG_REPEAT.TABLE_WINDOW_BOUNDARY)
 			{
 				if (m_FirstPoint == Utilities.EmptyPoint)
 				{
@@ -1566,24 +1566,24 @@ namespace SelvaTix
 				}
 				Point ptFirst = Page2DisplayPoint(World2PagePoint(m_FirstPoint));
 				m_FirstPoint = Utilities.EmptyPoint;
-				m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
+				m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
 				RunDlgTable(ptFirst, ptDisplay);
 				return true;
 			}
 
 			bool bUsed = true;
-			m_TheDoc.dlgRepeat = DIALOG_REPEAT.NONE;
-			if (dr == DIALOG_REPEAT.DR_CIRCLE_ELLIPSE)
+			m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
+			if (dr == DIALOG_REPEAT.CIRCLE_ELLIPSE)
 				DlgCircleEllipse(ptDisplay, -1);
-			else if (dr == DIALOG_REPEAT.DR_FIRST_POINT)
+			else if (dr == DIALOG_REPEAT.TABLE_FIRST_POINT)
 				RunDlgTable(ptDisplay, Utilities.EmptyPointF);
-			else if (dr == DIALOG_REPEAT.DR_FIRST_POINT_AGAIN)
+			else if (dr == DIALOG_REPEAT.TABLE_SECOND_POINT)
 				RunDlgTable(Utilities.EmptyPointF, ptDisplay);
-			else if (dr == DIALOG_REPEAT.DR_REPEAT_IMPORT_POINT_GRAPH)
+			else if (dr == DIALOG_REPEAT.IMPORT_RELATED_POINT)
 				RunImportPointGraph(ptDisplay);
-			else if (dr == DIALOG_REPEAT.DR_IMPORT_TEXT_GRAPH)
+			else if (dr == DIALOG_REPEAT.GRADIENT_TEXT)
 				DlgGradientText(ptDisplay);
-			else if (dr == DIALOG_REPEAT.DR_MOVE_COPY)
+			else if (dr == DIALOG_REPEAT.MOVE_COPY)
 			{
 				// Move, Copy and Stretch run their dialog with their tool on; the grip's Move Node
 				// runs it with no tool.
@@ -1592,19 +1592,19 @@ namespace SelvaTix
 				else
 					MoveNode(ptDisplay);
 			}
-			else if (dr == DIALOG_REPEAT.ROTATE_CLICK_SCREEN)
+			else if (dr == DIALOG_REPEAT.ROTATE_CENTER)
 				RotateObject(ptDisplay);
-			else if (dr == DIALOG_REPEAT.POLAR_CLICK_SCREEN)
+			else if (dr == DIALOG_REPEAT.POLAR_CENTER)
 				PolarCopyObject(true, ptDisplay);
-			else if (dr == DIALOG_REPEAT.SCALE_CLICK_SCREEN)
+			else if (dr == DIALOG_REPEAT.SCALE_PICK_POINTS)
 				ScaleObject(ptDisplay);
-			else if (dr == DIALOG_REPEAT.DEFINE_BLOCK_CHANGE_POINT)
+			else if (dr == DIALOG_REPEAT.BLOCK_DEFINITION_PICK_POINT)
 				MakeBlock(new MouseEventArgs(e.Button, e.Clicks, pt.X, pt.Y, e.Delta));
-			else if (dr == DIALOG_REPEAT.COORDIANTION_ORIGIN_PARALLEL)
+			else if (dr == DIALOG_REPEAT.CLICK_COORD_ORIGIN)
 				CoordOrigin(ptDisplay);
-			else if (dr == DIALOG_REPEAT.CONSTRUCT_ARCH)
+			else if (dr == DIALOG_REPEAT.ARCH)
 				ConstructArch(ptDisplay);
-			else if (dr == DIALOG_REPEAT.POLYGON_CLICK_SCREEN)
+			else if (dr == DIALOG_REPEAT.POLYGON)
 				CreatePolygon(ptDisplay);
 			else if (dr == DIALOG_REPEAT.PRINT_PICK_POINT)
 				MainForm.m_MainFoorm.RunPrintDialog(ptDisplay);
