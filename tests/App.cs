@@ -1,0 +1,51 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+
+namespace SelvaTix.Tests
+{
+	/// <summary>Starts SelvaTix as its Main does (behind the trial check), runs a test body once the
+	/// main window shows, then closes the window.</summary>
+	static class App
+	{
+		public static void Run(Action<MainForm> body)
+		{
+			MainForm before = MainForm.m_MainFoorm;
+			Exception failure = null;
+			bool ran = false, inBody = false;
+			var timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				if (inBody) return;
+				MainForm main = MainForm.m_MainFoorm;
+				if (ran || main == null || main == before || !main.Visible)
+				{
+					CloseModals();
+					return;
+				}
+				ran = inBody = true;
+				try { body(main); }
+				catch (Exception e) { failure = e; }
+				inBody = false;
+				main.Close();
+			};
+			timer.Start();
+			try
+			{
+				typeof(MainForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			}
+			finally { timer.Dispose(); }
+			if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+			if (!ran) throw new InvalidOperationException("The main window never showed");
+		}
+
+		static void CloseModals()
+		{
+			var open = new System.Collections.Generic.List<Form>();
+			foreach (Form f in Application.OpenForms) open.Add(f);
+			foreach (Form f in open)
+				if (f.Modal && f.Visible) f.Close();
+		}
+	}
+}
