@@ -98,7 +98,7 @@ namespace SelvaTix
 			if ( bWiden )
 			{
 				Pen p = new Pen(this.PenColor, this.PenWidth);
-				gp.Widen(p);
+				Utilities.Widen(gp, p);
 			} 
 			return gp;
 		}
@@ -132,7 +132,7 @@ namespace SelvaTix
 				// The pen is PenWidth plus nWiden minus one, so nWiden of 1 widens by exactly the
 				// pen width, and 3 with a 2 pixel pen gives 4.
 				Pen p = new Pen(this.PenColor, this.PenWidth + nWiden - 1);
-				gp.Widen(p);
+				Utilities.Widen(gp, p);
 				p.Dispose();
 			} 
 			return gp;

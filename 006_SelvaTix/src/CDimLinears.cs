@@ -137,7 +137,7 @@ namespace SelvaTix
         {
           gph.StartFigure();    // Must start a figure
           gph.AddLine(paLogical[0], paLogical[paLogical.Length - 1]);
-          gph.Widen(new Pen(Color.Black, (float)(2)));     
+          Utilities.Widen(gph, new Pen(Color.Black, (float)(2)));     
           gph.CloseFigure();    // Must close a figure  
         }
 

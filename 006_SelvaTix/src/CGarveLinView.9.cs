@@ -121,7 +121,7 @@ namespace SelvaTix
 				path.AddLine(World2PagePoint(m_FirstPoint), World2PagePoint(m_LastPoint));
 				// Widening by the pen width plus 2 covers the edge pixels of the drawn trace.
 				int penWidth = (int)GetDocument().PenWidth + 2;
-				path.Widen(new Pen(Color.Black, penWidth));
+				Utilities.Widen(path, new Pen(Color.Black, penWidth));
 				Region rgn = new Region(path);
 				Invalidate(rgn);
 				// Update repaints at once, so a late repaint cannot paint over the next trace.
@@ -154,7 +154,7 @@ namespace SelvaTix
 				path.AddCurve(pt0);
 				path.AddCurve(pt1);
 				int penWidth = (int)m_CurrentGraph.GetPenWidth() + 2;
-				path.Widen(new Pen(Color.Black, penWidth));
+				Utilities.Widen(path, new Pen(Color.Black, penWidth));
 				Region rgn = new Region(path);
 				// Adds the pixels at m_FirstPoint itself to the region.
 				Rectangle rect = new Rectangle(pt.X - 1, pt.Y - 1, 2, 2);
@@ -214,7 +214,7 @@ namespace SelvaTix
 				// Only the parallel line from getPairLine is invalidated, not the line from ptS to
 				// ptE.
 				GraphicsPath rect0 = getGPathForLine(p0, p1);
-				rect0.Widen(new Pen(Color.Black, 5.0f));
+				Utilities.Widen(rect0, new Pen(Color.Black, 5.0f));
 				Region rgn = new Region(rect0);
 				Invalidate(rgn);
 				Update();
@@ -238,7 +238,7 @@ namespace SelvaTix
 						ptFirstPt = _World2PagePoint(ptFirstPt);
 						ptSecondPt = _World2PagePoint(ptSecondPt);
 						path.AddLine(ptFirstPt, ptSecondPt);
-						path.Widen(new Pen(Color.Black, 2.0f));
+						Utilities.Widen(path, new Pen(Color.Black, 2.0f));
 						Region rgn = new Region(path);
 						// There is no Update here, so the repaint waits for the next paint
 						// message.

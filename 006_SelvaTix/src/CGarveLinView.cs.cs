@@ -135,7 +135,7 @@ namespace SelvaTix
                         // rubber-band frame without repainting the whole view.
                         using (Pen pen = new Pen(Color.Black, 4))
                         {
-                            path.Widen(pen);
+                            Utilities.Widen(path, pen);
                             Region rgn = new Region(path);
                             this.Invalidate(rgn);
                             this.Update();
@@ -799,7 +799,7 @@ namespace SelvaTix
                         if (m_pCuttingLine[0] != Utilities.EmptyPoint && m_pCuttingLine[1] != Utilities.EmptyPoint)
                         {
                             gPath.AddLine(p1, p2);
-                            gPath.Widen(new Pen(Color.Black, 2f));
+                            Utilities.Widen(gPath, new Pen(Color.Black, 2f));
 
                             Region r = new Region(gPath);
                             this.Invalidate(r);
@@ -845,7 +845,7 @@ namespace SelvaTix
                                 gPath.AddLine(ptf_t0, ptf_t1);
                                 // The hit test uses a 1-pixel widened path, so the click must lie
                                 // almost exactly on the target line.
-                                gPath.Widen(new Pen(Color.Black, 1f));
+                                Utilities.Widen(gPath, new Pen(Color.Black, 1f));
                                 if (gPath.IsVisible(pt1))
                                 {
                                     Point ptHit;
@@ -867,7 +867,7 @@ namespace SelvaTix
                                         // nearest the click is replaced.
                                         gPath.Reset();
                                         gPath.AddLine(ptHit, ptf_t0);
-                                        gPath.Widen(new Pen(Color.Black, 4f));
+                                        Utilities.Widen(gPath, new Pen(Color.Black, 4f));
                                         if (gPath.IsVisible(pt1))
                                         {
                                             cgHit.PointsAL.RemoveAt(0);
@@ -950,7 +950,7 @@ namespace SelvaTix
                                         cgTemp_1.PointsAL[0] = (Object)this.Page2WorldPointF(p_1);
                                         cgTemp_1.PointsAL[1] = (Object)this.Page2WorldPointF(p_2);
                                         cgTemp_1.DrawGraph(this);
-                                        gPath.Widen(new Pen(Color.Black, 2f));
+                                        Utilities.Widen(gPath, new Pen(Color.Black, 2f));
                                         Region r0 = new Region(gPath);
                                         this.Invalidate(r0);
                                         r0.Dispose();
@@ -1051,7 +1051,7 @@ namespace SelvaTix
 
                                         this.menuItemEditClearSelection_Click(null, null);
                                     }
-                                    gPath.Widen(new Pen(Color.Black, 2f));
+                                    Utilities.Widen(gPath, new Pen(Color.Black, 2f));
                                     Region r = new Region(gPath);
                                     this.Invalidate(r);
 
@@ -1240,7 +1240,7 @@ namespace SelvaTix
 
                             this.resetCuttingLine();
                             gPath.AddLine(m_pCuttingLine[2], my_Point);
-                            gPath.Widen(new Pen(Color.Black, 2f));
+                            Utilities.Widen(gPath, new Pen(Color.Black, 2f));
                             Region r = new Region(gPath);
                             this.Invalidate(r);
                             this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;

@@ -402,7 +402,7 @@ namespace SelvaTix
 					{
 						using (Pen p = new Pen(Color.Black,2))
 						{
-							gp.Widen(p);
+							Utilities.Widen(gp, p);
 						}
 					}
 					catch (System.Exception ex)
@@ -427,7 +427,7 @@ namespace SelvaTix
 					{
 						using (Pen p = new Pen(Color.Black,2))
 						{
-							gp.Widen(p);
+							Utilities.Widen(gp, p);
 						}
 					}
 					catch (System.Exception ex)
@@ -934,7 +934,7 @@ namespace SelvaTix
 			{
 				if(gp.PointCount == 0)
 					return;
-				gp.Widen(new Pen(Color.Black,1));
+				Utilities.Widen(gp, new Pen(Color.Black,1));
 			
 				PointF[] pts = gp.PathPoints;
 				ClearSelectionSign(theView, pts);

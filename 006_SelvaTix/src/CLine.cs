@@ -140,7 +140,7 @@ namespace SelvaTix
 				// Widening one unit beyond the pen gives the hit-test path a slightly larger
 				// target than the drawn line.
 				Pen np = new Pen( PenColor, PenWidth + 1f );
-				gp.Widen( np );
+				Utilities.Widen(gp, np );
 			}
 			return gp;
 		}
@@ -158,7 +158,7 @@ namespace SelvaTix
 				// example, PenWidth 2 with nWiden 3 gives a 4 wide outline. With nWiden 0 the path
 				// stays a bare line.
 				Pen np = new Pen( PenColor, PenWidth + nWiden - 1 );
-				gp.Widen( np );
+				Utilities.Widen(gp, np );
 				np.Dispose();
 			}
 			return gp;
@@ -215,7 +215,7 @@ namespace SelvaTix
 					{
 						gp.AddLine( myPointBegin, myPointEnd );
 						Pen bPen = new Pen( Color.Black, fw );
-						gp.Widen( bPen );
+						Utilities.Widen(gp, bPen );
 						g.FillPath( brush, gp );
 					}
 					brush.Dispose();

@@ -838,7 +838,7 @@ namespace SelvaTix
 			//결과를 내화면에 표시합니다.
 			//안쪽선이 채워질 경우
 			//윤곽선을 통해 겉표면을 그림니다.
-			outTransparency.Widen(new Pen(c, 1f));
+			Utilities.Widen(outTransparency, new Pen(c, 1f));
 			outTransparency.AddPath(outline, false);
 			outline.Dispose();
 
@@ -1017,7 +1017,7 @@ namespace SelvaTix
 					path.AddArc(dimArc, fBeginAngle+fSweepAngle, -fSweepAngle);
 					if(path != null && path.PointCount > 0)
 					{
-						path.Widen(new Pen(Color.Black, 4f));
+						Utilities.Widen(path, new Pen(Color.Black, 4f));
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();
@@ -1040,7 +1040,7 @@ namespace SelvaTix
 					path.AddArc(dimArc, fBeginAngle, fSweepAngle);
 					if(path != null && path.PointCount > 0)
 					{
-						path.Widen(new Pen(Color.Black, 4f));
+						Utilities.Widen(path, new Pen(Color.Black, 4f));
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();
@@ -1066,7 +1066,7 @@ namespace SelvaTix
 					path.AddArc(dimArc, fBeginAngle-nAngle, nAngle);
 					if(path != null && path.PointCount > 0)
 					{
-						path.Widen(new Pen(Color.Black, 4f));
+						Utilities.Widen(path, new Pen(Color.Black, 4f));
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();
@@ -1090,7 +1090,7 @@ namespace SelvaTix
 					path.AddArc(dimArc, fBeginAngle+fSweepAngle, nAngle);
 					if(path != null && path.PointCount > 0)
 					{
-						path.Widen(new Pen(Color.Black, 4f));
+						Utilities.Widen(path, new Pen(Color.Black, 4f));
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();

@@ -249,6 +249,52 @@ namespace SelvaTix
             return m;
         }
 
+        /// <summary>
+        /// GraphicsPath.Widen worked out here, because Mono's libgdiplus does not implement
+        /// GdipWidenPath: the path becomes the area the pen covers, a band of the pen's width along
+        /// each segment of its flattened figures.
+        /// </summary>
+        public static void Widen(GraphicsPath path, Pen pen)
+        {
+            GraphicsPath flat = (GraphicsPath)path.Clone();
+            flat.Flatten();
+            PointF[] pts = flat.PathPoints;
+            byte[] types = flat.PathTypes;
+            float fHalf = Math.Max(pen.Width, 1f) / 2f;
+            path.Reset();
+            path.FillMode = FillMode.Winding;
+            int nStart = 0;
+            for (int i = 0; i < pts.Length; i++)
+            {
+                bool bLast = i + 1 == pts.Length || (types[i + 1] & 0x07) == 0;
+                if (i > nStart)
+                    AddBand(path, pts[i - 1], pts[i], fHalf);
+                if (bLast)
+                {
+                    if ((types[i] & 0x80) != 0 && i > nStart)
+                        AddBand(path, pts[i], pts[nStart], fHalf);
+                    nStart = i + 1;
+                }
+            }
+            flat.Dispose();
+        }
+
+        private static void AddBand(GraphicsPath path, PointF p0, PointF p1, float fHalf)
+        {
+            float dx = p1.X - p0.X, dy = p1.Y - p0.Y;
+            float len = (float)Math.Sqrt(dx * dx + dy * dy);
+            if (len == 0)
+            {
+                path.AddEllipse(p0.X - fHalf, p0.Y - fHalf, 2 * fHalf, 2 * fHalf);
+                return;
+            }
+            float nx = -dy / len * fHalf, ny = dx / len * fHalf;
+            float ex = dx / len * fHalf, ey = dy / len * fHalf;
+            path.AddPolygon(new PointF[] {
+                new PointF(p0.X + nx - ex, p0.Y + ny - ey), new PointF(p1.X + nx + ex, p1.Y + ny + ey),
+                new PointF(p1.X - nx + ex, p1.Y - ny + ey), new PointF(p0.X - nx - ex, p0.Y - ny - ey) });
+        }
+
         public static double DistancePointToLine(Graphics g, Point pt, Point pt0, Point pt1, out Point outPt)
         {
             outPt = EmptyPoint;
@@ -849,7 +895,7 @@ namespace SelvaTix
                 ptt1 = (PointF)al[i];
                 path.Reset();
                 path.AddLine(ptt0, ptt1);
-                path.Widen(selPen);
+                Utilities.Widen(path, selPen);
                 if (path.IsVisible(pt))
                 {
                     path.Dispose();
@@ -1286,7 +1332,7 @@ namespace SelvaTix
             gp.AddLine(pt0, pt1);
             using (Pen pn = new Pen(Color.Black, 1.0f))
             {
-                gp.Widen(pn);
+                Utilities.Widen(gp, pn);
                 // If the intersection is off the segment, the end nearer to it is moved there.
                 // Otherwise the end on the far side from the click is moved, so the picked piece
                 // is kept.
@@ -1309,7 +1355,7 @@ namespace SelvaTix
                 {
                     gp.Reset();
                     gp.AddLine(ptIntersect, pt0);
-                    gp.Widen(pn);
+                    Utilities.Widen(gp, pn);
                     if (gp.IsVisible(ptClick))
                     {
                         pt1 = ptIntersect;
@@ -1604,7 +1650,7 @@ namespace SelvaTix
             GraphicsPath gp = new GraphicsPath();
             gp.AddLine(pFirst, pLast);
             Pen pn = new Pen(Color.Black, 1);
-            gp.Widen(pn);
+            Utilities.Widen(gp, pn);
             g.FillPath(brush, gp);
             g.Dispose();
             return bmp;
@@ -1928,7 +1974,7 @@ namespace SelvaTix
             if (nWiden != 0)
             {
                 Pen pen = new Pen(Color.Black, nWiden);
-                gp.Widen(pen);
+                Utilities.Widen(gp, pen);
                 pen.Dispose();
             }
             return gp;
