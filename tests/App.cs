@@ -28,7 +28,12 @@ namespace SelvaTix.Tests
 				try { body(main); }
 				catch (Exception e) { failure = e; }
 				inBody = false;
-				main.Close();
+				// A drawing left changed asks whether to save it: the answer is No.
+				Modal.Run(main.Close, f =>
+				{
+					foreach (Control c in f.Controls)
+						if (c is Button && c.Text.Replace("&", "") == "No") ((Button)c).PerformClick();
+				});
 			};
 			timer.Start();
 			try

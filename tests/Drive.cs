@@ -38,6 +38,16 @@ namespace SelvaTix.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>Clicks twice at the point, as a double click does (the second press raises DoubleClick).</summary>
+		public static void DoubleClick(Control c, int x, int y)
+		{
+			Click(c, x, y);
+			Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, x, y, 0));
+			Raise(c, "OnDoubleClick", EventArgs.Empty);
+			Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 2, x, y, 0));
+			Application.DoEvents();
+		}
+
 		/// <summary>Presses at one point, moves with the button held, and releases at the other.</summary>
 		public static void Drag(Control c, int x0, int y0, int x1, int y1)
 		{
@@ -77,6 +87,15 @@ namespace SelvaTix.Tests
 				menu = found;
 			}
 			return (MenuItem)menu;
+		}
+
+		/// <summary>Opens the control's context menu (its Popup fills it) and chooses the item, as a
+		/// right click and a click on the item do.</summary>
+		public static void ChooseFromContextMenu(Control c, params string[] captions)
+		{
+			typeof(Menu).Assembly.GetType("System.Windows.Forms.ContextMenu").GetMethod("OnPopup",
+				BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(c.ContextMenu, new object[] { EventArgs.Empty });
+			Choose(c.ContextMenu, captions);
 		}
 
 		/// <summary>Chooses the menu item, as a click on it does.</summary>

@@ -434,6 +434,9 @@ namespace SelvaTix
                             this.m_TheDoc.GraphsAL.Add(m_CurrentGraph);
                             this.AddUNDO(m_CurrentGraph);
                         }
+                        // A second press on the last node (as a double click gives) has no
+                        // segment to offset; it is ignored.
+                        else if (m_FirstPoint == this.Page2WorldPoint(pt)) return;
 
                         PointF[] pf = { pt };
                         this.Page2WorldPointF(ref pf);

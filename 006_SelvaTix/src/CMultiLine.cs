@@ -345,7 +345,11 @@ namespace SelvaTix
 		public override void RefreshObj(CGarveLinView theView)
 		{
 			Region region = GetRegion((IWinForm)theView,true);
-			theView.Invalidate(region);
+			// With fewer than two points there is no region yet; the whole view is repainted.
+			if(region == null)
+				theView.Invalidate();
+			else
+				theView.Invalidate(region);
 			theView.Update();
 		}
 
