@@ -81,6 +81,52 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void PolygonIsMadeFromTheDialogsValuesAndKeepsThreeSidesAtLeast()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f =>
+				{
+					((TextBox)Field(f, "textBoxCenterX")).Text = "50";
+					((TextBox)Field(f, "textBoxCenterY")).Text = "50";
+					((TextBox)Field(f, "textBoxRadius")).Text = "30";
+					// Two sides are too few: the box keeps its least, three.
+					NumericUpDown sides = (NumericUpDown)Field(f, "numericUpDownPolyNumber");
+					sides.Text = "2";
+					sides.Validate();
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CPolygon pg = Only<CPolygon>(view);
+				Assert.Equal(3, Distinct(pg.PointsAL));
+				Assert.Equal(Tools.DRAW_TYPE.STAND_BY, view.GetDocument().DrawType);
+			});
+		}
+
+		[Fact]
+		public void PolygonIsDraggedBySquareOrByCenterAndVertex()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				foreach (string button in new[] { "btnRect", "btnPointRadius" })
+				{
+					Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f =>
+					{
+						((NumericUpDown)Field(f, "numericUpDownPolyNumber")).Value = 6;
+						((Button)Field(f, button)).PerformClick();
+					});
+					Drive.Click(view, 100, 100);
+					Drive.Move(view, 150, 130);
+					Drive.Click(view, 160, 160);
+				}
+				Assert.Equal(2, Graphs(view).Count);
+				foreach (CGraph g in Graphs(view))
+					Assert.Equal(6, Distinct(Assert.IsType<CPolygon>(g).PointsAL));
+			});
+		}
+
+		[Fact]
 		public void MultiLineTakesEachClick()
 		{
 			App.Run(main =>
@@ -139,6 +185,32 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void ConstructArchRefusesZeroRadiusThenMakesTheArch()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				var inner = new System.Collections.Generic.List<string>();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Construct Arch"), f =>
+				{
+					((RadioButton)Field(f, "radioButtonCenterRadius")).PerformClick();
+					((TextBox)Field(f, "textBoxCenterX")).Text = "100";
+					((TextBox)Field(f, "textBoxCenterY")).Text = "80";
+					((ComboBox)Field(f, "ComboBeginAngle")).Text = "0";
+					((ComboBox)Field(f, "ComboBoxEndAngle")).Text = "90";
+					((TextBox)Field(f, "textBoxRadius")).Text = "0";
+					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					Assert.True(f.Visible);
+					((TextBox)Field(f, "textBoxRadius")).Text = "40";
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				Assert.Equal(new[] { "SelvaTix" }, inner);
+				Assert.Equal("Arch created", main.StatusBar.Panels[9].Text);
+				Only<CArch>(view);
+			});
+		}
+
+		[Fact]
 		public void CurveIsAddedWhenEntered()
 		{
 			App.Run(main =>
@@ -166,6 +238,108 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 160, 130);
 				CCircle c = Only<CCircle>(view);
 				Assert.Equal(c.BoundingRect.Width, c.BoundingRect.Height);
+			});
+		}
+
+		static void Fill(Form f, params string[] fieldsAndTexts)
+		{
+			for (int i = 0; i < fieldsAndTexts.Length; i += 2)
+				((Control)Field(f, fieldsAndTexts[i])).Text = fieldsAndTexts[i + 1];
+		}
+
+		[Fact]
+		public void CircleByRectangleTakesTheLongerSideOutside()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Rectangle"), f =>
+				{
+					Fill(f, "textBox0Corner1X", "0", "textBox0Corner1Y", "0", "textBox0Corner2X", "100", "textBox0Corner2Y", "60");
+					((RadioButton)Field(f, "radioButtonOuterSquare")).Checked = true;
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CCircle c = Only<CCircle>(view);
+				Assert.Equal((int)(100 * view.GetUnit()), c.BoundingRect.Width);
+				Assert.Equal(c.BoundingRect.Width, c.BoundingRect.Height);
+			});
+		}
+
+		[Fact]
+		public void CircleByPointAndRadiusRefusesATooSmallRadiusOnce()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				var inner = new System.Collections.Generic.List<string>();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Point+R/D"), f =>
+				{
+					Fill(f, "textBox1X", "50", "textBox1Y", "50", "textBox1RadiusDiameterX", "0.5");
+					((RadioButton)Field(f, "radioButton1Radius")).Checked = true;
+					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					Assert.True(f.Visible);
+					Fill(f, "textBox1RadiusDiameterX", "30");
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				Assert.Equal(new[] { "SelvaTix" }, inner);
+				CCircle c = Only<CCircle>(view);
+				Assert.Equal((int)(60 * view.GetUnit()), c.BoundingRect.Width);
+				Assert.Equal(c.BoundingRect.Width, c.BoundingRect.Height);
+			});
+		}
+
+		[Fact]
+		public void CircleBy3PointsGoesThroughThem()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By 3-Points"), f =>
+				{
+					Fill(f, "textBox21X", "0", "textBox21Y", "0", "textBox22X", "100", "textBox22Y", "0", "textBox23X", "50", "textBox23Y", "50");
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CCircle c = Only<CCircle>(view);
+				Point center = view.Display2WorldPoint(new Point(50, 0));
+				Rectangle r = c.BoundingRect;
+				Assert.InRange(r.X + r.Width / 2, center.X - 2, center.X + 2);
+				Assert.InRange(r.Y + r.Height / 2, center.Y - 2, center.Y + 2);
+				Assert.InRange(r.Width, (int)(100 * view.GetUnit()) - 2, (int)(100 * view.GetUnit()) + 2);
+			});
+		}
+
+		[Fact]
+		public void EllipseByRectangleFillsTheRectangle()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Ellipse By Rectangle"), f =>
+				{
+					Fill(f, "textBox0Corner1X", "0", "textBox0Corner1Y", "0", "textBox0Corner2X", "100", "textBox0Corner2Y", "60");
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CEllipse el = Only<CEllipse>(view);
+				Assert.Equal((int)(100 * view.GetUnit()), el.BoundingRect.Width);
+				Assert.Equal((int)(60 * view.GetUnit()), el.BoundingRect.Height);
+			});
+		}
+
+		[Fact]
+		public void EllipseByPointAndHalfAxes()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Ellipse By Point+R/D"), f =>
+				{
+					Fill(f, "textBox1X", "50", "textBox1Y", "50", "textBox1RadiusDiameterX", "40", "textBox1RadiusDiameterY", "20");
+					((RadioButton)Field(f, "radioButton1Radius")).Checked = true;
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CEllipse el = Only<CEllipse>(view);
+				Assert.Equal((int)(80 * view.GetUnit()), el.BoundingRect.Width);
+				Assert.Equal((int)(40 * view.GetUnit()), el.BoundingRect.Height);
 			});
 		}
 

@@ -13,7 +13,10 @@ namespace SelvaTix.Tests
 		/// Returns the captions of the modal windows seen.</summary>
 		public static List<string> Run(Action action, Action<Form> answer = null)
 		{
+			// Modal forms already open belong to an outer Run (a dialog whose button opens a message box).
 			var handled = new HashSet<Form>();
+			foreach (Form f in Application.OpenForms)
+				if (f.Modal && f.Visible) handled.Add(f);
 			var captions = new List<string>();
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate

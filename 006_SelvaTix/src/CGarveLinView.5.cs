@@ -484,7 +484,9 @@ namespace SelvaTix
 			else
 			{
 				// Draw mode and dialog repeat are cleared before the data is read, so the early
-				// returns below still leave the view out of drawing mode.
+				// returns below still leave the view out of drawing mode; whether a circle is made
+				// is kept first.
+				bool bIsCircle = m_TheDoc.DrawType == DRAW_TYPE.CIRCLE;
 				m_MainForm.StatusBar.Panels[9].Text = "Object created";
 				m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
 				m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
@@ -529,7 +531,7 @@ namespace SelvaTix
 						// 25 with a unit of 2 give a width of 30.
 						rectBE.Width  = (int)(Math.Abs(X-X1)*GetUnit());
 						rectBE.Height = (int)(Math.Abs(Y-Y1)*GetUnit());
-						if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
+						if(bIsCircle)
 						{
 							// Check if CIRCLE IN THE RECTANGLE
 							bool bIsInnenRect = ((string)dict["IS_INNEN_RECT"]) == "TRUE";
@@ -563,7 +565,7 @@ namespace SelvaTix
 						// 10). Otherwise it is used as the full width.
 						rectBE.Width  = (int)Math.Round(double.Parse((string)dict["TB1RDX"]))*(bIsInnenRadius ? 2:1);
 						// A circle ignores TB1RDY and copies the width into the height.
-						if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
+						if(bIsCircle)
 							rectBE.Height = rectBE.Width;
 						else
 							rectBE.Height = (int)Math.Round(double.Parse((string)dict["TB1RDY"]))*(bIsInnenRadius ? 2:1);
@@ -636,7 +638,7 @@ namespace SelvaTix
 					// nonzero when x2 differs from x1, x3 differs from x1 and the three points are
 					// not on one line. Otherwise the float results are infinite or NaN.
 					float fCenterY = ((fXV1)/(fXV3) - (fXV2)/(fXV4))/(fXV5/fXV7 - fXV6/fXV8);
-					float fCenterX = (-1*fXV5*fCenterY-1*fXV2)/(fXV4);
+					float fCenterX = (fXV2 + 2*fXV5*fCenterY)/(fXV4);
 					// The radius is the distance from the computed center to the first point.
 					float fR = (float)Math.Sqrt((double)((x1-fCenterX)*(x1-fCenterX) + (y1-fCenterY)*(y1-fCenterY)));
 
@@ -658,7 +660,7 @@ namespace SelvaTix
 				points[1] = new Point(rectBE.X + rectBE.Width, rectBE.Y + rectBE.Height);
 
 				Hashtable htParam = new Hashtable();
-				if(m_TheDoc.DrawType == DRAW_TYPE.CIRCLE)
+				if(bIsCircle)
 					htParam["TYPE"] = typeof(CCircle);
 				else
 					htParam["TYPE"] = typeof(CEllipse);

@@ -1042,11 +1042,12 @@ namespace SelvaTix
 		}
 
 		/// <summary>
-		/// OK is disabled while the 3-Points tab is shown, so that input cannot be confirmed.
+		/// OK is disabled while the 3-Points tab is shown for an ellipse, which three points do
+		/// not give.
 		/// </summary>
 		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if ( this.tabControl.SelectedIndex == 2 )
+			if ( this.tabControl.SelectedIndex == 2 && DRAW_TYPE.ELLIPSE == drawType )
 			{
 				BtnOK.Enabled	= false;
 			}
