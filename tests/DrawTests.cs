@@ -127,6 +127,32 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void PointsImportedForAPolyLineNeedTwoAtLeast()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
+				var inner = new System.Collections.Generic.List<string>();
+				Modal.Run(() => Drive.ChooseFromContextMenu(view, "Import Points..."), f =>
+				{
+					System.Data.DataTable points = ((System.Data.DataSet)((DataGrid)Field(f, "dataGrid")).DataSource).Tables[0];
+					points.Rows.Clear();
+					points.Rows.Add(0, 0);
+					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					Assert.True(f.Visible);
+					points.Rows.Add(100, 0);
+					points.Rows.Add(100, 50);
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				Assert.Equal(new[] { "SelvaTix" }, inner);
+				CPolyLine pl = Only<CPolyLine>(view);
+				Assert.Equal(3, pl.PointsAL.Count);
+				Assert.Equal((PointF)view.Display2WorldPoint(new Point(0, 0)), pl.PointsAL[0]);
+			});
+		}
+
+		[Fact]
 		public void MultiLineTakesEachClick()
 		{
 			App.Run(main =>
@@ -404,6 +430,50 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 150, 120);
 				Assert.Equal(2, Graphs(view).Count);
 				Assert.IsType<CPoint>(Graphs(view)[0]);
+			});
+		}
+
+		[Fact]
+		public void TextIsPutWhereClickedWithTheDialogsText()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Text");
+				// An empty text makes no object.
+				Modal.Run(() => Drive.Click(view, 100, 100), f =>
+				{
+					((TextBox)Field(f, "textBox")).Text = "";
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				Assert.Empty(Graphs(view));
+				Modal.Run(() => Drive.Click(view, 100, 100), f =>
+				{
+					((TextBox)Field(f, "textBox")).Text = "Hello";
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				CText t = Only<CText>(view);
+				Assert.Equal("Hello", t.GetText());
+			});
+		}
+
+		[Fact]
+		public void GradientTextIsPlacedByTheNextClick()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Gradient Text"), f =>
+				{
+					((CheckBox)Field(f, "checkBoxSpecificInsertPoint")).Checked = false;
+					((TextBox)Field(f, "textBox")).Text = "Gradient";
+					((Button)Field(f, "btnOK")).PerformClick();
+				});
+				Assert.Empty(Graphs(view));
+				Drive.Click(view, 200, 200);
+				CGradientText t = Only<CGradientText>(view);
+				Assert.Equal("Gradient", t.GetText());
+				Assert.Equal(Tools.DRAW_TYPE.STAND_BY, view.GetDocument().DrawType);
 			});
 		}
 

@@ -620,10 +620,11 @@ namespace SelvaTix
                         Font font = this.Font;
                         Brush brush = Brushes.Blue;
                         // The edit dialog opens with this default text, font and brush. A null
-                        // result means it was cancelled, and no text is created.
+                        // result means it was cancelled, and one without TEXT that the text was
+                        // left empty: no text is created.
                         Hashtable htAL = RunTextEdit(text, font, brush);
 
-                        if (htAL == null) return;
+                        if (htAL == null || !htAL.Contains("TEXT")) return;
 
                         this.CreateTextObject(htAL, pt);
                     }
