@@ -420,6 +420,59 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void CapLineDefinitionGivesTheNextCapLineItsCaps()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Cap Line Definition"), f =>
+				{
+					((ComboBox)Field(f, "cbxBeginCap")).SelectedItem = "RoundAnchor";
+					((ComboBox)Field(f, "cbxEndCap")).SelectedItem = "ArrowAnchor";
+					((Button)Field(f, "BtnDrawCapLine")).PerformClick();
+				});
+				Assert.Equal(Tools.DRAW_TYPE.CAP_LINE, view.GetDocument().DrawType);
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 150);
+				CCapLine cl = Only<CCapLine>(view);
+				Assert.Equal(LineCap.RoundAnchor, cl.m_lcBegin);
+				Assert.Equal(LineCap.ArrowAnchor, cl.m_lcEnd);
+			});
+		}
+
+		static void DrawRectangle(CGarveLinView view)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Rectangle");
+			Drive.Click(view, 100, 100);
+			Drive.Click(view, 300, 250);
+		}
+
+		[Fact]
+		public void HatchDefinitionThenHatchInsideARectangle()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				// With nothing drawn there is nothing to hatch.
+				Assert.Equal(new[] { "SelvaTix" }, Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Create Hatch")));
+				DrawRectangle(view);
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
+				{
+					((TabControl)Field(f, "tabControl1")).SelectedIndex = 1;
+					((RadioButton)Field(f, "radioButtonPickInsidePoint")).Checked = true;
+					((CheckBox)Field(f, "checkBoxEreaseBounder")).Checked = false;
+					((Button)Field(f, "btnHatch")).PerformClick();
+				});
+				Drive.Click(view, 200, 180);
+				Assert.Equal(2, Graphs(view).Count);
+				CStandardHatch h = Assert.IsType<CStandardHatch>(Graphs(view)[1]);
+				Rectangle border = ((CGraph)Graphs(view)[0]).BoundingRect;
+				border.Inflate(2, 2);
+				Assert.True(border.Contains(h.BoundingRect));
+			});
+		}
+
+		[Fact]
 		public void PointIsPutWhereClicked()
 		{
 			App.Run(main =>

@@ -1112,10 +1112,9 @@ namespace SelvaTix
 		private string[]    _GetAddOnHatch()
 		{
 			// This relative path resolves against the process's current directory, not the
-			// executable's folder. Directory.GetFiles throws if the folder is absent, and the
-			// constructors do not catch that.
+			// executable's folder. Where the folder is absent there are no add-on hatches.
 			string   strFolderPath = "..\\..\\..\\Hatch\\AddOnHatch";
-			string[] strNameArray  = Directory.GetFiles(strFolderPath);
+			string[] strNameArray  = Directory.Exists(strFolderPath) ? Directory.GetFiles(strFolderPath) : new string[0];
 
 			return strNameArray;
 		}
