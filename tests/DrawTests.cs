@@ -473,6 +473,90 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void GradientHatchDefinitionThenHatchAPickedRectangle()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				DrawRectangle(view);
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Gradient Hatch Definition"), f =>
+				{
+					((RadioButton)Field(f, "radioButtonPickObject")).Checked = true;
+					((CheckBox)Field(f, "checkBoxEreaseBounder")).Checked = true;
+					((Button)Field(f, "btnHatch")).PerformClick();
+				});
+				Drive.Click(view, 100, 180);
+				// The border is erased: the hatch alone is left.
+				Only<CGradientColorHatch>(view);
+			});
+		}
+
+		/// <summary>Types the path into a file dialog (Mono's own form) and presses its Open or Save button.</summary>
+		static void AnswerFileDialog(Form f, string path)
+		{
+			var all = new System.Collections.Generic.List<Control>();
+			var todo = new System.Collections.Generic.Stack<Control>();
+			todo.Push(f);
+			while (todo.Count > 0)
+			{
+				Control c = todo.Pop();
+				all.Add(c);
+				foreach (Control child in c.Controls) todo.Push(child);
+			}
+			// The file name box is the one combo box that takes typing.
+			all.Find(c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			((Button)all.Find(c => c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))).PerformClick();
+		}
+
+		[Fact]
+		public void InsertedImageIsPlacedByTheNextClick()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-insert.png");
+			using (Bitmap bmp = new Bitmap(40, 20))
+			{
+				using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
+				bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+			}
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Insert Image"), f => AnswerFileDialog(f, file));
+				Assert.Empty(Graphs(view));
+				Drive.Click(view, 200, 200);
+				CImage img = Only<CImage>(view);
+				Assert.Equal(40, img.m_Image.Width);
+				Assert.Equal(view.Page2WorldPoint(new Point(180, 190)), Point.Round(img.LeftTop));
+			});
+			System.IO.File.Delete(file);
+		}
+
+		[Fact]
+		public void ExportImageWritesAPictureOfTheDrawing()
+		{
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-export.png");
+			System.IO.File.Delete(file);
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				// With nothing drawn there is no image: no file dialog opens.
+				Assert.Empty(Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Export Image")));
+				DrawRectangle(view);
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Export Image"), f => AnswerFileDialog(f, file));
+			});
+			using (Bitmap bmp = new Bitmap(file))
+			{
+				int dark = 0;
+				for (int x = 0; x < bmp.Width; x++)
+					for (int y = 0; y < bmp.Height; y++)
+						if (bmp.GetPixel(x, y).GetBrightness() < 0.9f) dark++;
+				Assert.True(bmp.Width > 10 && bmp.Height > 10);
+				Assert.True(dark > bmp.Width, "the rectangle's outline shows");
+				Assert.True(dark < bmp.Width * bmp.Height / 2, "the paper is white");
+			}
+			System.IO.File.Delete(file);
+		}
+
+		[Fact]
 		public void PointIsPutWhereClicked()
 		{
 			App.Run(main =>

@@ -753,21 +753,17 @@ namespace SelvaTix
 				bmp = new Bitmap(img);
 			}
 
-			// The image lies in the middle of the view, in its own size.
-			Point ptLeftTop = Point.Round(Utilities.CenterOfRectangle(ClientRectangle));
-			ptLeftTop.Offset(-(int)(bmp.Width * m_fZoomScale / 2), -(int)(bmp.Height * m_fZoomScale / 2));
-
+			// The image, in its own size, is held in m_CurrentGraph until a click places it (the
+			// IMAGE branch of _MouseDown), as a pasted image is.
 			m_TheDoc.DrawType = DRAW_TYPE.IMAGE;
 			Hashtable htPara = new Hashtable();
 			htPara["TYPE"] = typeof(CImage);
 			htPara["IMAGE"] = bmp;
 			htPara["IMAGE_WIDTH"] = (float)bmp.Width;
 			htPara["IMAGE_HEIGHT"] = (float)bmp.Height;
-			htPara["LEFT_TOP"] = Page2WorldPoint(ptLeftTop);
-			CreateNewGraph(htPara, null);
-			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
+			m_CurrentGraph = m_TheDoc.NewGraph(htPara);
 
-			SetStatusInfo("Image \"" + dlg.FileName + "\" is inserted");
+			SetStatusInfo("Click a screen point to place image \"" + dlg.FileName + "\"");
 		}
 
 		//case WM.ID_DRAW_EXPORT_IMAGE:

@@ -285,7 +285,7 @@ namespace SelvaTix
 
                     this.CreateGradientHatch(pt);
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.TEXT_GRADIENT)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.TEXT_GRADIENT || m_TheDoc.DrawType == DRAW_TYPE.IMAGE)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -293,7 +293,7 @@ namespace SelvaTix
                         {
                             Rectangle m_Rect = this.m_CurrentGraph.BoundingRect;
 
-                            // The text is centred on the click in page pixels. Unlike the table
+                            // The object is centred on the click in page pixels. Unlike the table
                             // branch below, its size is not scaled by the zoom factor.
                             pt.X -= m_Rect.Width / 2;
                             pt.Y -= m_Rect.Height / 2;
