@@ -557,6 +557,31 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void TableRefusesTooNarrowCellsThenIsMade()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				var inner = new System.Collections.Generic.List<string>();
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), f =>
+				{
+					((NumericUpDown)Field(f, "nudColumnNumber")).Value = 3;
+					((NumericUpDown)Field(f, "nudRowNumber")).Value = 2;
+					Fill(f, "textBoxFirstPointX", "10", "textBoxFirstPointY", "10", "textBoxSecondPointY", "110");
+					((CheckBox)Field(f, "chbDynamicWidth")).Checked = true;
+					// Three columns in 20 units are too narrow.
+					inner.AddRange(Modal.Run(() => Fill(f, "textBoxSecondPointX", "30")));
+					Assert.False(((Button)Field(f, "BtnOK")).Enabled);
+					Fill(f, "textBoxSecondPointX", "3010");
+					((Button)Field(f, "BtnOK")).PerformClick();
+				});
+				Assert.Equal(new[] { "SelvaTix" }, inner);
+				CTable t = Only<CTable>(view);
+				Assert.Equal(3, t.m_nColumnNumber);
+			});
+		}
+
+		[Fact]
 		public void PointIsPutWhereClicked()
 		{
 			App.Run(main =>
