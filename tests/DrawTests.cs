@@ -46,6 +46,80 @@ namespace SelvaTix.Tests
 			});
 		}
 
+		static CGraph DrawLine(CGarveLinView view, int y)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+			Drive.Click(view, 100, y);
+			Drive.Click(view, 200, y + 20);
+			return (CGraph)Graphs(view)[Graphs(view).Count - 1];
+		}
+
+		[Fact]
+		public void PenColorGoesToTheNextLine()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Color chosen = Color.Empty;
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Pen Color ..."), f =>
+				{
+					// Mono's color dialog: a click on a basic colour that is neither black nor white, then OK.
+					object dlg = Field(f, "owner");
+					foreach (Control swatch in ((Control)Field(dlg, "baseColorControl")).Controls)
+					{
+						chosen = (Color)Field(swatch, "internalcolor");
+						if (chosen.GetSaturation() < 0.5f) continue;
+						// A click: the swatch answers its Click event.
+						typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(swatch, new object[] { EventArgs.Empty });
+						break;
+					}
+					((Button)Field(dlg, "okButton")).PerformClick();
+				});
+				Assert.Equal(chosen.ToArgb(), DrawLine(view, 100).GetPenColor().ToArgb());
+			});
+		}
+
+		[Fact]
+		public void PenThinknessGoesToTheNextLine()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Pen Think", "5");
+				Assert.Equal(5f, DrawLine(view, 100).GetPenWidth());
+				// Other...: a width that is not above 0 is refused (with a message) and the width stays.
+				var captions = Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Pen Think", "Other..."), f =>
+				{
+					if (f.Text != "Pen Think") return;
+					f.Controls[0].Text = "0";
+					((Button)f.AcceptButton).PerformClick();
+				});
+				Assert.Equal(new[] { "Pen Think", "SelvaTix" }, captions);
+				Assert.Equal(5f, DrawLine(view, 150).GetPenWidth());
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Pen Think", "Other..."), f =>
+				{
+					f.Controls[0].Text = "7.5";
+					((Button)f.AcceptButton).PerformClick();
+				});
+				Assert.Equal(7.5f, DrawLine(view, 200).GetPenWidth());
+			});
+		}
+
+		[Fact]
+		public void LineTypeGoesToTheNextLine()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Line Type", "Doted");
+				Assert.Equal(DashStyle.Dot, DrawLine(view, 100).GetDashStyle());
+				Drive.Choose(view.Menu, "Draw", "Line Type", "Dashed");
+				Assert.Equal(DashStyle.Dash, DrawLine(view, 150).GetDashStyle());
+				Drive.Choose(view.Menu, "Draw", "Line Type", "Solid");
+				Assert.Equal(DashStyle.Solid, DrawLine(view, 200).GetDashStyle());
+			});
+		}
+
 		[Fact]
 		public void PolyLineTakesEachClickAndEndsOnDoubleClick()
 		{
