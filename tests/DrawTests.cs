@@ -334,8 +334,8 @@ namespace SelvaTix.Tests
 			{
 				CGarveLinView view = main.GetActiveView();
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
-				Drive.Click(view, 100, 100);
-				Drive.Click(view, 160, 130);
+				Drive.Click(view, 400, 100);
+				Drive.Click(view, 500, 160);
 				CCircle c = Only<CCircle>(view);
 				Assert.Equal(c.BoundingRect.Width, c.BoundingRect.Height);
 			});

@@ -608,7 +608,7 @@ namespace SelvaTix
 			m_TheDoc.DrawType = DRAW_TYPE.CURVE;
 			m_TheDoc.ReplacePen();
 
-			SetStatusInfo("Curve: Click the nodes of the curve");
+			SetStatusInfo("Curve: Click the nodes of the curve, then choose Enter from the right-click menu");
 		}
 
 		//case WM.ID_DRAW_DRAW_TYPE_CIRCLE_FREEHAND:
