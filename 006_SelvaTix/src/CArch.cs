@@ -248,7 +248,7 @@ namespace SelvaTix
 			if (bWiden)
 			{
 				Pen pen = new Pen(Color.Black, PenWidth);
-				path.Widen(pen);
+				Utilities.Widen(path, pen);
 			}
 			return path;
 		}
@@ -268,7 +268,7 @@ namespace SelvaTix
 			{
 				// An nWiden of 1 widens with exactly PenWidth, and each further unit adds one.
 				Pen pen = new Pen(PenColor, PenWidth + nWiden - 1f);
-				path.Widen(pen);
+				Utilities.Widen(path, pen);
 				pen.Dispose();
 			}
 			return path;

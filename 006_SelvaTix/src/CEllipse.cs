@@ -135,7 +135,7 @@ namespace SelvaTix
 			{
 				using (Pen pen = new Pen(Color.Black, PenWidth))
 				{
-					path.Widen(pen);
+					Utilities.Widen(path, pen);
 				}
 			}
 			return path;
@@ -157,7 +157,7 @@ namespace SelvaTix
 			{
 				using (Pen pen = new Pen(PenColor, PenWidth + nWiden - 1f))
 				{
-					path.Widen(pen);
+					Utilities.Widen(path, pen);
 				}
 			}
 			return path;

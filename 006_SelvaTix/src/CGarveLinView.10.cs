@@ -382,7 +382,7 @@ namespace SelvaTix
                             // The old preview segment is widened to 5 pixels before it is
                             // invalidated, so the thin line and its antialiased edges are fully
                             // erased.
-                            path.Widen(new Pen(Color.Black, 5));
+                            Utilities.Widen(path, new Pen(Color.Black, 5));
                             Region r = new Region(path);
                            
 
@@ -398,7 +398,7 @@ namespace SelvaTix
                                                                             pNew, Color.Blue, Color.Red);
                             path.Reset();
                             path.AddLine(point1, pNew);
-                            path.Widen(new Pen(Color.Black,1));
+                            Utilities.Widen(path, new Pen(Color.Black,1));
                             g.FillPath(b, path);
 
                             // redraw the closing edge back to the first point when drawing a hatch boundary
@@ -415,7 +415,7 @@ namespace SelvaTix
                                 b = new LinearGradientBrush(Point.Round(point),
                                                             pNew, Color.Blue, Color.Red);
                                 path = this.getGPathForLine(Point.Round(point), pNew);
-                                path.Widen(new Pen(Color.Black, 0));
+                                Utilities.Widen(path, new Pen(Color.Black, 0));
 
                                 g.FillPath(b, path);
                             }
@@ -441,7 +441,7 @@ namespace SelvaTix
                                     Point p1 = Point.Round(point[0]);
                                     Point p2 = Point.Round(point[1]);
                                     path.AddLine(p1, p2);
-                                    path.Widen(new Pen(Color.Black, 1));
+                                    Utilities.Widen(path, new Pen(Color.Black, 1));
                                     g.FillPath(b, path);
                                 }
                             }
@@ -572,7 +572,7 @@ namespace SelvaTix
                                         float r = m_CurrentGraph.GetPenWidth() + 2;
                                         using (Pen p = new Pen(Color.Black, r))
                                         {
-                                            path.Widen(p);
+                                            Utilities.Widen(path, p);
                                         }
                                         Region regionInvalidate = new Region(path);
                                         // A small box around the old endpoint is added, because
@@ -595,7 +595,7 @@ namespace SelvaTix
                                         using (GraphicsPath path2 = new GraphicsPath())
                                         {
                                             path2.AddCurve(bspPoints);
-                                            path2.Widen(new Pen(Color.Black, 1));
+                                            Utilities.Widen(path2, new Pen(Color.Black, 1));
                                             g.FillPath(b, path2);
                                         }
                                     }
@@ -659,7 +659,7 @@ namespace SelvaTix
                                 // would fail, so it returns first.
                                 if (path.PointCount == 0)
                                     return;
-                                path.Widen(new Pen(Color.Black, 1));
+                                Utilities.Widen(path, new Pen(Color.Black, 1));
                                 g.FillPath(b, path);
                             }
                             finally
@@ -707,7 +707,7 @@ namespace SelvaTix
                             path.AddRectangle(rect);
                             if (path.PointCount == 0)
                                 return;
-                            path.Widen(new Pen(Color.Black, 1));
+                            Utilities.Widen(path, new Pen(Color.Black, 1));
                             g.FillPath(b, path);
 
                             path.Dispose();

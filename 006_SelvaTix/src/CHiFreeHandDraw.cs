@@ -177,7 +177,7 @@ namespace SelvaTix
             if ( nWiden != 0 )
             {
                 Pen pen = new Pen( System.Drawing.Color.Black, this.PenWidth + ( float )nWiden - 1.0F ) ;
-                polySply.Widen( pen ) ;
+                Utilities.Widen(polySply, pen ) ;
                 pen.Dispose();
             }
             return polySply ;

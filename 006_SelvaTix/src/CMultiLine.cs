@@ -269,7 +269,7 @@ namespace SelvaTix
 				// The pen is nWiden-1 wider than the drawing pen, so nWiden 1 widens by exactly
 				// the pen width.
 				Pen pen = new Pen(PenColor,PenWidth+nWiden-1);
-				path.Widen(pen);
+				Utilities.Widen(path, pen);
 				pen.Dispose();
 			}
 			return path;
@@ -296,7 +296,7 @@ namespace SelvaTix
 				Pen pen = new Pen(PenColor,PenWidth+1);
 				try
 				{
-					path.Widen(pen);
+					Utilities.Widen(path, pen);
 				}
 				finally
 				{
@@ -398,7 +398,7 @@ namespace SelvaTix
 						lgb = new LinearGradientBrush(p0,p1,Color.Green,Color.Yellow);
 						gp.Reset();
 						gp.AddLine(p0,p1);
-						gp.Widen(penTrace);
+						Utilities.Widen(gp, penTrace);
 						g.FillPath(lgb,gp);
 					}
 					penTrace.Dispose();
@@ -448,7 +448,7 @@ namespace SelvaTix
 						lgb = new LinearGradientBrush(p0,p1,Color.Green,Color.Yellow);
 						gp.Reset();
 						gp.AddLine(p0,p1);
-						gp.Widen(penTrace);
+						Utilities.Widen(gp, penTrace);
 						g.FillPath(lgb,gp);
 					}
 					if(lgb != null)
@@ -523,7 +523,7 @@ namespace SelvaTix
 				theView.World2PagePointF(ref points);
 			gp.AddLine(points[0],points[1]);
 			Pen pen = new Pen(PenColor,(int)(PenWidth + 1));
-			gp.Widen(pen);
+			Utilities.Widen(gp, pen);
 			Region rgDraw = new Region(gp);	
 			theView.Invalidate(rgDraw);	
 		}

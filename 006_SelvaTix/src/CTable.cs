@@ -147,7 +147,7 @@ namespace SelvaTix
 			if( nWiden != 0)
 			{
 				System.Drawing.Pen	pen = new Pen(Color.Black,nWiden);
-				gPath.Widen(pen);
+				Utilities.Widen(gPath, pen);
 				pen.Dispose();
 			}	
 			
@@ -505,7 +505,7 @@ namespace SelvaTix
 					Point		pt2		= Point.Round(gridline[1]);
 
 					path.AddLines(gridline);
-					path.Widen(pen);
+					Utilities.Widen(path, pen);
 
 					if(path.IsVisible(pt))
 					{

@@ -268,7 +268,7 @@ namespace SelvaTix
 			if(bWiden)
 			{
 				Pen pen=new Pen(Color.Black, PenWidth+1);
-				gpath.Widen(pen);
+				Utilities.Widen(gpath, pen);
 			}
 			return gpath;
 		}
@@ -289,7 +289,7 @@ namespace SelvaTix
 				// Stroke widened to PenWidth + nWiden - 1; for example a pen of 2 with nWiden 4
 				// gives a width of 5.
 				Pen pen=new Pen(PenColor, PenWidth+nWiden-1);
-				gpath.Widen(pen);
+				Utilities.Widen(gpath, pen);
 				pen.Dispose();
 			}
 			return gpath;
@@ -654,7 +654,7 @@ namespace SelvaTix
 			if(nWiden!=0)
 			{
 				Pen p1=new Pen(PenColor, PenWidth+nWiden-1);
-				gpath.Widen(p1);
+				Utilities.Widen(gpath, p1);
 				p1.Dispose();
 			}
 			return gpath;
@@ -724,7 +724,7 @@ namespace SelvaTix
 						lgb = new  LinearGradientBrush(pt0, pt1, Color.Green, Color.Yellow);
 						gp.Reset();
 						gp.AddLine(pt0, pt1);
-						gp.Widen(p2);
+						Utilities.Widen(gp, p2);
 						g.FillPath(lgb, gp);
 					}					
 				}
