@@ -1246,12 +1246,12 @@ namespace SelvaTix
 		}
 
 		/// <summary>
-		/// Radius (or diameter) dimension of a circle or of an arch; both give their circle by their
-		/// square bounding rectangle.
+		/// Radius (or diameter) dimension of a circle or of an arch; a circle gives its circle by its
+		/// square bounding rectangle, an arch by the rectangle of its whole circle.
 		/// </summary>
 		private void CreatePolarDim(CGraph gObj, bool bIsCircle, bool bIsDiameter)
 		{
-			Rectangle rect = gObj.BoundingRect;
+			Rectangle rect = bIsCircle ? gObj.BoundingRect : Rectangle.Round(((CArch)gObj).m_rectBoundRectangle);
 			float fRadius = rect.Width / 2f;
 			if (fRadius <= 0)
 				return;

@@ -514,7 +514,7 @@ namespace SelvaTix
 			bool bOutside = (bool)ht["POLAR_ANCHOR_INSIDE"];
 			Rectangle rectPolar = (Rectangle)ht["RECTANGLE"];
 			bool bDrawDemo = (bool)ht["DRAW_DEMO"];
-			float fAngle = (float)ht["ANGLE"];
+			float fAngle = ht.Contains("ANGLE") ? (float)ht["ANGLE"] : 0f;
 			if(!bOutside)
 			{
 				if(strAnchor != "ArrowAnchor")	bOutside = true;
