@@ -2073,8 +2073,9 @@ namespace SelvaTix
 
                 comboBoxGopher.Bounds = rc;
                 comboBoxGopher.Text = m_LVSI.Text;
-                comboBoxGopher.Show();
-                comboBoxGopher.Focus();
+                // The cancelled label edit gives the focus back to the list (Mono does so), which
+                // would close the editor at once; it opens after that.
+                BeginInvoke((MethodInvoker)delegate { comboBoxGopher.Show(); comboBoxGopher.Focus(); });
                 textBoxGopher.Hide();
             }
             else if (nColInd == 9)
@@ -2082,8 +2083,7 @@ namespace SelvaTix
                 e.CancelEdit = true;
                 textBoxGopher.Bounds = rc;
                 textBoxGopher.Text = m_LVSI.Text;
-                textBoxGopher.Show();
-                textBoxGopher.Focus();
+                BeginInvoke((MethodInvoker)delegate { textBoxGopher.Show(); textBoxGopher.Focus(); });
                 comboBoxGopher.Hide();
             }
 		}
@@ -2343,15 +2343,16 @@ namespace SelvaTix
                             UpdateDrawState(hitTest.Item.Text, nColInd);
                         }
 
-                        // update subitems' checkstate if their checkbox is checked
+                        // update subitems' checkstate if their checkbox is checked (the row itself is done
+                        // above: freezing or thawing it twice would lose or double its objects)
                         ArrayList alSub = GetSubNodes(hitTest.Item);
                         for (int i = 0; i < alSub.Count; i++)
                         {
                             ListViewItem lvi = alSub [i] as ListViewItem;
-                            if (lvi.Checked)
+                            if (lvi.Checked && lvi != hitTest.Item)
                             {
-                                // The index -2 would not be a valid sub-item position here.
-                                ListViewItem.ListViewSubItem lvsi = lvi.SubItems [nColInd];
+                                // -2 (unfreeze) is the freeze column, 2.
+                                ListViewItem.ListViewSubItem lvsi = lvi.SubItems [Math.Abs(nColInd)];
                                 lvsi.Text = m_LVSI.Text;
 
                                 if (nColInd == 1 || nColInd == -2 || nColInd == 2 || nColInd == 3)

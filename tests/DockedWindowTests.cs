@@ -1,0 +1,288 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaTix.Tests
+{
+	public class DockedWindowTests
+	{
+		static void Log(string s) { File.AppendAllText("/tmp/dk/log.txt", s + "\n"); }
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (fi != null) return (T)fi.GetValue(o);
+			}
+			throw new ArgumentException("No field " + name);
+		}
+
+		/// <summary>Clicks a control as a click on it does (its OnClick).</summary>
+		static void Press(Control c)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		/// <summary>An answer to a modal window: clicks its button with the caption given (ampersands ignored).</summary>
+		static Action<Form> Answer(string button)
+		{
+			return f =>
+			{
+				Button b = Find<Button>(f, c => c.Text.Replace("&", "") == button);
+				if (b != null) b.PerformClick();
+			};
+		}
+
+		/// <summary>The first control under the parent that is a T and matches.</summary>
+		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t)) return t;
+				T inner = Find<T>(c, match);
+				if (inner != null) return inner;
+			}
+			return null;
+		}
+
+		/// <summary>Fills a file dialog (open or save) with the path and presses its Open/Save button.</summary>
+		static void ChooseFile(Form dialog, string path)
+		{
+			Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+		}
+
+		/// <summary>Records "Parent/Item" of every menu item clicked under the menu.</summary>
+		static void Record(Menu menu, List<string> clicked)
+		{
+			foreach (MenuItem item in menu.MenuItems)
+			{
+				string path = (menu is MenuItem ? ((MenuItem)menu).Text.Replace("&", "") + "/" : "") + item.Text.Replace("&", "");
+				item.Click += delegate { clicked.Add(path); };
+				Record(item, clicked);
+			}
+		}
+
+		[Fact]
+		public void ToolboxCategoryButtonsOpenTheirGroupsAndToolButtonsRunTheirMenuItems()
+		{
+			var expected = new Dictionary<string, string>
+			{
+				{ "ibGeneral", "Edit/Select Objects" }, { "ibRefreshScreen", "Screen/Refresh Screen" },
+				{ "ibLine", "Draw Type/Line" }, { "ibMultiline", "Draw Type/Multi Line" },
+				{ "ibPolyline", "Draw Type/Poly Line" }, { "ibPolygon", "Draw Type/Poly Line" },
+				{ "ibRectangle", "Draw Type/Rectangle" }, { "ibArc", "Draw Type/Draw Arch" },
+				{ "ibCircle", "Draw Type/Circle By Free Hand" }, { "ibEllipse", "Draw Type/Ellipse By Free Hand" },
+				{ "ibInsertBlock", "Edit/Insert Block" }, { "ibMakeBlock", "Edit/Make Block" },
+				{ "ibHatch", "Draw/Create Hatch" }, { "ibMultilineText", "Draw Type/Text" },
+				{ "ibFreeHandDraw", "Draw Type/Free Hand Line" },
+				{ "ibZoomRealTime", "Zoom/Real Time" }, { "ibZoomRealPrevious", "Zoom/Previous" },
+				{ "ibZoomWindow", "Zoom/Window" }, { "ibZoomDynimic", "Zoom/Dynamic" }, { "ibZoomScale", "Zoom/Scale" },
+				{ "ibZoomCenter", "Zoom/Center" }, { "ibZoomIn", "Zoom/In" }, { "ibZoomOut", "Zoom/Out" },
+				{ "ibZoomAll", "Zoom/All" }, { "ibZoomExtents", "Zoom/Extend" },
+				{ "ibEreaser", "Edit/Delete All" }, { "ibMove", "Edit/Move" }, { "ibExtend", "Edit/Extend" },
+				{ "ibTrim", "Edit/Trim" }, { "ibBreak", "Edit/Break" }, { "ibChamfer", "Edit/Chamfer" },
+				{ "ibFillet", "Edit/Fillet" }, { "ibLengthen", "Edit/Lengthen" }, { "ibStretch", "Edit/Stretch" },
+				{ "ibMirror", "Edit/Mirror" }, { "ibOffset", "Edit/Line Offset" }, { "ibScale", "Edit/Scale" },
+			};
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				var clicked = new List<string>();
+				Record(view.Menu, clicked);
+				Drive.Choose(main.Menu, "Window", "Toolbox");
+				DummyToolbox toolbox = Field<DummyToolbox>(main, "m_Toolbox");
+				Assert.True(toolbox.Visible);
+				ArrayList categories = Field<ArrayList>(toolbox, "cArray");
+				var reached = new List<string>();
+				for (int i = 0; i < categories.Count; i++)
+				{
+					Press((Control)((ArrayList)categories[i])[0]);
+					for (int j = 0; j < categories.Count; j++)
+						foreach (Control tool in (ArrayList)((ArrayList)categories[j])[1])
+							Assert.True(tool.Visible == (i == j), tool.Name + " visible with category " + i + " open");
+					foreach (Control tool in (ArrayList)((ArrayList)categories[i])[1])
+					{
+						clicked.Clear();
+						Modal.Run(() => Press(tool));
+						string status = main.StatusBar.Panels[9].Text;
+						Log(tool.Name + " -> " + string.Join(",", clicked) + " : " + status);
+						if (expected.ContainsKey(tool.Name))
+						{
+							Assert.Equal(new[] { expected[tool.Name] }, clicked.ToArray());
+							reached.Add(tool.Name);
+						}
+						else
+							Assert.Empty(clicked);
+					}
+				}
+				Assert.Equal(expected.Count, reached.Count);
+			});
+		}
+	
+		static ListViewItem Row(LayerManager lm, string name)
+		{
+			foreach (ListViewItem it in lm.m_TreeListView.Items)
+				if (it.Text == name) return it;
+			return null;
+		}
+
+		/// <summary>Selects the row (as a click on it does).</summary>
+		static void SelectRow(LayerManager lm, string name)
+		{
+			lm.m_TreeListView.SelectedItems.Clear();
+			Row(lm, name).Selected = true;
+			Application.DoEvents();
+		}
+
+		static void DrawLine(CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			Drive.Click(view, x1, y1, MouseButtons.Right);
+		}
+
+		[Fact]
+		public void LayerManagerNewLayerSetCurrentAndDeleteLayer()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Layer Manager");
+				LayerManager lm = main.GetLayerManager();
+				Button setCurrent = Field<Button>(lm, "btnSetCurrent"), delete = Field<Button>(lm, "btnDeleteLayer");
+				Field<Button>(lm, "btnNewLayer").PerformClick();
+				Assert.NotNull(Row(lm, "New Layer"));
+				try
+				{
+					SelectRow(lm, "New Layer");
+					setCurrent.PerformClick();
+					Assert.Equal("New Layer", LayerManager.CurrentLayer);
+					Assert.False(delete.Enabled, "the current layer can be deleted");
+					DrawLine(view, 100, 100, 200, 150);
+					Assert.Equal("New Layer", ((CGraph)Assert.Single(view.GetDocument().GraphsAL)).Layer);
+				}
+				finally
+				{
+					SelectRow(lm, "0");
+					setCurrent.PerformClick();
+				}
+				Assert.Equal("0", LayerManager.CurrentLayer);
+				Assert.False(delete.Enabled, "layer 0 can be deleted");
+				SelectRow(lm, "New Layer");
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => delete.PerformClick(), Answer("Yes")));
+				Assert.Null(Row(lm, "New Layer"));
+				Assert.NotNull(Row(lm, "0"));
+			});
+		}
+	
+		/// <summary>Clicks the flag image of a layer row's cell; a click on a row not yet selected only selects it, as there.</summary>
+		static List<string> ClickCell(LayerManager lm, string layer, int column)
+		{
+			ListViewItem row = Row(lm, layer);
+			Rectangle cell = row.SubItems[column].Bounds;
+			MethodInfo onClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+			var args = new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + cell.Height / 2, 0) };
+			if (!row.Selected)
+			{
+				SelectRow(lm, layer);
+				onClick.Invoke(lm.m_TreeListView, args);
+			}
+			return Modal.Run(() => onClick.Invoke(lm.m_TreeListView, args));
+		}
+
+		/// <summary>Edit, Select Objects and a click at the point: whether an object got selected there.</summary>
+		static bool Picks(CGarveLinView view, int x, int y)
+		{
+			foreach (CGraph g in view.GetDocument().GraphsAL) g.IsSelected = false;
+			Modal.Run(() => Drive.Choose(view.Menu, "Edit", "Select Objects"));
+			Drive.Click(view, x, y);
+			foreach (CGraph g in view.GetDocument().GraphsAL)
+				if (g.IsSelected) return true;
+			return false;
+		}
+
+		[Fact]
+		public void LayerOnOffLockAndFreezeHideTheLayersObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				LayerManager lm = main.GetLayerManager();
+				DrawLine(view, 100, 100, 200, 100);
+				Assert.True(Picks(view, 150, 100), "line not picked");
+				// ticked: the row's settings go to its sub-layers too
+				Row(lm, "0").Checked = true;
+				ClickCell(lm, "0", 1);
+				Assert.Equal("false", Row(lm, "0").SubItems[1].Text);
+				Assert.False(Picks(view, 150, 100), "a line of a layer turned off is picked");
+				ClickCell(lm, "0", 1);
+				Assert.True(Picks(view, 150, 100), "line not picked once the layer is on");
+				ClickCell(lm, "0", 3);
+				Assert.False(Picks(view, 150, 100), "a line of a locked layer is picked");
+				ClickCell(lm, "0", 3);
+				ClickCell(lm, "0", 2);
+				Assert.Empty(view.GetDocument().GraphsAL);
+				ClickCell(lm, "0", 2);
+				Assert.IsType<CLine>(Assert.Single(view.GetDocument().GraphsAL));
+				Assert.True(Picks(view, 150, 100), "line not picked once the layer is thawed");
+			});
+		}
+	
+		/// <summary>Edits a layer row's cell in its drop-down: a click on the cell starts the edit, the
+		/// value is chosen or typed, and leaving the drop-down keeps it.</summary>
+		static void EditCell(LayerManager lm, string layer, int column, string value)
+		{
+			ClickCell(lm, layer, column);
+			Row(lm, layer).BeginEdit();
+			Application.DoEvents();
+			ComboBox combo = Field<ComboBox>(lm, "comboBoxGopher");
+			Assert.True(combo.Visible, "no drop-down for column " + column);
+			int index = -1;
+			for (int i = 0; i < combo.Items.Count; i++)
+				if (combo.Items[i].ToString() == value) index = i;
+			if (combo.DropDownStyle == ComboBoxStyle.DropDownList)
+				combo.SelectedIndex = index;
+			else
+				combo.Text = value;
+			typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+			Assert.Equal(value, Row(lm, layer).SubItems[column].Text);
+		}
+
+		static void ContextMenu(LayerManager lm, string item)
+		{
+			foreach (ToolStripItem i in lm.ContextMenuStrip.Items)
+				if (i.Text == item) { i.PerformClick(); Application.DoEvents(); return; }
+			throw new ArgumentException("No context menu item " + item);
+		}
+
+		[Fact]
+		public void LayerColourLineTypeAndWeightCellsGoToTheSelectedObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				LayerManager lm = main.GetLayerManager();
+				DrawLine(view, 100, 100, 200, 100);
+				EditCell(lm, "0", 4, "Red");
+				EditCell(lm, "0", 5, "Dash");
+				EditCell(lm, "0", 6, "0.50 mm");
+				Assert.True(Picks(view, 150, 100));
+				ContextMenu(lm, "Set to Selected Objects");
+				CGraph line = (CGraph)view.GetDocument().GraphsAL[0];
+				Assert.Equal(Color.Red.ToArgb(), line.GetPenColor().ToArgb());
+				Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, line.GetDashStyle());
+				Assert.Equal(0.5f * main.GetGlobalSettings().GetUnit(), line.GetPenWidth(), 3);
+			});
+		}
+	}
+}
