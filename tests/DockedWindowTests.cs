@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -282,6 +283,189 @@ namespace SelvaTix.Tests
 				Assert.Equal(Color.Red.ToArgb(), line.GetPenColor().ToArgb());
 				Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, line.GetDashStyle());
 				Assert.Equal(0.5f * main.GetGlobalSettings().GetUnit(), line.GetPenWidth(), 3);
+			});
+		}
+	
+		/// <summary>A folder for the test's files, removed when the test ends.</summary>
+		sealed class TempFolder : IDisposable
+		{
+			public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-docked-" + Guid.NewGuid().ToString("N"));
+			public TempFolder() { Directory.CreateDirectory(Path); }
+			public string File(string name) { return System.IO.Path.Combine(Path, name); }
+			public void Dispose() { Directory.Delete(Path, true); }
+		}
+
+		/// <summary>The report files ship beside SelvaTix.exe; the tests' program folder is the runner's.</summary>
+		static void ReportFilesBesideTheProgram()
+		{
+			string to = Path.Combine(Application.StartupPath, "CrystalReport");
+			Directory.CreateDirectory(to);
+			foreach (string rpt in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CrystalReport")))
+				File.Copy(rpt, Path.Combine(to, Path.GetFileName(rpt)), true);
+		}
+
+		/// <summary>The cells of a column of the report viewer's table.</summary>
+		static List<string> ReportColumn(Form report, string column)
+		{
+			ListView table = ((CrystalReport.DlgReport)report).Table;
+			var cells = new List<string>();
+			foreach (ListViewItem row in table.Items)
+				for (int i = 0; i < table.Columns.Count; i++)
+					if (table.Columns[i].Text == column) cells.Add(row.SubItems[i].Text);
+			return cells;
+		}
+
+		[Fact]
+		public void LayersAreExportedAndImportedAsXmlAndReported()
+		{
+			ReportFilesBesideTheProgram();
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				Field<Button>(lm, "btnNewLayer").PerformClick();
+				lm.m_TreeListView.SelectedItems.Clear();
+				string file = temp.File("layers.xml");
+				Modal.Run(() => Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
+				var names = new List<string>();
+				foreach (System.Xml.XmlElement layer in LoadXml(file).GetElementsByTagName("Layer")) names.Add(layer.GetAttribute("Name"));
+				Assert.Equal(new[] { "0", "New Layer" }, names);
+
+				SelectRow(lm, "New Layer");
+				Modal.Run(() => Field<Button>(lm, "btnDeleteLayer").PerformClick(), Answer("Yes"));
+				lm.m_TreeListView.SelectedItems.Clear();
+				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Assert.NotNull(Row(lm, "New Layer"));
+				Assert.Equal(2, lm.m_TreeListView.Items.Count);
+				Assert.Equal("One duplicated layer skiped out", main.StatusBar.Panels[9].Text);
+
+				List<string> reported = null;
+				Modal.Run(() => Field<Button>(lm, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Assert.Equal(new[] { "0", "New Layer" }, reported);
+			});
+		}
+
+		static System.Xml.XmlDocument LoadXml(string file)
+		{
+			var doc = new System.Xml.XmlDocument();
+			doc.Load(file);
+			return doc;
+		}
+	
+		[Fact]
+		public void LayerManagersContextMenu()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				ListView list = lm.m_TreeListView;
+				string file = temp.File("group.xml");
+				WriteLayers(file, "Group");
+				Modal.Run(() => ContextMenu(lm, "Load Layers Into"), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+
+				SelectRow(lm, "Group");
+				ContextMenu(lm, "New Layer");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+				Assert.Equal(1, Row(lm, "New Layer").IndentCount);
+				ContextMenu(lm, "Collepse All");
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				ContextMenu(lm, "Expand All");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+
+				list.SelectedItems.Clear();
+				((ToolStripTextBox)Field<object>(lm, "toolStripTextBoxFindLayer")).Text = "New";
+				ContextMenu(lm, "Find Layer");
+				Assert.Equal("New Layer", Assert.Single(list.SelectedItems.Cast<ListViewItem>()).Text);
+
+				ContextMenu(lm, "Copy");
+				Assert.StartsWith("SelvaTix Layer,New Layer,true", (string)Clipboard.GetDataObject().GetData(DataFormats.Text));
+				ContextMenu(lm, "Cut");
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				SelectRow(lm, "Group");
+				ContextMenu(lm, "Paste");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+				Assert.Equal(1, Row(lm, "New Layer").IndentCount);
+
+				SelectRow(lm, "New Layer");
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => ContextMenu(lm, "Delete"), Answer("Yes")));
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				SelectRow(lm, "0");
+				Modal.Run(() => ContextMenu(lm, "Cut"));
+				Assert.Equal("Layer \"0\" can not been deleted", main.StatusBar.Panels[9].Text);
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+			});
+		}
+
+		static string[] Names(LayerManager lm)
+		{
+			var names = new List<string>();
+			foreach (ListViewItem row in lm.m_TreeListView.Items) names.Add(row.Text);
+			return names.ToArray();
+		}
+	
+		/// <summary>A layer file as Export Layer writes it: plain top-level layers.</summary>
+		static void WriteLayers(string file, params string[] names)
+		{
+			var xml = new System.Text.StringBuilder("<SelvaTix>");
+			foreach (string name in names)
+				xml.Append("<Layer Name=\"" + name + "\" Index=\"1\" ImageIndex=\"3\" Level=\"0\" Parent=\"\" Checked=\"False\" On=\"true\" Freeze=\"false\" "
+					+ "Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />");
+			File.WriteAllText(file, xml.Append("</SelvaTix>").ToString());
+		}
+
+		static void Raise(Control c, string method, EventArgs e)
+		{
+			c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+		}
+
+		/// <summary>
+		/// Drags the row onto the other with the left button: the list's ItemDrag starts the drag, and
+		/// while it runs the pointer enters the list, moves over the target row and drops there (the
+		/// events the drag raises); then the drag loop ends, as Escape ends it.
+		/// </summary>
+		static void DragRow(LayerManager lm, string layer, string onto)
+		{
+			ListView list = lm.m_TreeListView;
+			Rectangle target = Row(lm, onto).Bounds;
+			Point at = list.PointToScreen(new Point(target.X + 20, target.Y + target.Height / 2));
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				var data = new DataObject(layer);
+				Raise(list, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, DragDropEffects.None));
+				var over = new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, DragDropEffects.None);
+				Raise(list, "OnDragOver", over);
+				Raise(list, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, over.Effect));
+				Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+				Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+				xplat.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+					.Invoke(null, new object[] { list.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Escape, IntPtr.Zero });
+			};
+			timer.Start();
+			try { Raise(list, "OnItemDrag", new ItemDragEventArgs(MouseButtons.Left, Row(lm, layer))); }
+			finally { timer.Dispose(); }
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void DraggingALayerOntoAnotherPutsItUnderIt()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				string file = temp.File("layers.xml");
+				WriteLayers(file, "A", "B", "C");
+				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				DragRow(lm, "C", "A");
+				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
+				Assert.Equal(1, Row(lm, "C").IndentCount);
+				Assert.Equal(2, Row(lm, "A").ImageIndex);
+				Assert.Equal(new[] { "SelvaTix" }, Modal.Run(() => DragRow(lm, "0", "B")));
+				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
 			});
 		}
 	}

@@ -824,7 +824,10 @@ namespace SelvaTix
                 }
                 // Clones are inserted and the originals are removed afterwards, so indexes
                 // computed from disLVI stay valid while inserting.
-                m_TreeListView.Items.Insert(nDisInd, lvi.Clone() as ListViewItem);
+                ListViewItem lviClone = lvi.Clone() as ListViewItem;
+                // Mono's Clone leaves the indent out.
+                lviClone.IndentCount = lvi.IndentCount;
+                m_TreeListView.Items.Insert(nDisInd, lviClone);
                 nDisInd++;
             }
             for (int i = 0; i < alSub.Count; i++)
@@ -1299,7 +1302,9 @@ namespace SelvaTix
                 for (int i = 0; i < al.Count; i++)
                 {                    
                     hsh = al [i] as Hashtable;
-                    nIndent = int.Parse((string)hsh ["Level"]);
+                    // Levels count from the first layer's, so a copied sub-layer goes one level
+                    // under the selected row.
+                    nIndent = int.Parse((string)hsh ["Level"]) - int.Parse((string)((Hashtable)al [0]) ["Level"]);
                     strAttrVal = (string)hsh ["ImageIndex"];
                     int nImgInd = int.Parse(strAttrVal);
                     strAttrVal = (string)hsh ["Name"];
