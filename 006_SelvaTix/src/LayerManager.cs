@@ -824,7 +824,10 @@ namespace SelvaTix
                 }
                 // Clones are inserted and the originals are removed afterwards, so indexes
                 // computed from disLVI stay valid while inserting.
-                m_TreeListView.Items.Insert(nDisInd, lvi.Clone() as ListViewItem);
+                ListViewItem lviClone = lvi.Clone() as ListViewItem;
+                // Mono's Clone leaves the indent out.
+                lviClone.IndentCount = lvi.IndentCount;
+                m_TreeListView.Items.Insert(nDisInd, lviClone);
                 nDisInd++;
             }
             for (int i = 0; i < alSub.Count; i++)
@@ -1299,7 +1302,9 @@ namespace SelvaTix
                 for (int i = 0; i < al.Count; i++)
                 {                    
                     hsh = al [i] as Hashtable;
-                    nIndent = int.Parse((string)hsh ["Level"]);
+                    // Levels count from the first layer's, so a copied sub-layer goes one level
+                    // under the selected row.
+                    nIndent = int.Parse((string)hsh ["Level"]) - int.Parse((string)((Hashtable)al [0]) ["Level"]);
                     strAttrVal = (string)hsh ["ImageIndex"];
                     int nImgInd = int.Parse(strAttrVal);
                     strAttrVal = (string)hsh ["Name"];
@@ -2073,8 +2078,9 @@ namespace SelvaTix
 
                 comboBoxGopher.Bounds = rc;
                 comboBoxGopher.Text = m_LVSI.Text;
-                comboBoxGopher.Show();
-                comboBoxGopher.Focus();
+                // The cancelled label edit gives the focus back to the list (Mono does so), which
+                // would close the editor at once; it opens after that.
+                BeginInvoke((MethodInvoker)delegate { comboBoxGopher.Show(); comboBoxGopher.Focus(); });
                 textBoxGopher.Hide();
             }
             else if (nColInd == 9)
@@ -2082,8 +2088,7 @@ namespace SelvaTix
                 e.CancelEdit = true;
                 textBoxGopher.Bounds = rc;
                 textBoxGopher.Text = m_LVSI.Text;
-                textBoxGopher.Show();
-                textBoxGopher.Focus();
+                BeginInvoke((MethodInvoker)delegate { textBoxGopher.Show(); textBoxGopher.Focus(); });
                 comboBoxGopher.Hide();
             }
 		}
@@ -2343,15 +2348,16 @@ namespace SelvaTix
                             UpdateDrawState(hitTest.Item.Text, nColInd);
                         }
 
-                        // update subitems' checkstate if their checkbox is checked
+                        // update subitems' checkstate if their checkbox is checked (the row itself is done
+                        // above: freezing or thawing it twice would lose or double its objects)
                         ArrayList alSub = GetSubNodes(hitTest.Item);
                         for (int i = 0; i < alSub.Count; i++)
                         {
                             ListViewItem lvi = alSub [i] as ListViewItem;
-                            if (lvi.Checked)
+                            if (lvi.Checked && lvi != hitTest.Item)
                             {
-                                // The index -2 would not be a valid sub-item position here.
-                                ListViewItem.ListViewSubItem lvsi = lvi.SubItems [nColInd];
+                                // -2 (unfreeze) is the freeze column, 2.
+                                ListViewItem.ListViewSubItem lvsi = lvi.SubItems [Math.Abs(nColInd)];
                                 lvsi.Text = m_LVSI.Text;
 
                                 if (nColInd == 1 || nColInd == -2 || nColInd == 2 || nColInd == 3)
