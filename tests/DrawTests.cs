@@ -577,9 +577,15 @@ namespace SelvaTix.Tests
 				all.Add(c);
 				foreach (Control child in c.Controls) todo.Push(child);
 			}
+			// First the "Personal" place (the home folder): the folder the dialog remembers may be gone.
+			Control personal = all.Find(c => c.Text == "Personal");
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(personal, new object[] { EventArgs.Empty });
 			// The file name box is the one combo box that takes typing.
 			all.Find(c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-			((Button)all.Find(c => c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"))).PerformClick();
+			Button open = (Button)all.Find(c => c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"));
+			string message = null;
+			Modal.Run(open.PerformClick, box => message = (string)Field(box, "msgbox_text"));
+			Assert.Null(message);
 		}
 
 		[Fact]

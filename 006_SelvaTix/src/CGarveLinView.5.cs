@@ -700,6 +700,8 @@ namespace SelvaTix
 			m_TheDoc.dlgRepeat = DIALOG_REPEAT.NULL;
 			DlgTable dlg = new DlgTable(ptFirst, ptSecond);
 			DialogResult dlgResult = dlg.ShowDialog();
+			// Its data stays in the dialog's shared table; the closed dialog is let go at once.
+			dlg.Dispose();
 
 			if(dlgResult == DialogResult.OK)
 			{
