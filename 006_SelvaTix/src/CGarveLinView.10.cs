@@ -112,11 +112,11 @@ namespace SelvaTix
                                     Point firstPoint = World2PagePoint(m_FirstPoint);
                                     Point lastPoint = World2PagePoint(m_LastPoint);
                                     // Copy and move share CopySelectedObject; the last argument
-                                    // chooses whether the originals are removed (true for move).
+                                    // chooses whether the originals are kept (true for copy).
                                     if (m_TheDoc.DrawType == Tools.DRAW_TYPE.COPY)
-                                        CopySelectedObject(firstPoint, lastPoint, false);
-                                    else
                                         CopySelectedObject(firstPoint, lastPoint, true);
+                                    else
+                                        CopySelectedObject(firstPoint, lastPoint, false);
                                 }
                             }
                                 // select Graph within W1 
@@ -684,8 +684,9 @@ namespace SelvaTix
                         if (m_FirstPoint != Utilities.EmptyPoint && !point1.Equals(pNew))
                         {
                             // The rectangle from the previous move is erased before the new one is
-                            // drawn.
-                            Region regionInvalidate = getRectangleRegion(point1, point2);
+                            // drawn; on the first move there is none yet (libgdiplus fails on the
+                            // huge frame the empty point would give).
+                            Region regionInvalidate = getRectangleRegion(point1, point2 == Utilities.EmptyPoint ? point1 : point2);
                             Invalidate(regionInvalidate);
                             Update();
                             // 绘制外接虚拟框或内接虚拟框

@@ -619,19 +619,25 @@ private void  CopySelectedObject(System.Drawing.Point  fromPt, System.Drawing.Po
         if (!aGraph.IsSelected)
             continue;
 
-        CGraph newGraph = new CGraph();
+        // The clone is moved; it is not selected, so this loop passes over it when it comes to it.
+        CGraph newGraph = (CGraph)aGraph.Clone();
+        newGraph.IsSelected = false;
         bool bIsSuccessfullyMoved = this.MoveNodePoint(ref newGraph, delX, delY);
 
         if (bIsCopy)
+        {
+            newGraph.ObjID = this.GetDocument().NewObjID("" + Idx);
             newGraph.ActionType = Tools.ACTION_TYPE.CREATED;
+            m_TheDoc.GraphsAL.Add(newGraph);
+            this.AddUNDO(newGraph);
+        }
         else
         {
-            m_TheDoc.GraphsAL.Remove(aGraph);
-            newGraph.ActionType = Tools.ACTION_TYPE.MOVED;
+            // The moved clone takes the original's place; undo puts the original back.
+            m_TheDoc.GraphsAL[Idx] = newGraph;
+            aGraph.ActionType = Tools.ACTION_TYPE.MOVED;
+            this.AddUNDO(aGraph);
         }
-
-        m_TheDoc.GraphsAL.Add(newGraph);
-        this.AddUNDO(newGraph);
     }
 
     for (int i = 0; i < alRect.Count; i++)
@@ -768,7 +774,7 @@ private void  ArrayCopy()
                     currentDisV = j * DisV;
 
                     m_CurrentGraph = (SelvaTix.CGraph)graph.Clone();
-                    this.m_CurrentGraph.ObjID = this.GetDocument().NewObjID("" + i + "_" + j + "_" + k);
+                    this.m_CurrentGraph.ObjID = this.GetDocument().NewObjID("" + i + j + k);
                     this.m_CurrentGraph.ActionType = Tools.ACTION_TYPE.CREATED;
                     this.m_CurrentGraph.IsSelected = this.m_CurrentGraph.IsHighlighted = false;
                     m_CurrentGraph.Move(new System.Drawing.SizeF((float)currentDisH, (float)currentDisV));

@@ -380,15 +380,16 @@ namespace SelvaTix {
 				if (obj is CGraph)
 				{
 					CGraph TempGraph = (CGraph)obj;
-					_ClearSelection( (CGraph)m_TheDoc.GraphsAL[m_TheDoc.GraphsAL.Count - 1] );
+					if( m_TheDoc.GraphsAL.Count > 0 )
+						_ClearSelection( (CGraph)m_TheDoc.GraphsAL[m_TheDoc.GraphsAL.Count - 1] );
 					if( TempGraph.IsSelected ) {
 						_ClearSelection( TempGraph );
 					}
 
-					// A CREATED entry goes to redo as it is. Otherwise the live object with the
-					// same ID is pushed to redo and taken out of the document, so redo can bring
-					// it back.
-					if( TempGraph.ActionType == ACTION_TYPE.CREATED ) {
+					// A DELETED entry has no live object and goes to redo as it is. Otherwise the
+					// live object with the same ID is pushed to redo and taken out of the
+					// document, so redo can bring it back.
+					if( TempGraph.ActionType == ACTION_TYPE.DELETED ) {
 						AddREDO( TempGraph );
 					}
 					else {
@@ -399,8 +400,8 @@ namespace SelvaTix {
 						m_TheDoc.GraphsAL.Remove( targetGraph );
 					}
 
-					// Every entry except a deletion puts the stored object back into the document.
-					if( TempGraph.ActionType != ACTION_TYPE.DELETED ) {
+					// Every entry except a creation puts the stored object back into the document.
+					if( TempGraph.ActionType != ACTION_TYPE.CREATED ) {
 						m_TheDoc.GraphsAL.Add( TempGraph );
 					}
 					TempGraph.RefreshObj( this );
@@ -440,7 +441,7 @@ namespace SelvaTix {
 
 					CGraph BeforeGraph = m_TheDoc.GetGraphByID( TempGraph.ObjID );
 
-					if( TempGraph.ActionType == ACTION_TYPE.CREATED ) {
+					if( TempGraph.ActionType == ACTION_TYPE.DELETED ) {
 						m_TheDoc.GraphsAL.Remove( TempGraph );
 					}
 					else {
@@ -453,9 +454,9 @@ namespace SelvaTix {
 	 					m_TheDoc.GraphsAL.Add( TempGraph );
 					}
 
-					// An object with no live counterpart goes onto undo itself; when a live
-					// counterpart exists, that replaced object was pushed instead.
-					if( BeforeGraph == null ) {
+					// An object with no live counterpart, or a deletion done again, goes onto undo
+					// itself; when a live counterpart was replaced, that object was pushed instead.
+					if( BeforeGraph == null || TempGraph.ActionType == ACTION_TYPE.DELETED ) {
 	 					AddUNDO( TempGraph );
 					}
 

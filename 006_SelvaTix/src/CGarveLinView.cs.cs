@@ -700,9 +700,11 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE || m_TheDoc.DrawType == DRAW_TYPE.ROTATE)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE || m_TheDoc.DrawType == DRAW_TYPE.ROTATE ||
+                         m_TheDoc.DrawType == DRAW_TYPE.MOVE || m_TheDoc.DrawType == DRAW_TYPE.COPY)
                 {
-                    // Scale and rotate tools only record their anchor point on the press.
+                    // Scale, rotate, move and copy tools only record their anchor point on the
+                    // press; move and copy act on the release.
                     m_FirstPoint = Page2WorldPoint(new Point(e.X, e.Y));
                 }
                 else if (m_TheDoc.DrawType.ToString().StartsWith("DIM_"))
