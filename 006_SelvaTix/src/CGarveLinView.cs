@@ -906,7 +906,7 @@ namespace SelvaTix
 
 			// The region is captured before breaking, so the area the shape covered is repainted
 			// afterwards.
-			Region r								= st.GetRegion();
+			Region r								= st.GetRegion(this, true);
 			bool bIsClosed							= st.GetClose();
 
 			// An open shape is copied before the break so the copy can serve as the second piece
@@ -953,6 +953,10 @@ namespace SelvaTix
 					m_CurrentGraph.BreakObject(this, ptCut, ptBreak);
 
 					m_CurrentGraph.PointsAL.Reverse();
+
+					// The second piece is an object of its own.
+					m_CurrentGraph.ObjID				= GetDocument().NewObjID("");
+					m_CurrentGraph.ActionType			= ACTION_TYPE.CREATED;
 
 					// 加入集合
 					m_TheDoc.GraphsAL.Add(m_CurrentGraph);

@@ -1011,7 +1011,7 @@ namespace SelvaTix
                                             float endA = (float)Utilities.AngleOfPoints2(ptfO, pf1);
 
                                             // When the fillet is not clockwise, the start and end
-                                            // angles are swapped, so the arc is always described
+                                            // angles are swapped, so the arc always runs clockwise
                                             // from its begin angle to its end angle.
                                             if (bClockWise == false)
                                             {
@@ -1028,7 +1028,7 @@ namespace SelvaTix
                                             htbl["CENTER_RADIUS"] = true;
                                             htbl["CENTER_POINT"] = this.Page2WorldPointF(ptfO);
                                             htbl["RADIUS_LENGTH"] = m_TheDoc.FILLET_RADIUS;
-                                            htbl["CLOCKWISE"] = bClockWise;
+                                            htbl["CLOCKWISE"] = true;
                                             this.m_CurrentGraph = m_TheDoc.NewGraph(htbl);
                                             this.m_CurrentGraph.DrawGraph(this);
 
@@ -1149,7 +1149,7 @@ namespace SelvaTix
                         if (cgHit != null)
                         {
                             Type tHit = cgHit.GetType();
-                            if (tHit.Equals(typeof(CArch)) || tHit.Equals(typeof(CEllipse)))
+                            if (tHit.Equals(typeof(CArch)) || cgHit is CEllipse)
                                 this.BreakObjectN(cgHit, num, false);
                             else SetStatusInfo("Object is neither an arch nor an ellipse");
                         }

@@ -252,15 +252,19 @@ namespace SelvaTix
         /// <summary>
         /// GraphicsPath.Widen worked out here, because Mono's libgdiplus does not implement
         /// GdipWidenPath: the path becomes the area the pen covers, a band of the pen's width along
-        /// each segment of its flattened figures.
+        /// each segment of its flattened figures. The band is at least 2 pixels wide: libgdiplus'
+        /// IsVisible misses the pixels of a band 1 pixel wide along a vertical segment.
         /// </summary>
         public static void Widen(GraphicsPath path, Pen pen)
         {
+            // An empty path stays empty, as with GDI+ (PathPoints throws on it).
+            if (path.PointCount == 0)
+                return;
             GraphicsPath flat = (GraphicsPath)path.Clone();
             flat.Flatten();
             PointF[] pts = flat.PathPoints;
             byte[] types = flat.PathTypes;
-            float fHalf = Math.Max(pen.Width, 1f) / 2f;
+            float fHalf = Math.Max(pen.Width, 2f) / 2f;
             path.Reset();
             path.FillMode = FillMode.Winding;
             int nStart = 0;
