@@ -1,0 +1,593 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaTix.Tests
+{
+	/// <summary>The Edit menu's jobs, run on lines drawn through the Draw tools.</summary>
+	public class EditTests
+	{
+		/// <summary>Runs the body on the drawing view of a started SelvaTix; the drawing is then
+		/// marked unchanged, so that closing the program asks nothing.</summary>
+		static void Run(Action<CGarveLinView> body)
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				try { body(view); }
+				finally { view.GetDocument().isDirty = false; }
+			});
+		}
+
+		static ArrayList Graphs(CGarveLinView view) { return view.GetDocument().GraphsAL; }
+
+		static CGraph Last(CGarveLinView view) { return (CGraph)Graphs(view)[Graphs(view).Count - 1]; }
+
+		/// <summary>Draws a line through Draw > Line between two clicks (page points).</summary>
+		static CGraph Line(CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			Drive.Choose(view.Menu, "Edit", "Clear Selection");
+			return Last(view);
+		}
+
+		/// <summary>Draws a poly line through Draw > Poly Line, a click on each point.</summary>
+		static CGraph PolyLine(CGarveLinView view, params Point[] points)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
+			foreach (Point p in points)
+				Drive.Click(view, p.X, p.Y);
+			Drive.Choose(view.Menu, "Edit", "Clear Selection");
+			return Last(view);
+		}
+
+		/// <summary>Edit > Select Objects, then a click on each point given.</summary>
+		static void Select(CGarveLinView view, params Point[] on)
+		{
+			Drive.Choose(view.Menu, "Edit", "Select Objects");
+			foreach (Point p in on)
+				Drive.Click(view, p.X, p.Y);
+		}
+
+		/// <summary>Chooses the Edit menu's item, answering what it opens with answer (or its
+		/// accept button), then clicks the points given; returns the captions of what opened.</summary>
+		static List<string> Edit(CGarveLinView view, string item, Action<Form> answer, params Point[] clicks)
+		{
+			List<string> seen = Modal.Run(() => Drive.Choose(view.Menu, "Edit", item), answer ?? Ok);
+			foreach (Point p in clicks)
+				seen.AddRange(Modal.Run(() => Drive.Click(view, p.X, p.Y), Ok));
+			return seen;
+		}
+
+		static T Control<T>(Form form, string field)
+		{
+			return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		static void Type(Form form, string field, string text) { Control<Control>(form, field).Text = text; }
+		static void Check(Form form, string field, bool on)
+		{
+			ButtonBase box = Control<ButtonBase>(form, field);
+			if (box is CheckBox) ((CheckBox)box).Checked = on;
+			else ((RadioButton)box).Checked = on;
+		}
+		static void Press(Form form, string field) { Control<Button>(form, field).PerformClick(); }
+
+		/// <summary>Confirms a message box or dialog through its accept button.</summary>
+		static void Ok(Form form) { form.AcceptButton.PerformClick(); }
+
+		static PointF P(CGraph g, int i) { return (PointF)g.PointsAL[i]; }
+
+		/// <summary>World point of a page point.</summary>
+		static PointF W(CGarveLinView view, int x, int y) { return view.Page2WorldPointF(new PointF(x, y)); }
+
+		static void Near(PointF expected, PointF actual, float within = 0.5f)
+		{
+			Assert.True(Math.Abs(expected.X - actual.X) <= within && Math.Abs(expected.Y - actual.Y) <= within,
+				"expected " + expected + ", got " + actual);
+		}
+
+		[Fact]
+		public void UnDoTakesBackTheLastLineAndReDoBringsItBack()
+		{
+			Run(view =>
+			{
+				CGraph first = Line(view, 100, 100, 300, 100);
+				CGraph second = Line(view, 100, 200, 300, 200);
+
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(new[] { first }, Graphs(view).ToArray());
+
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Assert.Equal(new[] { first, second }, Graphs(view).ToArray());
+			});
+		}
+
+		[Fact]
+		public void DeleteAllEmptiesTheDrawingOnceConfirmed()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 100, 300, 100);
+				Line(view, 100, 200, 300, 200);
+
+				Assert.Equal(new[] { "SelvaTix" }, Edit(view, "Delete All", Ok));
+				Assert.Empty(Graphs(view));
+			});
+		}
+
+		[Fact]
+		public void SelectObjectsByClickAndByWindowThenClearSelection()
+		{
+			Run(view =>
+			{
+				CGraph a = Line(view, 100, 100, 300, 100);
+				CGraph b = Line(view, 100, 200, 300, 200);
+				CGraph c = Line(view, 350, 50, 450, 250);
+
+				Select(view, new Point(200, 100));
+				Assert.True(a.IsSelected && !b.IsSelected && !c.IsSelected);
+
+				// Left to right: the window takes what lies wholly inside it.
+				Drive.Drag(view, 50, 150, 330, 230);
+				Assert.True(a.IsSelected && b.IsSelected && !c.IsSelected);
+
+				Drive.Choose(view.Menu, "Edit", "Clear Selection");
+				Assert.True(!a.IsSelected && !b.IsSelected && !c.IsSelected);
+			});
+		}
+
+		[Fact]
+		public void DeleteRemovesTheSelectionOnceConfirmedAndAsksNothingWithoutOne()
+		{
+			Run(view =>
+			{
+				CGraph kept = Line(view, 100, 100, 300, 100);
+				Line(view, 100, 200, 300, 200);
+
+				Assert.Empty(Edit(view, "Delete", Ok));
+				Assert.Equal(2, Graphs(view).Count);
+
+				Select(view, new Point(200, 200));
+				Assert.Equal(new[] { "SelvaTix" }, Edit(view, "Delete", Ok));
+				Assert.Equal(new[] { kept }, Graphs(view).ToArray());
+			});
+		}
+
+		[Fact]
+		public void MoveShiftsTheSelectionByTheDistanceTyped()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 300, 100);
+				PointF begin = P(line, 0), end = P(line, 1);
+				float unit = view.GetUnit();
+
+				Select(view, new Point(200, 100));
+				Edit(view, "Move", f =>
+				{
+					Check(f, "checkBoxFrom", false);
+					Check(f, "checkBoxToPoint", true);
+					Check(f, "radioButtonDis", true);
+					Type(f, "numBoxToX", "10");
+					Type(f, "numBoxToY", "5");
+					Press(f, "BtnOK");
+				});
+
+				CGraph moved = Assert.Single(Graphs(view).ToArray()) as CGraph;
+				Near(new PointF(begin.X + 10 * unit, begin.Y - 5 * unit), P(moved, 0));
+				Near(new PointF(end.X + 10 * unit, end.Y - 5 * unit), P(moved, 1));
+			});
+		}
+
+		[Fact]
+		public void CopyDraggedInTheViewLeavesTheOriginal()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 300, 100);
+				PointF begin = P(line, 0);
+
+				Select(view, new Point(200, 100));
+				Edit(view, "Copy", f => Press(f, "BtnCancel"));
+				Modal.Run(() => Drive.Drag(view, 150, 100, 170, 140));
+
+				Assert.Equal(2, Graphs(view).Count);
+				CGraph copy = Last(view);
+				Assert.IsType<CLine>(copy);
+				Assert.NotEqual(line.ObjID, copy.ObjID);
+				Assert.Equal(begin, P(line, 0));
+				Near(new PointF(begin.X + 20, begin.Y + 40), P(copy, 0));
+				Assert.Equal(Tools.DRAW_TYPE.STAND_BY, view.GetDocument().DrawType);
+			});
+		}
+
+		[Fact]
+		public void ArrayCopyFillsRowsAndColumns()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 200, 100);
+				Select(view, new Point(150, 100));
+				Edit(view, "Array Copy", f =>
+				{
+					Type(f, "numBoxRows", "2");
+					Type(f, "numBoxColumns", "3");
+					Type(f, "numBoxRowDistance", "10");
+					Type(f, "numBoxColumnDistance", "10");
+					Press(f, "BtnOK");
+				});
+
+				Assert.Equal(6, Graphs(view).Count);
+				int step = (int)(10 * view.GetUnit());
+				var begins = new List<PointF>();
+				foreach (CGraph g in Graphs(view))
+					begins.Add(new PointF(P(g, 0).X - P(line, 0).X, P(g, 0).Y - P(line, 0).Y));
+				foreach (int row in new[] { 0, 1 })
+					foreach (int column in new[] { 0, 1, 2 })
+						Assert.Contains(new PointF(column * step, row * step), begins);
+			});
+		}
+
+		[Fact]
+		public void PolarCopyTurnsCopiesRoundTheCentrePicked()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 100, 200, 100);
+				Select(view, new Point(150, 100));
+				Edit(view, "Polar Copy", f =>
+				{
+					Type(f, "ComboNoH", "4");
+					Type(f, "ComboDisH", "360");
+					Check(f, "RadioTotalAngle", true);
+					Check(f, "CheckRoteteObject", true);
+					Check(f, "CheckBoxDeleteOrigenal", false);
+					Press(f, "BtnPickCenter");
+				});
+				Modal.Run(() => Drive.Click(view, 100, 100), f => Press(f, "BtnOK"));
+
+				// Four copies, a quarter turn apart round the line's begin point; the last lies on
+				// the original.
+				Assert.Equal(5, Graphs(view).Count);
+				PointF centre = W(view, 100, 100);
+				var ends = new List<PointF>();
+				foreach (CGraph g in Graphs(view))
+				{
+					PointF p0 = P(g, 0), p1 = P(g, 1);
+					bool firstAtCentre = Math.Abs(p0.X - centre.X) + Math.Abs(p0.Y - centre.Y) < Math.Abs(p1.X - centre.X) + Math.Abs(p1.Y - centre.Y);
+					Near(centre, firstAtCentre ? p0 : p1, 5);
+					ends.Add(firstAtCentre ? p1 : p0);
+				}
+				foreach (PointF expected in new[] { new PointF(100, 0), new PointF(0, -100), new PointF(-100, 0), new PointF(0, 100) })
+					Assert.Contains(ends, p => Math.Abs(p.X - centre.X - expected.X) <= 5 && Math.Abs(p.Y - centre.Y - expected.Y) <= 5);
+			});
+		}
+
+		[Fact]
+		public void RotateTurnsTheSelectionAboutItsOwnCentre()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 200, 100);
+				PointF mid = W(view, 150, 100);
+				Select(view, new Point(150, 100));
+				Edit(view, "Rotate", f =>
+				{
+					Check(f, "RadioCenterItself", true);
+					Check(f, "CheckCounterClockwise", true);
+					Type(f, "ComboDisH", "90");
+					Press(f, "BtnOK");
+				});
+
+				// A quarter turn counter-clockwise takes the left end down the screen.
+				Assert.Single(Graphs(view));
+				Near(new PointF(mid.X, mid.Y + 50), P(line, 0), 1);
+				Near(new PointF(mid.X, mid.Y - 50), P(line, 1), 1);
+			});
+		}
+
+		[Fact]
+		public void MakeBlockSavesTheSelectionAndInsertBlockPlacesItAtTheClick()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "selvatix-edit-blocks");
+			if (Directory.Exists(dir)) Directory.Delete(dir, true);
+			Directory.CreateDirectory(dir);
+			string cwd = Environment.CurrentDirectory;
+			// Blocks are kept as .hwc files in the working folder.
+			Environment.CurrentDirectory = dir;
+			try
+			{
+				Run(view =>
+				{
+					Line(view, 100, 100, 200, 100);
+					Line(view, 100, 150, 200, 150);
+					Select(view, new Point(150, 100), new Point(150, 150));
+					Edit(view, "Make Block", f =>
+					{
+						Type(f, "ComboBlockName", "Pair");
+						Check(f, "radioButtonConvertToBlock", true);
+						Press(f, "BtnOK");
+					});
+
+					CBlock block = Assert.IsType<CBlock>(Assert.Single(Graphs(view).ToArray()));
+					Assert.Equal(2, block.BlockObjects.Count);
+					Assert.True(File.Exists(Path.Combine(dir, "Pair.hwc")));
+
+					Edit(view, "Insert Block", f =>
+					{
+						Assert.Equal("Pair", Control<ComboBox>(f, "ComboBlockName").Text);
+						Check(f, "checkBox1SpecifyOnScreen", true);
+						Press(f, "BtnOK");
+					}, new Point(300, 200));
+
+					Assert.Equal(2, Graphs(view).Count);
+					CBlock inserted = Assert.IsType<CBlock>(Last(view));
+					Near(W(view, 300, 200), Utilities.CenterOfRectangle(inserted.BoundingRect), 1);
+				});
+			}
+			finally
+			{
+				Environment.CurrentDirectory = cwd;
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void ScaleDoublesTheSelectionAboutItsCentre()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 200, 100);
+				Select(view, new Point(150, 100));
+				Edit(view, "Scale", f =>
+				{
+					Check(f, "radioButtonUniform", true);
+					Type(f, "textBoxScaleX", "2");
+					Check(f, "checkBoxKeepOrigin", false);
+					Check(f, "radioButtonBaseGroupCenter", true);
+					Press(f, "BtnOK");
+				});
+
+				Assert.Single(Graphs(view));
+				Near(W(view, 50, 100), P(line, 0), 2);
+				Near(W(view, 250, 100), P(line, 1), 2);
+			});
+		}
+
+		[Fact]
+		public void LengthenTakesTheLinesEndToTheClick()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 200, 100);
+				Edit(view, "Lengthen", null, new Point(190, 100), new Point(260, 100));
+
+				Assert.Equal(W(view, 100, 100), P(line, 0));
+				Assert.Equal(W(view, 260, 100), P(line, 1));
+			});
+		}
+
+		[Fact]
+		public void TrimCutsTheClickedPartAtTheCuttingLineAndNeedsTwoLines()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 300, 100);
+				Assert.Equal(new[] { "SelvaTix" }, Edit(view, "Trim", Ok));
+				Assert.NotEqual(Tools.DRAW_TYPE.TRIM, view.GetDocument().DrawType);
+
+				CGraph cutter = Line(view, 200, 50, 200, 150);
+				Edit(view, "Trim", null, new Point(200, 60), new Point(130, 100));
+
+				Assert.Equal(W(view, 200, 100), P(line, 0));
+				Assert.Equal(W(view, 300, 100), P(line, 1));
+				Assert.Equal(W(view, 200, 50), P(cutter, 0));
+			});
+		}
+
+		[Fact]
+		public void ExtendTakesTheNearerEndToTheBoundary()
+		{
+			Run(view =>
+			{
+				Line(view, 200, 50, 200, 150);
+				CGraph line = Line(view, 100, 100, 150, 100);
+				Edit(view, "Extend", null, new Point(200, 60), new Point(120, 100));
+
+				Assert.Equal(W(view, 100, 100), P(line, 0));
+				Assert.Equal(W(view, 200, 100), P(line, 1));
+			});
+		}
+
+		[Fact]
+		public void BreakLeavesAGapBetweenTheTwoClicks()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 300, 100);
+				Edit(view, "Break", null, new Point(150, 100), new Point(200, 100));
+
+				Assert.Equal(2, Graphs(view).Count);
+				CGraph piece = Last(view);
+				Assert.NotEqual(line.ObjID, piece.ObjID);
+				Assert.Equal(new[] { W(view, 100, 100), W(view, 150, 100) }, new[] { P(line, 0), P(line, 1) });
+				Assert.Equal(new[] { W(view, 200, 100), W(view, 300, 100) }, new[] { P(piece, 0), P(piece, 1) });
+			});
+		}
+
+		[Fact]
+		public void BreakByNLengthTurnsALineIntoEqualParts()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 100, 300, 100);
+				Edit(view, "Break By N Length", null, new Point(150, 100));
+
+				CGraph poly = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view).ToArray()));
+				int parts = (int)view.GetDocument().BREAK_LENGTH;
+				Assert.Equal(parts + 1, poly.PointsAL.Count);
+				for (int i = 0; i <= parts; i++)
+					Near(W(view, 100 + 200 * i / parts, 100), P(poly, i));
+			});
+		}
+
+		[Fact]
+		public void BreakByNAngleCutsACircleIntoArcs()
+		{
+			Run(view =>
+			{
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 200);
+				Assert.IsType<CCircle>(Last(view));
+
+				Edit(view, "Break By N Angle", null, new Point(200, 150));
+
+				Assert.Equal((int)view.GetDocument().BREAK_ANGLE, Graphs(view).Count);
+				PointF centre = W(view, 150, 150);
+				foreach (CGraph arc in Graphs(view))
+				{
+					Assert.IsType<CArch>(arc);
+					foreach (PointF end in new[] { P(arc, 0), P(arc, arc.PointsAL.Count - 1) })
+						Assert.InRange(Math.Sqrt((end.X - centre.X) * (end.X - centre.X) + (end.Y - centre.Y) * (end.Y - centre.Y)), 49, 51);
+				}
+			});
+		}
+
+		[Fact]
+		public void AddingNodePutsAVertexOnAPolyLineWhereClicked()
+		{
+			Run(view =>
+			{
+				CGraph poly = PolyLine(view, new Point(100, 100), new Point(200, 100), new Point(200, 150));
+				Edit(view, "Adding Node", null, new Point(150, 100));
+
+				Assert.Equal(new[] { W(view, 100, 100), W(view, 150, 100), W(view, 200, 100), W(view, 200, 150) },
+					Array.ConvertAll(poly.PointsAL.ToArray(), p => (PointF)p));
+			});
+		}
+
+		[Fact]
+		public void ChamferCutsTheCornerOfTwoLines()
+		{
+			Run(view =>
+			{
+				CGraph across = Line(view, 100, 100, 300, 100);
+				CGraph down = Line(view, 200, 50, 200, 250);
+				Edit(view, "Chamfer", null, new Point(120, 100), new Point(200, 200));
+
+				// The corner at (200,100) gives way to a cut of the chamfer distance's length.
+				Assert.Equal(3, Graphs(view).Count);
+				CGraph cut = Last(view);
+				Assert.IsType<CLine>(cut);
+				Assert.Equal(W(view, 100, 100), P(across, 0));
+				Assert.Equal(W(view, 200, 250), P(down, 1));
+				Assert.Equal(P(down, 0), P(cut, 0));
+				Assert.Equal(P(across, 1), P(cut, 1));
+				float dx = P(cut, 1).X - P(cut, 0).X, dy = P(cut, 1).Y - P(cut, 0).Y;
+				Assert.InRange(Math.Sqrt(dx * dx + dy * dy), view.GetDocument().CHAMFER_DISTANCE - 0.5, view.GetDocument().CHAMFER_DISTANCE + 0.5);
+			});
+		}
+
+		[Fact]
+		public void FilletRoundsTheCornerOfTwoLines()
+		{
+			Run(view =>
+			{
+				CGraph across = Line(view, 100, 100, 300, 100);
+				CGraph down = Line(view, 200, 50, 200, 250);
+				Edit(view, "Fillet", null, new Point(120, 100), new Point(200, 200));
+
+				Assert.Equal(3, Graphs(view).Count);
+				CGraph arc = Assert.IsType<CArch>(Last(view));
+				float r = view.GetDocument().FILLET_RADIUS;
+				PointF corner = W(view, 200, 100);
+				Near(new PointF(corner.X - r, corner.Y), P(across, 1));
+				Near(new PointF(corner.X, corner.Y + r), P(down, 0));
+				// A quarter circle from one line's end to the other's, bent towards the corner.
+				Near(P(across, 1), P(arc, 0));
+				Near(P(down, 0), P(arc, arc.PointsAL.Count - 1));
+				Assert.Equal(new Rectangle((int)(corner.X - r), (int)corner.Y, (int)r, (int)r), arc.BoundingRect);
+			});
+		}
+
+		[Fact]
+		public void ExplodeTurnsAPolyLineIntoLines()
+		{
+			Run(view =>
+			{
+				PolyLine(view, new Point(100, 100), new Point(200, 100), new Point(200, 150));
+				Select(view, new Point(150, 100));
+				Edit(view, "Explode", null);
+
+				Assert.Equal(2, Graphs(view).Count);
+				CGraph first = (CGraph)Graphs(view)[0], second = (CGraph)Graphs(view)[1];
+				Assert.IsType<CLine>(first);
+				Assert.IsType<CLine>(second);
+				Assert.Equal(new[] { W(view, 100, 100), W(view, 200, 100) }, new[] { P(first, 0), P(first, 1) });
+				Assert.Equal(new[] { W(view, 200, 100), W(view, 200, 150) }, new[] { P(second, 0), P(second, 1) });
+			});
+		}
+
+		[Fact]
+		public void MirrorCopyAddsAMirroredLineAndMirrorTurnsOneOver()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 200, 300, 200);
+				CGraph line = Line(view, 150, 100, 250, 150);
+
+				Edit(view, "Mirror Copy", null, new Point(120, 200), new Point(200, 125));
+				Assert.Equal(3, Graphs(view).Count);
+				CGraph copy = Last(view);
+				Assert.Equal(new[] { W(view, 150, 100), W(view, 250, 150) }, new[] { P(line, 0), P(line, 1) });
+				Assert.Equal(new[] { W(view, 150, 300), W(view, 250, 250) }, new[] { P(copy, 0), P(copy, 1) });
+
+				Drive.Choose(view.Menu, "Edit", "Clear Selection");
+				Edit(view, "Mirror", null, new Point(120, 200), new Point(200, 275));
+				Assert.Equal(3, Graphs(view).Count);
+				Assert.Equal(new[] { W(view, 150, 100), W(view, 250, 150) }, new[] { P(copy, 0), P(copy, 1) });
+			});
+		}
+
+		[Fact]
+		public void LineOffsetAddsAParallelLineOnTheSideClicked()
+		{
+			Run(view =>
+			{
+				CGraph line = Line(view, 100, 100, 300, 100);
+				Edit(view, "Line Offset", null, new Point(150, 100), new Point(150, 130));
+
+				Assert.Equal(2, Graphs(view).Count);
+				CGraph offset = Last(view);
+				Assert.NotEqual(line.ObjID, offset.ObjID);
+				float d = view.GetDocument().OFFSET_DISTANCE;
+				Near(new PointF(P(line, 0).X, P(line, 0).Y + d), P(offset, 0));
+				Near(new PointF(P(line, 1).X, P(line, 1).Y + d), P(offset, 1));
+			});
+		}
+
+		[Fact]
+		public void LinesJoinMakesOnePolyLineOfTwoLines()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 100, 200, 100);
+				Line(view, 200, 100, 250, 180);
+				Edit(view, "Lines Join", null, new Point(180, 100), new Point(210, 116));
+
+				CGraph joined = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view).ToArray()));
+				Assert.Equal(new[] { W(view, 100, 100), W(view, 200, 100), W(view, 250, 180) },
+					Array.ConvertAll(joined.PointsAL.ToArray(), p => (PointF)p));
+			});
+		}
+	}
+}
