@@ -135,8 +135,8 @@ namespace SelvaTix.Tests
 				Select(view, new Point(200, 100));
 				Assert.True(a.IsSelected && !b.IsSelected && !c.IsSelected);
 
-				// Left to right: the window takes what lies wholly inside it.
-				Drive.Drag(view, 50, 150, 330, 230);
+				// Right to left: the window takes what it touches.
+				Drive.Drag(view, 330, 230, 50, 150);
 				Assert.True(a.IsSelected && b.IsSelected && !c.IsSelected);
 
 				Drive.Choose(view.Menu, "Edit", "Clear Selection");
