@@ -40,7 +40,8 @@ namespace DXF
 			m_alStyle = new ArrayList(); 
 			m_alDimStyle = new ArrayList(); 
 
-			// Ids for LINE and IMAGE entities start from this value and count up.
+			// Ids for LINE, LWPOLYLINE, CIRCLE, ARC and IMAGE entities start from this value and
+			// count up.
 			m_nObjID = nObjID; 
 		}
 
@@ -1113,8 +1114,8 @@ namespace DXF
 			//处理完毕打包成ht返回
 			Hashtable htAttributes = new Hashtable() ; 
 			htAttributes["TYPE"] = "CLine"; 
-			// Each line or image takes the current counter value and then advances it. With a
-			// start of 5, the first entity gets 5 and the next gets 6.
+			// Each line, polyline, circle, arc or image takes the current counter value and then
+			// advances it. With a start of 5, the first entity gets 5 and the next gets 6.
 			htAttributes["OBJ_ID"] = m_nObjID++; 
 			htAttributes["OBJ_NAME"] = ""; 
 			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.LINE; 
@@ -1126,8 +1127,7 @@ namespace DXF
 			htAttributes["PEN_COLOR"] = System.Drawing.Color.Black ; 
 			htAttributes["PEN_WIDTH"] = nWidth; 
 			htAttributes["PEN_DASH"] = System.Drawing.Drawing2D.DashStyle.Solid ; 
-			// The Y values are stored as read, with no flip. LWPOLYLINE negates its Y values
-			// instead.
+			// The Y values are stored as read, with no flip, as in the other entities.
 			htAttributes["BEGIN_POINT"] = new System.Drawing.PointF(nStartX, nStartY); 
 			htAttributes["END_POINT"] = new System.Drawing.PointF(nEndX, nEndY); 
 
@@ -1150,11 +1150,16 @@ namespace DXF
 			int		nCurPoints = 1; 	//要取得的点数量
             int     nFlag = 0;			//多段线标记
             ArrayList alPoints = new ArrayList(); //点数组
+			string	sLayer = "0"; 
 
 			do
 			{
 				GetLineCouple(reader,out line1, out line2);
-				if (line1 == "90")
+				if (line1 == "8")
+				{
+					sLayer = line2; 
+				}
+				else if (line1 == "90")
 				{
                     nCurPoints = System.Convert.ToInt32(line2); // 点数
 				}
@@ -1170,13 +1175,34 @@ namespace DXF
                 {
                     nPointY = System.Convert.ToDouble(line2);
                     // Each point is added only when its Y (code 20) arrives, so a 10 with no 20
-                    // after it adds nothing. Y is negated, and both coordinates are truncated
-                    // toward zero, so (2.7, 3.2) becomes (2, -3).
-                    alPoints.Add(new Point((int)nPointX, (int)(-nPointY)));
+                    // after it adds nothing. The points are kept as read, as LINE keeps its own.
+                    alPoints.Add(new PointF((float)nPointX, (float)nPointY));
                     nObjPoints++;
                 }
 				
 			}while (nObjPoints<nCurPoints);
+			// Flag bit 1 marks a closed polyline.
+			htAttributes = NewVector("CPolyLine", Tools.DRAW_TYPE.POLY_LINE, sLayer); 
+			htAttributes["PATH_POINTS"] = alPoints; 
+			htAttributes["IS_CLOSED"] = (nFlag & 1) == 1; 
+			return htAttributes; 
+		}
+
+		//========================================================================
+		// The keys every drawn entity shares, set as LINE sets them.
+		private Hashtable NewVector(string sType, Tools.DRAW_TYPE drawType, string sLayer)
+		{
+			Hashtable htAttributes = new Hashtable() ; 
+			htAttributes["TYPE"] = sType; 
+			htAttributes["OBJ_ID"] = m_nObjID++; 
+			htAttributes["OBJ_NAME"] = ""; 
+			htAttributes["DRAW_TYPE"] = drawType; 
+			htAttributes["LAYER"] = sLayer; 
+			htAttributes["IS_SELECTED"] = false; 
+			htAttributes["COMMENT"] = ""; 
+			htAttributes["PEN_COLOR"] = System.Drawing.Color.Black ; 
+			htAttributes["PEN_WIDTH"] = 1f; 
+			htAttributes["PEN_DASH"] = System.Drawing.Drawing2D.DashStyle.Solid ; 
 			return htAttributes; 
 		}
 		
@@ -1190,11 +1216,16 @@ namespace DXF
 			double		nCenterX = 0; 
 			double		nCenterY = 0; 
 			double		nRadius = 0; 
+			string		sLayer = "0"; 
 			
 			do
 			{
 				GetLineCouple(reader,out line1, out line2);
-				if (line1 == "10")
+				if (line1 == "8")
+				{
+					sLayer = line2; 
+				}
+				else if (line1 == "10")
 				{
 					nCenterX = System.Convert.ToDouble(line2); 
 				}
@@ -1208,6 +1239,10 @@ namespace DXF
 					nRadius = System.Convert.ToDouble(line2); 
 				}
 			}while (line1 != "40");
+			// A circle is given by the corners of its bounding square.
+			htAttributes = NewVector("CCircle", Tools.DRAW_TYPE.CIRCLE, sLayer); 
+			htAttributes["BEGIN_POINT"] = new PointF((float)(nCenterX - nRadius), (float)(nCenterY - nRadius)); 
+			htAttributes["END_POINT"] = new PointF((float)(nCenterX + nRadius), (float)(nCenterY + nRadius)); 
 			return htAttributes; 
 		}
 		
@@ -1224,11 +1259,16 @@ namespace DXF
 			double		nRadius = 0; 
 			double		nBeginAngle = 0; 
 			double		nEndAngle = 0; 
+			string		sLayer = "0"; 
 			
 			do
 			{
 				GetLineCouple(reader,out line1, out line2);
-				if (line1 == "10")
+				if (line1 == "8")
+				{
+					sLayer = line2; 
+				}
+				else if (line1 == "10")
 				{
 					nCenterX = System.Convert.ToDouble(line2); 
 				}
@@ -1249,6 +1289,15 @@ namespace DXF
 					nEndAngle = System.Convert.ToDouble(line2); 
 				}
 			}while (line1 != "51");
+			// By centre and radius; the arc sweeps from the begin angle towards rising angles to the
+			// end angle, as DXF's counter-clockwise arcs do with Y kept as read.
+			htAttributes = NewVector("CArch", Tools.DRAW_TYPE.DRAW_ARCH, sLayer); 
+			htAttributes["CENTER_RADIUS"] = true; 
+			htAttributes["CENTER_POINT"] = new PointF((float)nCenterX, (float)nCenterY); 
+			htAttributes["RADIUS_LENGTH"] = (float)nRadius; 
+			htAttributes["BEGIN_ANGLE"] = (float)nBeginAngle; 
+			htAttributes["END_ANGLE"] = (float)nEndAngle; 
+			htAttributes["CLOCKWISE"] = true; 
 			return htAttributes; 
 		}
 		
