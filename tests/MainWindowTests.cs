@@ -44,6 +44,23 @@ namespace SelvaTix.Tests
 			};
 		}
 
+		/// <summary>Answers a message box or dialog with the button of that caption.</summary>
+		static Action<Form> Press(string caption)
+		{
+			return form =>
+			{
+				foreach (Control c in form.Controls)
+					if (c is Button && c.Text.Replace("&", "") == caption) { ((Button)c).PerformClick(); return; }
+			};
+		}
+
+		/// <summary>File, Exit, not saving the changes.</summary>
+		static System.Collections.Generic.List<string> Exit(MainForm main)
+		{
+			// No DoEvents after it: that would take the message that ends the program's loop.
+			return Modal.Run(() => Drive.Menu(main.Menu, "File", "Exit").PerformClick(), Press("No"));
+		}
+
 		static CGraph Add(CGarveLinDoc doc, Hashtable ht)
 		{
 			CGraph graph = doc.NewGraph(ht);
@@ -86,6 +103,77 @@ namespace SelvaTix.Tests
 				foreach (Hashtable layer in opened.GetDocument().LayerAL) layers.Add(layer["Name"]);
 				Assert.Equal(new ArrayList { "0", "WALLS" }, layers);
 			});
+		}
+
+		[Fact]
+		public void SaveAsXmlListsEachObject()
+		{
+			App.Run(main =>
+			{
+				CGarveLinDoc doc = main.GetActiveView().GetDocument();
+				Add(doc, new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
+				Add(doc, new Hashtable { { "TYPE", typeof(CCircle) }, { "BEGIN_POINT", new PointF(10, 10) }, { "END_POINT", new PointF(50, 50) } });
+				string file = Temp("drawing.xml");
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
+				var xml = new System.Xml.XmlDocument();
+				xml.Load(file);
+				var elements = xml.DocumentElement.SelectNodes("GraphicElement");
+				Assert.Equal(2, elements.Count);
+				Assert.Equal("SelvaTix.CLine", elements[0].Attributes["ClassName"].Value);
+				Assert.StartsWith("{X=1, Y=2}", elements[0].Attributes["PointsAL"].Value);
+				Assert.Equal("SelvaTix.CCircle", elements[1].Attributes["ClassName"].Value);
+				Assert.StartsWith("Temperary", main.GetActiveView().Text);
+			});
+		}
+
+		[Fact]
+		public void ImportDxfTurnsItsEntitiesIntoDrawingObjects()
+		{
+			string file = Temp("import.dxf");
+			File.WriteAllText(file, string.Join("\n", new[] {
+				"0", "SECTION", "2", "ENTITIES",
+				"0", "LINE", "8", "WALLS", "10", "0", "20", "0", "11", "100", "21", "50",
+				"0", "LWPOLYLINE", "8", "WALLS", "90", "3", "70", "1", "10", "0", "20", "0", "10", "40", "20", "0", "10", "40", "20", "30",
+				"0", "CIRCLE", "10", "50", "20", "50", "40", "20",
+				"0", "ARC", "10", "0", "20", "0", "40", "30", "50", "0", "51", "90",
+				"0", "MTEXT", "10", "4", "20", "5", "11", "8", "21", "9",
+				"0", "ENDSEC", "0", "EOF" }));
+			App.Run(main =>
+			{
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Import DXF..."), FileName(file));
+				ArrayList graphs = main.GetActiveView().GetDocument().GraphsAL;
+				Assert.Equal(5, graphs.Count);
+				CLine line = Assert.IsType<CLine>(graphs[0]);
+				Assert.Equal(new PointF(100, 50), line.PointEnd);
+				Assert.Equal("WALLS", line.Layer);
+				CPolyLine polyline = Assert.IsType<CPolyLine>(graphs[1]);
+				Assert.True(polyline.IsClosed);
+				Assert.Equal(new PointF(40, 30), polyline.PointsAL[2]);
+				CCircle circle = Assert.IsType<CCircle>(graphs[2]);
+				Assert.Equal(20f, circle.Radius);
+				Assert.Equal(new PointF(50, 50), circle.PointCenter);
+				CArch arc = Assert.IsType<CArch>(graphs[3]);
+				Assert.Equal(90f, arc.SweepAngle);
+				Assert.IsType<CText>(graphs[4]);
+				Assert.NotNull(main.GetLayerManager().GetLayerData("WALLS"));
+				Exit(main);
+			});
+		}
+
+		[Fact]
+		public void ExitAsksAboutUnsavedChangesAndWritesTheLogFile()
+		{
+			string log = Path.Combine(Application.StartupPath, "SelvaTix.log");
+			if (File.Exists(log)) File.Delete(log);
+			App.Run(main =>
+			{
+				new Log().DoException(main, new InvalidOperationException("marker for the log"));
+				main.GetActiveView().GetDocument().isDirty = true;
+				var seen = Exit(main);
+				Assert.Equal(new[] { "SelvaTix" }, seen);
+				Assert.False(main.Visible);
+			});
+			Assert.Contains("marker for the log", File.ReadAllText(log));
 		}
 	}
 }
