@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -174,6 +175,138 @@ namespace SelvaTix.Tests
 				Assert.False(main.Visible);
 			});
 			Assert.Contains("marker for the log", File.ReadAllText(log));
+		}
+
+		[Fact]
+		public void AutoSaveEveryTenMinutesSavesTheDrawingToItsFile()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				string file = Temp("autosave.hwc");
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
+				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
+
+				Timer timer = Field<Timer>(view, "m_tAutoSave");
+				Assert.True(timer.Enabled);
+				Assert.Equal(10 * 60 * 1000, timer.Interval);
+				typeof(Timer).GetMethod("OnTick", Private).Invoke(timer, new object[] { EventArgs.Empty });
+
+				ArrayList saved;
+				using (var stream = File.OpenRead(file))
+					saved = (ArrayList)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+				Assert.IsType<CLine>(saved[saved.Count - 1]);
+			});
+		}
+
+		[Fact]
+		public void RegisterRefusesAWrongKeyAndStaysEnabled()
+		{
+			App.Run(main =>
+			{
+				var refusal = new System.Collections.Generic.List<string>();
+				bool stayedOpen = false;
+				Modal.Run(() => Drive.Choose(main.Menu, "Help", "Register..."), form =>
+				{
+					if (!(form is DlgRegister)) return;
+					Field<TextBox>(form, "textBoxKey").Text = "1234-5678";
+					refusal = Modal.Run(() => Field<Button>(form, "btnOK").PerformClick());
+					stayedOpen = form.Visible && form.DialogResult == DialogResult.None;
+				});
+				Assert.Equal(new[] { "SelvaTix" }, refusal);
+				Assert.True(stayedOpen);
+				Assert.True(main.menuItemRegister.Enabled);
+			});
+		}
+
+		[Fact]
+		public void DraftingSettingsChooseWhatTheViewSnapsTo()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				PointF center = view.Page2WorldPointF(new PointF(300, 200));
+				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CCircle) },
+					{ "BEGIN_POINT", new PointF(center.X - 50, center.Y - 50) }, { "END_POINT", new PointF(center.X + 50, center.Y + 50) } });
+				Modal.Run(() => Drive.Choose(main.Menu, "Help", "Drafting Settings..."), form =>
+				{
+					Field<Button>(form, "BtnClearAll").PerformClick();
+					Field<CheckBox>(form, "checkBoxObjectSnapOn").Checked = true;
+					Field<CheckBox>(form, "checkBoxSnapCenter").Checked = true;
+					Field<Button>(form, "BtnOK").PerformClick();
+				});
+
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+				Drive.Move(view, 303, 198);
+				Assert.Equal("CENTER", Field<string>(view, "SNAP_TYPE"));
+				Drive.Click(view, 303, 198);
+				Drive.Click(view, 400, 300);
+				Drive.Click(view, 400, 300, MouseButtons.Right);
+				CLine line = Assert.IsType<CLine>(view.GetDocument().GraphsAL[1]);
+				Assert.Equal(center, line.PointBegin);
+			});
+		}
+
+		static CLine AddLine(CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			return (CLine)Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) },
+				{ "BEGIN_POINT", view.Page2WorldPointF(new PointF(x0, y0)) }, { "END_POINT", view.Page2WorldPointF(new PointF(x1, y1)) } });
+		}
+
+		[Fact]
+		public void PrintPicksAPointObjectsAndAWindowThenPrintsThroughThePreview()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				CLine picked = AddLine(view, 100, 100, 200, 100);
+				CLine windowed = AddLine(view, 300, 250, 350, 300);
+				CLine left = AddLine(view, 100, 300, 150, 350);
+				int pages = 0;
+				Field<PrintDocument>(main, "printDocument").PrintPage += (o, e) => pages++;
+				string baseX = null;
+
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Print..."), form =>
+				{
+					Field<RadioButton>(form, "rbDefinedScale").Checked = true;
+					Field<Button>(form, "BtnPickPoint").PerformClick();
+				});
+				Modal.Run(() => Drive.Click(view, 150, 120), form =>
+				{
+					baseX = Field<NumBoxLib.NumBox>(form, "textBoxX").Text;
+					Field<CheckBox>(form, "chbSelectedOnly").Checked = true;
+					Field<Button>(form, "BtnPickObject").PerformClick();
+				});
+				Modal.Run(() => Drive.Click(view, 150, 100), form => Field<Button>(form, "BtnQuickSelect").PerformClick());
+				var seen = Modal.Run(() => Drive.Drag(view, 290, 240, 360, 310), form =>
+				{
+					if (form is DlgPrint) Field<Button>(form, "BtnPrintPreview").PerformClick();
+					else ((PrintPreviewDialog)form).PrintPreviewControl.Refresh();
+				});
+
+				Assert.Equal(view.Page2WorldPointF(new PointF(150, 120)).X / main.GetGlobalSettings().GetUnit(), double.Parse(baseX), 0.5);
+				Assert.True(picked.IsSelected && windowed.IsSelected && !left.IsSelected);
+				Assert.Equal(true, DlgPrint.GetData()["IS_SELECTED_ONLY"]);
+				Assert.Equal(2, seen.Count);
+				Assert.Equal(1, pages);
+			});
+		}
+
+		[Fact]
+		public void PageSetupTurnsThePaperOfTheDrawing()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Assert.True(view.AutoScrollMinSize.Width < view.AutoScrollMinSize.Height);
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Page Setup..."), form =>
+				{
+					Field<RadioButton>(Field<object>(form, "owner"), "radio_landscape").Checked = true;
+					Field<Button>(Field<object>(form, "owner"), "button_ok").PerformClick();
+				});
+				Assert.True(main.pageSetupDLG.PageSettings.Landscape);
+				Assert.True(view.AutoScrollMinSize.Width > view.AutoScrollMinSize.Height);
+			});
 		}
 	}
 }
