@@ -308,5 +308,56 @@ namespace SelvaTix.Tests
 				Assert.True(view.AutoScrollMinSize.Width > view.AutoScrollMinSize.Height);
 			});
 		}
+
+		[Fact]
+		public void BugReportRefusesAnEmptyServerAndMailsTheLog()
+		{
+			// An SMTP server on this machine's port 25, at "localhost" as the settings name it; it
+			// prints each message it receives.
+			var received = new System.Text.StringBuilder();
+			var server = new System.Diagnostics.Process { StartInfo = new System.Diagnostics.ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l localhost:25")
+				{ UseShellExecute = false, RedirectStandardOutput = true } };
+			server.OutputDataReceived += (o, e) => { lock (received) received.AppendLine(e.Data); };
+			server.Start();
+			server.BeginOutputReadLine();
+			try
+			{
+				for (int i = 0; i < 100 && !Listening(25); i++) System.Threading.Thread.Sleep(100);
+				App.Run(main =>
+				{
+					new Log().DoException(main, new InvalidOperationException("marker for the report"));
+					var refusal = new System.Collections.Generic.List<string>();
+					bool stayedOpen = false;
+					var seen = Modal.Run(() => Drive.Choose(main.Menu, "Help", "Bug Report..."), form =>
+					{
+						TextBox smtp = Field<TextBox>(form, "textBoxSmtpServer");
+						string typed = smtp.Text;
+						smtp.Text = "";
+						refusal = Modal.Run(() => Field<Button>(form, "BtnOK").PerformClick());
+						stayedOpen = form.Visible;
+						smtp.Text = typed;
+						refusal.AddRange(Modal.Run(() => Field<Button>(form, "BtnOK").PerformClick()));
+					});
+					Assert.Equal(new[] { "SelvaTix" }, refusal);
+					Assert.True(stayedOpen);
+					Assert.Single(seen);
+					Assert.StartsWith("Bug report sent", main.StatusBar.Panels[9].Text);
+				});
+				for (int i = 0; i < 50 && !received.ToString().Contains("marker for the report"); i++) System.Threading.Thread.Sleep(100);
+				Assert.Contains("Subject: SelvaTix bug report", received.ToString());
+				Assert.Contains("marker for the report", received.ToString());
+			}
+			finally
+			{
+				server.Kill();
+				server.WaitForExit();
+			}
+		}
+
+		static bool Listening(int port)
+		{
+			try { using (new System.Net.Sockets.TcpClient("localhost", port)) return true; }
+			catch (System.Net.Sockets.SocketException) { return false; }
+		}
 	}
 }
