@@ -76,8 +76,9 @@ namespace SelvaTix.Tests
 			{
 				Drive.Choose(main.Menu, "File", "New");
 				CGarveLinView view = main.GetActiveView();
-				Assert.StartsWith("Temperary", view.Text);
+				Assert.Equal("Temperary2", view.Text);
 				CGarveLinDoc doc = view.GetDocument();
+				Assert.Empty(doc.GraphsAL);
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
 				Drive.Click(view, 100, 100);
 				Drive.Click(view, 200, 150);
@@ -245,6 +246,12 @@ namespace SelvaTix.Tests
 				CLine line = Assert.IsType<CLine>(view.GetDocument().GraphsAL[1]);
 				Assert.Equal(center, line.PointBegin);
 			});
+			// The choices outlast the window; the next tests start from the first-run ones.
+			using (var dlg = new DlgDraftingSettings())
+			{
+				dlg.ObjectSnapSettings.Clear();
+				dlg.ObjectSnapSettings.AddRange(new[] { "OBJECT_SNAP_ON", "ENDPOINT", "MIDPOINT" });
+			}
 		}
 
 		static CLine AddLine(CGarveLinView view, int x0, int y0, int x1, int y1)
@@ -343,9 +350,10 @@ namespace SelvaTix.Tests
 					Assert.Single(seen);
 					Assert.StartsWith("Bug report sent", main.StatusBar.Panels[9].Text);
 				});
-				for (int i = 0; i < 50 && !received.ToString().Contains("marker for the report"); i++) System.Threading.Thread.Sleep(100);
-				Assert.Contains("Subject: SelvaTix bug report", received.ToString());
-				Assert.Contains("marker for the report", received.ToString());
+				Func<string> mail = () => { lock (received) return received.ToString(); };
+				for (int i = 0; i < 50 && !mail().Contains("marker for the report"); i++) System.Threading.Thread.Sleep(100);
+				Assert.Contains("Subject: SelvaTix bug report", mail());
+				Assert.Contains("marker for the report", mail());
 			}
 			finally
 			{
