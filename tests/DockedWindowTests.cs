@@ -468,5 +468,91 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
 			});
 		}
+	
+		/// <summary>The material list the program keeps beside itself; shared with the other runs here, so a
+		/// test that changes it puts it back.</summary>
+		static readonly string KeptMaterials = Path.Combine(Application.StartupPath, "MaterialListForCR.xml");
+
+		static void WithKeptMaterialsRestored(Action body)
+		{
+			byte[] kept = File.Exists(KeptMaterials) ? File.ReadAllBytes(KeptMaterials) : null;
+			try { body(); }
+			finally
+			{
+				if (kept != null) File.WriteAllBytes(KeptMaterials, kept);
+				else if (File.Exists(KeptMaterials)) File.Delete(KeptMaterials);
+			}
+		}
+
+		static void WriteMaterials(string file, params string[] names)
+		{
+			var xml = new System.Text.StringBuilder("<MaterialList>");
+			foreach (string name in names)
+				xml.Append("<Material Category=\"Metal\" Name=\"" + name + "\" Weight=\"7.85\" WeightUnit=\"kg/m.m.m\" UnitPrice=\"2.0\" "
+					+ "Currency=\"US-Dollar\" ExchangeReate=\"1.0\" Remarks=\"\" />");
+			File.WriteAllText(file, xml.Append("</MaterialList>").ToString());
+		}
+
+		static string[] Materials(DockMaterial dock)
+		{
+			var names = new List<string>();
+			foreach (ListViewItem row in Field<ListView>(dock, "listViewEx").Items) names.Add(row.SubItems[1].Text);
+			return names.ToArray();
+		}
+
+		[Fact]
+		public void MaterialListAddDeleteImportExportLoadAndReport()
+		{
+			ReportFilesBesideTheProgram();
+			using (var temp = new TempFolder())
+			WithKeptMaterialsRestored(() => App.Run(main =>
+			{
+				Drive.Choose(main.Menu, "Window", "Material List");
+				DockMaterial dock = Field<DockMaterial>(main, "m_Material");
+				ListView list = Field<ListView>(dock, "listViewEx");
+				string steel = temp.File("steel.xml"), exported = temp.File("exported.xml");
+				WriteMaterials(steel, "Steel");
+				Assert.Contains("Please confirm", Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+					f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); }));
+				Assert.Equal(new[] { "Steel" }, Materials(dock));
+
+				Field<Button>(dock, "btnAddMaterial").PerformClick();
+				Assert.Equal(new[] { "Steel", "New Material" }, Materials(dock));
+				Modal.Run(() => Field<Button>(dock, "btnExportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, exported); });
+				var names = new List<string>();
+				foreach (System.Xml.XmlElement m in LoadXml(exported).GetElementsByTagName("Material")) names.Add(m.GetAttribute("Name"));
+				Assert.Equal(new[] { "Steel", "New Material" }, names);
+
+				list.Items[1].Selected = true;
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => Field<Button>(dock, "btnDeleteMaterial").PerformClick(), Answer("Yes")));
+				Assert.Equal(new[] { "Steel" }, Materials(dock));
+				Modal.Run(() => Field<Button>(dock, "btnImportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, exported); });
+				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, Materials(dock));
+
+				List<string> reported = null;
+				Modal.Run(() => Field<Button>(dock, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, reported);
+			}));
+		}
+	
+		[Fact]
+		public void MaterialListIsKeptBetweenRuns()
+		{
+			using (var temp = new TempFolder())
+			WithKeptMaterialsRestored(() =>
+			{
+				string steel = temp.File("steel.xml");
+				WriteMaterials(steel, "Steel");
+				App.Run(main =>
+				{
+					Drive.Choose(main.Menu, "Window", "Material List");
+					DockMaterial dock = Field<DockMaterial>(main, "m_Material");
+					Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+						f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); });
+					Field<Button>(dock, "btnAddMaterial").PerformClick();
+				});
+				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Field<DockMaterial>(main, "m_Material"))));
+			});
+		}
 	}
 }

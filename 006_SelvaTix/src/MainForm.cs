@@ -550,6 +550,8 @@ namespace SelvaTix
 			{
 				view.CreateLogFile(Application.StartupPath + "\\SelvaTix.log");
 			}
+			// The material list keeps its list for the next start as it closes.
+			m_Material.Close();
 		}
 
 		private void MainForm_MdiChildActivate(object sender, System.EventArgs e)
