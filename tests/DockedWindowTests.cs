@@ -12,7 +12,6 @@ namespace SelvaTix.Tests
 {
 	public class DockedWindowTests
 	{
-		static void Log(string s) { File.AppendAllText("/tmp/dk/log.txt", s + "\n"); }
 
 		static T Field<T>(object o, string name)
 		{
@@ -114,8 +113,6 @@ namespace SelvaTix.Tests
 					{
 						clicked.Clear();
 						Modal.Run(() => Press(tool));
-						string status = main.StatusBar.Panels[9].Text;
-						Log(tool.Name + " -> " + string.Join(",", clicked) + " : " + status);
 						if (expected.ContainsKey(tool.Name))
 						{
 							Assert.Equal(new[] { expected[tool.Name] }, clicked.ToArray());
@@ -553,6 +550,253 @@ namespace SelvaTix.Tests
 				});
 				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Field<DockMaterial>(main, "m_Material"))));
 			});
+		}
+	
+		/// <summary>Answers a colour dialog with the colour (its chosen-colour panel, then OK).</summary>
+		static Action<Form> PickColour(Color colour)
+		{
+			return f =>
+			{
+				Panel chosen = null;
+				foreach (Control c in f.Controls) if (c.GetType() == typeof(Panel)) chosen = (Panel)c;
+				chosen.BackColor = colour;
+				Answer("OK")(f);
+			};
+		}
+
+		[Fact]
+		public void GlobalSettingsBackgroundColourImageAndClear()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				string image = temp.File("paper.png");
+				using (var bmp = new Bitmap(24, 16)) bmp.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+
+				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightYellow));
+				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
+				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Assert.Equal(new Size(24, 16), view.BackgroundImage.Size);
+				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightBlue));
+				Assert.Null(view.BackgroundImage);
+				Assert.Equal(Color.LightBlue.ToArgb(), view.BackColor.ToArgb());
+				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Field<Button>(gs, "btnClearBackground").PerformClick();
+				Assert.Null(view.BackgroundImage);
+				// clearing goes back to the first colour chosen
+				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
+			});
+		}
+
+		/// <summary>Info, Distance and two clicks: the distance the status bar shows.</summary>
+		static double Distance(MainForm main, CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Info", "Distance");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			string status = main.StatusBar.Panels[9].Text;
+			Assert.StartsWith("Distance: ", status);
+			return double.Parse(status.Substring("Distance: ".Length), System.Globalization.CultureInfo.CurrentCulture);
+		}
+
+		[Fact]
+		public void GlobalSettingsMetricOrInchIsTheDistancesUnit()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				RadioButton metric = Field<RadioButton>(gs, "rbtMetric"), inch = Field<RadioButton>(gs, "rbtInch");
+				Assert.True(metric.Checked);
+				double mm = Distance(main, view, 100, 100, 400, 100);
+				Press(inch);
+				Assert.True(inch.Checked && !metric.Checked);
+				double inches = Distance(main, view, 100, 100, 400, 100);
+				Press(metric);
+				Assert.Equal(25.4, mm / inches, 1);
+				Assert.Equal(mm, Distance(main, view, 100, 100, 400, 100));
+			});
+		}
+
+		/// <summary>Runs the body and puts the settings records back as they were.</summary>
+		static void WithSettingsRestored(string[] records, Action body)
+		{
+			var security = new Security.CSecurity();
+			var kept = new Dictionary<string, object>();
+			foreach (string record in records) kept[record] = security.GetRecord(record);
+			try { body(); }
+			finally { foreach (var record in kept) security.SetRecord(record.Key, record.Value); }
+		}
+
+		[Fact]
+		public void VoicePromptSpeaksThroughEspeak()
+		{
+			using (var temp = new TempFolder())
+			WithSettingsRestored(new[] { "VOICE_PROMPT" }, () =>
+			{
+				// espeak-ng speaks into a file here, the text it was handed kept beside it
+				string speaker = temp.File("speak.sh"), text = temp.File("spoken.txt"), wave = temp.File("spoken.wav");
+				File.WriteAllText(speaker, "#!/bin/sh\ntee '" + text + "' | espeak-ng \"$@\" -w '" + wave + "'\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + speaker).WaitForExit();
+				string program = System.Speech.Synthesis.SpeechSynthesizer.Program;
+				System.Speech.Synthesis.SpeechSynthesizer.Program = speaker;
+				try
+				{
+					App.Run(main =>
+					{
+						CGarveLinView view = main.GetActiveView();
+						Drive.Choose(main.Menu, "Window", "Global Settings");
+						CheckBox voice = Field<CheckBox>(main.GetGlobalSettings(), "chbVoicePrompt");
+						if (!voice.Checked) Press(voice);
+						Drive.Choose(view.Menu, "Edit", "Delete");
+						for (int i = 0; i < 100 && !(File.Exists(wave) && new FileInfo(wave).Length > 1000); i++) System.Threading.Thread.Sleep(100);
+						Assert.Equal("No selected object", File.ReadAllText(text));
+						Assert.True(new FileInfo(wave).Length > 1000, "nothing spoken");
+
+						File.Delete(text);
+						Press(voice);
+						Assert.False(DockGlobalSettings.VoicePrompt);
+						Drive.Choose(view.Menu, "Edit", "Delete");
+						System.Threading.Thread.Sleep(500);
+						Assert.False(File.Exists(text), "spoken with the voice prompt off");
+					});
+				}
+				finally { System.Speech.Synthesis.SpeechSynthesizer.Program = program; }
+			});
+		}
+
+		[Fact]
+		public void FlashObjectBlinksANewObjectAsManyTimesAsSet()
+		{
+			WithSettingsRestored(new[] { "FLASH_ON", "FLASH_TIMES" }, () => App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				CheckBox flash = Field<CheckBox>(gs, "chbFlashObject");
+				ComboBox times = Field<ComboBox>(gs, "cmbFlashTime");
+				int repaints = 0;
+				view.Invalidated += delegate { repaints++; };
+				Func<int, int> drawLine = y => { repaints = 0; DrawLine(view, 100, y, 300, y); return repaints; };
+
+				if (flash.Checked) Press(flash);
+				Assert.False(DockGlobalSettings.FlashObject);
+				int plain = drawLine(100);
+				Press(flash);
+				times.SelectedIndex = times.FindStringExact("5");
+				Assert.True(DockGlobalSettings.FlashObject);
+				int five = drawLine(150);
+				times.SelectedIndex = times.FindStringExact("2");
+				int two = drawLine(200);
+				// each blink repaints the object once
+				Assert.Equal(3, five - two);
+				Assert.True(two > plain, "no blink");
+			}));
+		}
+
+		/// <summary>Starts the program (the body runs once it shows) and tells whether a splash window
+		/// showed while it started.</summary>
+		static bool StartShowsSplash(Action<MainForm> body)
+		{
+			bool seen = false, done = false;
+			var watch = new System.Threading.Thread(() =>
+			{
+				while (!done && !seen)
+				{
+					try
+					{
+						foreach (Form f in Application.OpenForms)
+							if (f is SplashWindow) seen = true;
+					}
+					catch (InvalidOperationException) { }
+					System.Threading.Thread.Sleep(1);
+				}
+			});
+			watch.Start();
+			try { App.Run(body); }
+			finally { done = true; watch.Join(); }
+			return seen;
+		}
+
+		[Fact]
+		public void ShowSplashDecidesWhetherTheNextStartShowsIt()
+		{
+			WithSettingsRestored(new[] { "SPLASH_WINDOW" }, () =>
+			{
+				Action<MainForm, bool> setSplash = (main, on) =>
+				{
+					Drive.Choose(main.Menu, "Window", "Global Settings");
+					CheckBox splash = main.GetGlobalSettings().chbShowSplash;
+					if (splash.Checked != on) Press(splash);
+				};
+				StartShowsSplash(main => setSplash(main, false));
+				Assert.False(StartShowsSplash(main => setSplash(main, true)), "splash shown after it was switched off");
+				Assert.True(StartShowsSplash(main => { }), "no splash after it was switched on");
+			});
+		}
+
+		[Fact]
+		public void OutputWindowShowsTheLog()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Output");
+				DummyOutputWindow output = main.GetOutputWindow();
+				Assert.True(output.Visible);
+				try { File.OpenRead(Path.Combine(Path.GetTempPath(), "no-such-drawing.hwc")).Dispose(); }
+				catch (Exception e) { new Log().DoException(view, e); }
+				Assert.Contains("CGarveLinView: Could not find file", output.TxtBox.Text);
+				Assert.StartsWith("Could not find file", main.StatusBar.Panels[9].Text);
+			});
+		}
+
+		[Fact]
+		public void PropertiesWindowShowsThePickedObjectAndListsTheDrawingsObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				DrawLine(view, 100, 100, 300, 100);
+				DrawLine(view, 100, 200, 300, 200);
+				ArrayList graphs = view.GetDocument().GraphsAL;
+				Drive.Choose(main.Menu, "Window", "Properties");
+				DummyPropertyWindow properties = main.GetPropertyWindow();
+				Drive.Choose(view.Menu, "Info", "Property");
+				Drive.Click(view, 200, 200);
+				PropertyGrid grid = properties.GetPropertyGrid();
+				Assert.Same(graphs[1], grid.SelectedObject);
+				ComboBox list = Field<ComboBox>(properties, "comboBox");
+				Assert.Equal(new[] { "CLine " + ((CGraph)graphs[0]).ObjID, "CLine " + ((CGraph)graphs[1]).ObjID }, list.Items.Cast<object>().Select(o => o.ToString()));
+				Assert.Equal(1, list.SelectedIndex);
+				list.SelectedIndex = 0;
+				Assert.Same(graphs[0], grid.SelectedObject);
+			});
+		}
+
+		[Fact]
+		public void AppSettingsSaveAndLoadGiveTheSameSettingsBack()
+		{
+			using (var temp = new TempFolder())
+			{
+				var settings = new AppSettings(true);
+				settings.ClockSettings[1] = new ClockSettings("Seoul", 9, 30);
+				string file = temp.File("settings.xml");
+				settings.SkinFile = new string('x', 200);
+				settings.Save(file);
+				// saved again over a longer file
+				settings.SkinFile = "panther.bmp";
+				settings.Save(file);
+				AppSettings loaded;
+				using (Stream s = File.OpenRead(file)) loaded = AppSettings.Load(s);
+				Assert.Equal("panther.bmp", loaded.SkinFile);
+				Assert.Equal(new[] { "Local/0/0", "Seoul/9/30", "Local/0/0" },
+					loaded.ClockSettings.Select(c => c.Name + "/" + c.OffsetHours + "/" + c.OffsetMinutes));
+			}
 		}
 	}
 }

@@ -30,6 +30,9 @@ namespace SelvaTix
 		protected override void Dispose( bool disposing )
 		{
 			base.Dispose( disposing );
+			// The finalizer (disposing false) leaves the controls alone: disposing them there fails.
+			if (!disposing)
+				return;
 			components.Dispose();
 			this.listViewEx.Dispose();
 			btnReport.Dispose();

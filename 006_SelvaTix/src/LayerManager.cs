@@ -139,7 +139,10 @@ namespace SelvaTix
 			}
 			base.Dispose( disposing );
 
-            // These run after base.Dispose, and also when disposing is false.
+            // These run after base.Dispose, and not from the finalizer (disposing false), where
+            // disposing the controls fails.
+            if (!disposing)
+                return;
             if (m_TreeListView != null) m_TreeListView.Dispose();
             if (btnReport != null) btnReport.Dispose();
             if (lblMessage != null) lblMessage.Dispose();
