@@ -12,7 +12,6 @@ namespace SelvaTix.Tests
 {
 	public class DockedWindowTests
 	{
-
 		static T Field<T>(object o, string name)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -125,7 +124,7 @@ namespace SelvaTix.Tests
 				Assert.Equal(expected.Count, reached.Count);
 			});
 		}
-	
+
 		static ListViewItem Row(LayerManager lm, string name)
 		{
 			foreach (ListViewItem it in lm.m_TreeListView.Items)
@@ -182,7 +181,7 @@ namespace SelvaTix.Tests
 				Assert.NotNull(Row(lm, "0"));
 			});
 		}
-	
+
 		/// <summary>Clicks the flag image of a layer row's cell; a click on a row not yet selected only selects it, as there.</summary>
 		static List<string> ClickCell(LayerManager lm, string layer, int column)
 		{
@@ -235,7 +234,7 @@ namespace SelvaTix.Tests
 				Assert.True(Picks(view, 150, 100), "line not picked once the layer is thawed");
 			});
 		}
-	
+
 		/// <summary>Edits a layer row's cell in its drop-down: a click on the cell starts the edit, the
 		/// value is chosen or typed, and leaving the drop-down keeps it.</summary>
 		static void EditCell(LayerManager lm, string layer, int column, string value)
@@ -282,7 +281,7 @@ namespace SelvaTix.Tests
 				Assert.Equal(0.5f * main.GetGlobalSettings().GetUnit(), line.GetPenWidth(), 3);
 			});
 		}
-	
+
 		/// <summary>A folder for the test's files, removed when the test ends.</summary>
 		sealed class TempFolder : IDisposable
 		{
@@ -348,7 +347,7 @@ namespace SelvaTix.Tests
 			doc.Load(file);
 			return doc;
 		}
-	
+
 		[Fact]
 		public void LayerManagersContextMenu()
 		{
@@ -401,7 +400,7 @@ namespace SelvaTix.Tests
 			foreach (ListViewItem row in lm.m_TreeListView.Items) names.Add(row.Text);
 			return names.ToArray();
 		}
-	
+
 		/// <summary>A layer file as Export Layer writes it: plain top-level layers.</summary>
 		static void WriteLayers(string file, params string[] names)
 		{
@@ -465,7 +464,7 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
 			});
 		}
-	
+
 		/// <summary>The material list the program keeps beside itself; shared with the other runs here, so a
 		/// test that changes it puts it back.</summary>
 		static readonly string KeptMaterials = Path.Combine(Application.StartupPath, "MaterialListForCR.xml");
@@ -531,7 +530,7 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, reported);
 			}));
 		}
-	
+
 		[Fact]
 		public void MaterialListIsKeptBetweenRuns()
 		{
@@ -551,7 +550,7 @@ namespace SelvaTix.Tests
 				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Field<DockMaterial>(main, "m_Material"))));
 			});
 		}
-	
+
 		/// <summary>Answers a colour dialog with the colour (its chosen-colour panel, then OK).</summary>
 		static Action<Form> PickColour(Color colour)
 		{
