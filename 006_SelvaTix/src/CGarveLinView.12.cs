@@ -608,7 +608,7 @@ namespace SelvaTix
 			m_TheDoc.DrawType = DRAW_TYPE.CURVE;
 			m_TheDoc.ReplacePen();
 
-			SetStatusInfo("Curve: Click the nodes of the curve");
+			SetStatusInfo("Curve: Click the nodes of the curve, then choose Enter from the right-click menu");
 		}
 
 		//case WM.ID_DRAW_DRAW_TYPE_CIRCLE_FREEHAND:
@@ -753,21 +753,17 @@ namespace SelvaTix
 				bmp = new Bitmap(img);
 			}
 
-			// The image lies in the middle of the view, in its own size.
-			Point ptLeftTop = Point.Round(Utilities.CenterOfRectangle(ClientRectangle));
-			ptLeftTop.Offset(-(int)(bmp.Width * m_fZoomScale / 2), -(int)(bmp.Height * m_fZoomScale / 2));
-
+			// The image, in its own size, is held in m_CurrentGraph until a click places it (the
+			// IMAGE branch of _MouseDown), as a pasted image is.
 			m_TheDoc.DrawType = DRAW_TYPE.IMAGE;
 			Hashtable htPara = new Hashtable();
 			htPara["TYPE"] = typeof(CImage);
 			htPara["IMAGE"] = bmp;
 			htPara["IMAGE_WIDTH"] = (float)bmp.Width;
 			htPara["IMAGE_HEIGHT"] = (float)bmp.Height;
-			htPara["LEFT_TOP"] = Page2WorldPoint(ptLeftTop);
-			CreateNewGraph(htPara, null);
-			m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
+			m_CurrentGraph = m_TheDoc.NewGraph(htPara);
 
-			SetStatusInfo("Image \"" + dlg.FileName + "\" is inserted");
+			SetStatusInfo("Click a screen point to place image \"" + dlg.FileName + "\"");
 		}
 
 		//case WM.ID_DRAW_EXPORT_IMAGE:
@@ -1246,12 +1242,12 @@ namespace SelvaTix
 		}
 
 		/// <summary>
-		/// Radius (or diameter) dimension of a circle or of an arch; both give their circle by their
-		/// square bounding rectangle.
+		/// Radius (or diameter) dimension of a circle or of an arch; a circle gives its circle by its
+		/// square bounding rectangle, an arch by the rectangle of its whole circle.
 		/// </summary>
 		private void CreatePolarDim(CGraph gObj, bool bIsCircle, bool bIsDiameter)
 		{
-			Rectangle rect = gObj.BoundingRect;
+			Rectangle rect = bIsCircle ? gObj.BoundingRect : Rectangle.Round(((CArch)gObj).m_rectBoundRectangle);
 			float fRadius = rect.Width / 2f;
 			if (fRadius <= 0)
 				return;

@@ -285,7 +285,7 @@ namespace SelvaTix
 
                     this.CreateGradientHatch(pt);
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.TEXT_GRADIENT)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.TEXT_GRADIENT || m_TheDoc.DrawType == DRAW_TYPE.IMAGE)
                 {
                     if (e.Button == MouseButtons.Left)
                     {
@@ -293,7 +293,7 @@ namespace SelvaTix
                         {
                             Rectangle m_Rect = this.m_CurrentGraph.BoundingRect;
 
-                            // The text is centred on the click in page pixels. Unlike the table
+                            // The object is centred on the click in page pixels. Unlike the table
                             // branch below, its size is not scaled by the zoom factor.
                             pt.X -= m_Rect.Width / 2;
                             pt.Y -= m_Rect.Height / 2;
@@ -434,6 +434,9 @@ namespace SelvaTix
                             this.m_TheDoc.GraphsAL.Add(m_CurrentGraph);
                             this.AddUNDO(m_CurrentGraph);
                         }
+                        // A second press on the last node (as a double click gives) has no
+                        // segment to offset; it is ignored.
+                        else if (m_FirstPoint == this.Page2WorldPoint(pt)) return;
 
                         PointF[] pf = { pt };
                         this.Page2WorldPointF(ref pf);
@@ -617,10 +620,11 @@ namespace SelvaTix
                         Font font = this.Font;
                         Brush brush = Brushes.Blue;
                         // The edit dialog opens with this default text, font and brush. A null
-                        // result means it was cancelled, and no text is created.
+                        // result means it was cancelled, and one without TEXT that the text was
+                        // left empty: no text is created.
                         Hashtable htAL = RunTextEdit(text, font, brush);
 
-                        if (htAL == null) return;
+                        if (htAL == null || !htAL.Contains("TEXT")) return;
 
                         this.CreateTextObject(htAL, pt);
                     }
