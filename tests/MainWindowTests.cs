@@ -158,7 +158,6 @@ namespace SelvaTix.Tests
 				Assert.Equal(90f, arc.SweepAngle);
 				Assert.IsType<CText>(graphs[4]);
 				Assert.NotNull(main.GetLayerManager().GetLayerData("WALLS"));
-				Exit(main);
 			});
 		}
 
