@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
@@ -11,6 +12,7 @@ namespace SelvaTix.Tests
 	{
 		public static void Run(Action<MainForm> body)
 		{
+			CopyBesideExe(Path.Combine("Cursors", "ObjSelect.cur"));
 			MainForm before = MainForm.m_MainFoorm;
 			Exception failure = null;
 			bool ran = false, inBody = false;
@@ -38,6 +40,16 @@ namespace SelvaTix.Tests
 			finally { timer.Dispose(); }
 			if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
 			if (!ran) throw new InvalidOperationException("The main window never showed");
+		}
+
+		/// <summary>The program reads some files beside its exe (Application.StartupPath), which is the
+		/// test runner's folder here: the copy in the test output is put there.</summary>
+		static void CopyBesideExe(string file)
+		{
+			string target = Path.Combine(Application.StartupPath, file);
+			if (File.Exists(target)) return;
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(App).Assembly.CodeBase).LocalPath), file), target);
 		}
 
 		static void CloseModals()

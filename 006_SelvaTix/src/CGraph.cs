@@ -249,15 +249,9 @@ namespace SelvaTix
 					// Get the original object
 					ICloneable ObjValue = (ICloneable)field.GetValue(this); 
 					
-					if(ObjValue==null)
-						{
-							string s1 = "Object \"" + field.ToString() + "\" is not cloneable";
-							SetStatusInfo(s1, MessageBoxButtons.OK, MessageBoxIcon.Error);
-							return null;
-						}
-
+					// A field left null (a table cell's text or font) stays null in the copy.
 					// Set the cloned object	
-					TargetObjFields[i].SetValue(p,ObjValue.Clone());
+					TargetObjFields[i].SetValue(p,ObjValue == null ? null : ObjValue.Clone());
 				}
 				// It is not a cloneable object, then we can just set its value.
 				else

@@ -45,6 +45,16 @@ namespace SelvaTix
 		ArrayList			m_alTableGridLines = null;
 		#endregion
 
+		/// <summary>
+		/// CGraph.Clone makes the copy through this constructor, then copies the public fields.
+		/// </summary>
+		public CTable()
+		{
+			m_alSelectionSign		= PointsAL;
+			pts						= new PointF[2];
+			m_alTableGridLines		= new ArrayList();
+		}
+
 		public CTable(Hashtable ht):base(ht)
 		{
 			// The selection handles share the same list instance as the vertex points.
