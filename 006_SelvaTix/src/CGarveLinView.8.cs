@@ -264,7 +264,8 @@ namespace SelvaTix {
 		{
 			CZoomPan TempZoomPan = new CZoomPan();
 			TempZoomPan.m_sScrollSize = base.AutoScrollMinSize;
-			TempZoomPan.m_pScrollPos = base.AutoScrollPosition;
+			// Kept as the positive offsets AutoScrollPosition is set with (it reads back negative).
+			TempZoomPan.m_pScrollPos = new Point(-base.AutoScrollPosition.X, -base.AutoScrollPosition.Y);
 			TempZoomPan.m_fZoomFactor = m_fZoomScale;
 
 			AddUNDO(TempZoomPan);
@@ -274,7 +275,7 @@ namespace SelvaTix {
 		{
 			CZoomPan TempZoomPan = new CZoomPan();
 			TempZoomPan.m_sScrollSize = base.AutoScrollMinSize;
-			TempZoomPan.m_pScrollPos = base.AutoScrollPosition;
+			TempZoomPan.m_pScrollPos = new Point(-base.AutoScrollPosition.X, -base.AutoScrollPosition.Y);
 			TempZoomPan.m_fZoomFactor = m_fZoomScale;
 
 			AddREDO(TempZoomPan);

@@ -112,6 +112,13 @@ namespace SelvaTix
             dlg.Location = pt;
             dlg.Show();
         }
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            // The text toolbar shown by SetValue(string) hides with the box.
+            if (!Visible && dlg != null && !dlg.IsDisposed)
+                dlg.Hide();
+        }
         public string GetValue()
         {
             return textBox.Text;

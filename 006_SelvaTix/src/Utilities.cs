@@ -213,9 +213,36 @@ namespace SelvaTix
             return dis;
         }
 
+        /// <summary>
+        /// The area inside the object's outline, in square drawing units: each figure of the
+        /// flattened path, closed back to its start, by the shoelace formula.
+        /// </summary>
         public static String ObjectArea(CGraph st)
         {
-            return "000";
+            GraphicsPath gp = st.GetGraphicsPath(null, false);
+            double dArea = 0;
+            if (gp != null && gp.PointCount > 2)
+            {
+                gp.Flatten();
+                PointF[] pts = gp.PathPoints;
+                byte[] types = gp.PathTypes;
+                double dFigure = 0;
+                int nStart = 0;
+                for (int i = 0; i < pts.Length; i++)
+                {
+                    bool bLast = i + 1 == pts.Length || (types[i + 1] & 0x07) == 0;
+                    PointF ptNext = bLast ? pts[nStart] : pts[i + 1];
+                    dFigure += pts[i].X * (double)ptNext.Y - ptNext.X * (double)pts[i].Y;
+                    if (bLast)
+                    {
+                        dArea += Math.Abs(dFigure) / 2;
+                        dFigure = 0;
+                        nStart = i + 1;
+                    }
+                }
+            }
+            double dUnit = MainForm.m_MainFoorm.GetGlobalSettings().GetUnit();
+            return FormatNumber(dArea / (dUnit * dUnit), null);
         }
 
         /// <summary>
