@@ -1,0 +1,801 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaTix.Tests
+{
+	public class DockedWindowTests
+	{
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (fi != null) return (T)fi.GetValue(o);
+			}
+			throw new ArgumentException("No field " + name);
+		}
+
+		/// <summary>Clicks a control as a click on it does (its OnClick).</summary>
+		static void Press(Control c)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		/// <summary>An answer to a modal window: clicks its button with the caption given (ampersands ignored).</summary>
+		static Action<Form> Answer(string button)
+		{
+			return f =>
+			{
+				Button b = Find<Button>(f, c => c.Text.Replace("&", "") == button);
+				if (b != null) b.PerformClick();
+			};
+		}
+
+		/// <summary>The first control under the parent that is a T and matches.</summary>
+		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t)) return t;
+				T inner = Find<T>(c, match);
+				if (inner != null) return inner;
+			}
+			return null;
+		}
+
+		/// <summary>Fills a file dialog (open or save) with the path and presses its Open/Save button.</summary>
+		static void ChooseFile(Form dialog, string path)
+		{
+			Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			Find<Button>(dialog, b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+		}
+
+		/// <summary>Records "Parent/Item" of every menu item clicked under the menu.</summary>
+		static void Record(Menu menu, List<string> clicked)
+		{
+			foreach (MenuItem item in menu.MenuItems)
+			{
+				string path = (menu is MenuItem ? ((MenuItem)menu).Text.Replace("&", "") + "/" : "") + item.Text.Replace("&", "");
+				item.Click += delegate { clicked.Add(path); };
+				Record(item, clicked);
+			}
+		}
+
+		[Fact]
+		public void ToolboxCategoryButtonsOpenTheirGroupsAndToolButtonsRunTheirMenuItems()
+		{
+			var expected = new Dictionary<string, string>
+			{
+				{ "ibGeneral", "Edit/Select Objects" }, { "ibRefreshScreen", "Screen/Refresh Screen" },
+				{ "ibLine", "Draw Type/Line" }, { "ibMultiline", "Draw Type/Multi Line" },
+				{ "ibPolyline", "Draw Type/Poly Line" }, { "ibPolygon", "Draw Type/Poly Line" },
+				{ "ibRectangle", "Draw Type/Rectangle" }, { "ibArc", "Draw Type/Draw Arch" },
+				{ "ibCircle", "Draw Type/Circle By Free Hand" }, { "ibEllipse", "Draw Type/Ellipse By Free Hand" },
+				{ "ibInsertBlock", "Edit/Insert Block" }, { "ibMakeBlock", "Edit/Make Block" },
+				{ "ibHatch", "Draw/Create Hatch" }, { "ibMultilineText", "Draw Type/Text" },
+				{ "ibFreeHandDraw", "Draw Type/Free Hand Line" },
+				{ "ibZoomRealTime", "Zoom/Real Time" }, { "ibZoomRealPrevious", "Zoom/Previous" },
+				{ "ibZoomWindow", "Zoom/Window" }, { "ibZoomDynimic", "Zoom/Dynamic" }, { "ibZoomScale", "Zoom/Scale" },
+				{ "ibZoomCenter", "Zoom/Center" }, { "ibZoomIn", "Zoom/In" }, { "ibZoomOut", "Zoom/Out" },
+				{ "ibZoomAll", "Zoom/All" }, { "ibZoomExtents", "Zoom/Extend" },
+				{ "ibEreaser", "Edit/Delete All" }, { "ibMove", "Edit/Move" }, { "ibExtend", "Edit/Extend" },
+				{ "ibTrim", "Edit/Trim" }, { "ibBreak", "Edit/Break" }, { "ibChamfer", "Edit/Chamfer" },
+				{ "ibFillet", "Edit/Fillet" }, { "ibLengthen", "Edit/Lengthen" }, { "ibStretch", "Edit/Stretch" },
+				{ "ibMirror", "Edit/Mirror" }, { "ibOffset", "Edit/Line Offset" }, { "ibScale", "Edit/Scale" },
+			};
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				var clicked = new List<string>();
+				Record(view.Menu, clicked);
+				Drive.Choose(main.Menu, "Window", "Toolbox");
+				DummyToolbox toolbox = Field<DummyToolbox>(main, "m_Toolbox");
+				Assert.True(toolbox.Visible);
+				ArrayList categories = Field<ArrayList>(toolbox, "cArray");
+				var reached = new List<string>();
+				for (int i = 0; i < categories.Count; i++)
+				{
+					Press((Control)((ArrayList)categories[i])[0]);
+					for (int j = 0; j < categories.Count; j++)
+						foreach (Control tool in (ArrayList)((ArrayList)categories[j])[1])
+							Assert.True(tool.Visible == (i == j), tool.Name + " visible with category " + i + " open");
+					foreach (Control tool in (ArrayList)((ArrayList)categories[i])[1])
+					{
+						clicked.Clear();
+						Modal.Run(() => Press(tool));
+						if (expected.ContainsKey(tool.Name))
+						{
+							Assert.Equal(new[] { expected[tool.Name] }, clicked.ToArray());
+							reached.Add(tool.Name);
+						}
+						else
+							Assert.Empty(clicked);
+					}
+				}
+				Assert.Equal(expected.Count, reached.Count);
+			});
+		}
+
+		static ListViewItem Row(LayerManager lm, string name)
+		{
+			foreach (ListViewItem it in lm.m_TreeListView.Items)
+				if (it.Text == name) return it;
+			return null;
+		}
+
+		/// <summary>Selects the row (as a click on it does).</summary>
+		static void SelectRow(LayerManager lm, string name)
+		{
+			lm.m_TreeListView.SelectedItems.Clear();
+			Row(lm, name).Selected = true;
+			Application.DoEvents();
+		}
+
+		static void DrawLine(CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			Drive.Click(view, x1, y1, MouseButtons.Right);
+		}
+
+		[Fact]
+		public void LayerManagerNewLayerSetCurrentAndDeleteLayer()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Layer Manager");
+				LayerManager lm = main.GetLayerManager();
+				Button setCurrent = Field<Button>(lm, "btnSetCurrent"), delete = Field<Button>(lm, "btnDeleteLayer");
+				Field<Button>(lm, "btnNewLayer").PerformClick();
+				Assert.NotNull(Row(lm, "New Layer"));
+				try
+				{
+					SelectRow(lm, "New Layer");
+					setCurrent.PerformClick();
+					Assert.Equal("New Layer", LayerManager.CurrentLayer);
+					Assert.False(delete.Enabled, "the current layer can be deleted");
+					DrawLine(view, 100, 100, 200, 150);
+					Assert.Equal("New Layer", ((CGraph)Assert.Single(view.GetDocument().GraphsAL)).Layer);
+				}
+				finally
+				{
+					SelectRow(lm, "0");
+					setCurrent.PerformClick();
+				}
+				Assert.Equal("0", LayerManager.CurrentLayer);
+				Assert.False(delete.Enabled, "layer 0 can be deleted");
+				SelectRow(lm, "New Layer");
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => delete.PerformClick(), Answer("Yes")));
+				Assert.Null(Row(lm, "New Layer"));
+				Assert.NotNull(Row(lm, "0"));
+			});
+		}
+
+		/// <summary>Clicks the flag image of a layer row's cell; a click on a row not yet selected only selects it, as there.</summary>
+		static List<string> ClickCell(LayerManager lm, string layer, int column)
+		{
+			ListViewItem row = Row(lm, layer);
+			Rectangle cell = row.SubItems[column].Bounds;
+			MethodInfo onClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+			var args = new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + cell.Height / 2, 0) };
+			if (!row.Selected)
+			{
+				SelectRow(lm, layer);
+				onClick.Invoke(lm.m_TreeListView, args);
+			}
+			return Modal.Run(() => onClick.Invoke(lm.m_TreeListView, args));
+		}
+
+		/// <summary>Edit, Select Objects and a click at the point: whether an object got selected there.</summary>
+		static bool Picks(CGarveLinView view, int x, int y)
+		{
+			foreach (CGraph g in view.GetDocument().GraphsAL) g.IsSelected = false;
+			Modal.Run(() => Drive.Choose(view.Menu, "Edit", "Select Objects"));
+			Drive.Click(view, x, y);
+			foreach (CGraph g in view.GetDocument().GraphsAL)
+				if (g.IsSelected) return true;
+			return false;
+		}
+
+		[Fact]
+		public void LayerOnOffLockAndFreezeHideTheLayersObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				LayerManager lm = main.GetLayerManager();
+				DrawLine(view, 100, 100, 200, 100);
+				Assert.True(Picks(view, 150, 100), "line not picked");
+				// ticked: the row's settings go to its sub-layers too
+				Row(lm, "0").Checked = true;
+				ClickCell(lm, "0", 1);
+				Assert.Equal("false", Row(lm, "0").SubItems[1].Text);
+				Assert.False(Picks(view, 150, 100), "a line of a layer turned off is picked");
+				ClickCell(lm, "0", 1);
+				Assert.True(Picks(view, 150, 100), "line not picked once the layer is on");
+				ClickCell(lm, "0", 3);
+				Assert.False(Picks(view, 150, 100), "a line of a locked layer is picked");
+				ClickCell(lm, "0", 3);
+				ClickCell(lm, "0", 2);
+				Assert.Empty(view.GetDocument().GraphsAL);
+				ClickCell(lm, "0", 2);
+				Assert.IsType<CLine>(Assert.Single(view.GetDocument().GraphsAL));
+				Assert.True(Picks(view, 150, 100), "line not picked once the layer is thawed");
+			});
+		}
+
+		/// <summary>Edits a layer row's cell in its drop-down: a click on the cell starts the edit, the
+		/// value is chosen or typed, and leaving the drop-down keeps it.</summary>
+		static void EditCell(LayerManager lm, string layer, int column, string value)
+		{
+			ClickCell(lm, layer, column);
+			Row(lm, layer).BeginEdit();
+			Application.DoEvents();
+			ComboBox combo = Field<ComboBox>(lm, "comboBoxGopher");
+			Assert.True(combo.Visible, "no drop-down for column " + column);
+			int index = -1;
+			for (int i = 0; i < combo.Items.Count; i++)
+				if (combo.Items[i].ToString() == value) index = i;
+			if (combo.DropDownStyle == ComboBoxStyle.DropDownList)
+				combo.SelectedIndex = index;
+			else
+				combo.Text = value;
+			typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+			Assert.Equal(value, Row(lm, layer).SubItems[column].Text);
+		}
+
+		static void ContextMenu(LayerManager lm, string item)
+		{
+			foreach (ToolStripItem i in lm.ContextMenuStrip.Items)
+				if (i.Text == item) { i.PerformClick(); Application.DoEvents(); return; }
+			throw new ArgumentException("No context menu item " + item);
+		}
+
+		[Fact]
+		public void LayerColourLineTypeAndWeightCellsGoToTheSelectedObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				LayerManager lm = main.GetLayerManager();
+				DrawLine(view, 100, 100, 200, 100);
+				EditCell(lm, "0", 4, "Red");
+				EditCell(lm, "0", 5, "Dash");
+				EditCell(lm, "0", 6, "0.50 mm");
+				Assert.True(Picks(view, 150, 100));
+				ContextMenu(lm, "Set to Selected Objects");
+				CGraph line = (CGraph)view.GetDocument().GraphsAL[0];
+				Assert.Equal(Color.Red.ToArgb(), line.GetPenColor().ToArgb());
+				Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, line.GetDashStyle());
+				Assert.Equal(0.5f * main.GetGlobalSettings().GetUnit(), line.GetPenWidth(), 3);
+			});
+		}
+
+		/// <summary>A folder for the test's files, removed when the test ends.</summary>
+		sealed class TempFolder : IDisposable
+		{
+			public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-docked-" + Guid.NewGuid().ToString("N"));
+			public TempFolder() { Directory.CreateDirectory(Path); }
+			public string File(string name) { return System.IO.Path.Combine(Path, name); }
+			public void Dispose() { Directory.Delete(Path, true); }
+		}
+
+		/// <summary>The report files ship beside SelvaTix.exe; the tests' program folder is the runner's.</summary>
+		static void ReportFilesBesideTheProgram()
+		{
+			string to = Path.Combine(Application.StartupPath, "CrystalReport");
+			Directory.CreateDirectory(to);
+			foreach (string rpt in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CrystalReport")))
+				File.Copy(rpt, Path.Combine(to, Path.GetFileName(rpt)), true);
+		}
+
+		/// <summary>The cells of a column of the report viewer's table.</summary>
+		static List<string> ReportColumn(Form report, string column)
+		{
+			ListView table = ((CrystalReport.DlgReport)report).Table;
+			var cells = new List<string>();
+			foreach (ListViewItem row in table.Items)
+				for (int i = 0; i < table.Columns.Count; i++)
+					if (table.Columns[i].Text == column) cells.Add(row.SubItems[i].Text);
+			return cells;
+		}
+
+		[Fact]
+		public void LayersAreExportedAndImportedAsXmlAndReported()
+		{
+			ReportFilesBesideTheProgram();
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				Field<Button>(lm, "btnNewLayer").PerformClick();
+				lm.m_TreeListView.SelectedItems.Clear();
+				string file = temp.File("layers.xml");
+				Modal.Run(() => Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
+				var names = new List<string>();
+				foreach (System.Xml.XmlElement layer in LoadXml(file).GetElementsByTagName("Layer")) names.Add(layer.GetAttribute("Name"));
+				Assert.Equal(new[] { "0", "New Layer" }, names);
+
+				SelectRow(lm, "New Layer");
+				Modal.Run(() => Field<Button>(lm, "btnDeleteLayer").PerformClick(), Answer("Yes"));
+				lm.m_TreeListView.SelectedItems.Clear();
+				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Assert.NotNull(Row(lm, "New Layer"));
+				Assert.Equal(2, lm.m_TreeListView.Items.Count);
+				Assert.Equal("One duplicated layer skiped out", main.StatusBar.Panels[9].Text);
+
+				List<string> reported = null;
+				Modal.Run(() => Field<Button>(lm, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Assert.Equal(new[] { "0", "New Layer" }, reported);
+			});
+		}
+
+		static System.Xml.XmlDocument LoadXml(string file)
+		{
+			var doc = new System.Xml.XmlDocument();
+			doc.Load(file);
+			return doc;
+		}
+
+		[Fact]
+		public void LayerManagersContextMenu()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				ListView list = lm.m_TreeListView;
+				string file = temp.File("group.xml");
+				WriteLayers(file, "Group");
+				Modal.Run(() => ContextMenu(lm, "Load Layers Into"), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+
+				SelectRow(lm, "Group");
+				ContextMenu(lm, "New Layer");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+				Assert.Equal(1, Row(lm, "New Layer").IndentCount);
+				ContextMenu(lm, "Collepse All");
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				ContextMenu(lm, "Expand All");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+
+				list.SelectedItems.Clear();
+				((ToolStripTextBox)Field<object>(lm, "toolStripTextBoxFindLayer")).Text = "New";
+				ContextMenu(lm, "Find Layer");
+				Assert.Equal("New Layer", Assert.Single(list.SelectedItems.Cast<ListViewItem>()).Text);
+
+				ContextMenu(lm, "Copy");
+				Assert.StartsWith("SelvaTix Layer,New Layer,true", (string)Clipboard.GetDataObject().GetData(DataFormats.Text));
+				ContextMenu(lm, "Cut");
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				SelectRow(lm, "Group");
+				ContextMenu(lm, "Paste");
+				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
+				Assert.Equal(1, Row(lm, "New Layer").IndentCount);
+
+				SelectRow(lm, "New Layer");
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => ContextMenu(lm, "Delete"), Answer("Yes")));
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+				SelectRow(lm, "0");
+				Modal.Run(() => ContextMenu(lm, "Cut"));
+				Assert.Equal("Layer \"0\" can not been deleted", main.StatusBar.Panels[9].Text);
+				Assert.Equal(new[] { "0", "Group" }, Names(lm));
+			});
+		}
+
+		static string[] Names(LayerManager lm)
+		{
+			var names = new List<string>();
+			foreach (ListViewItem row in lm.m_TreeListView.Items) names.Add(row.Text);
+			return names.ToArray();
+		}
+
+		/// <summary>A layer file as Export Layer writes it: plain top-level layers.</summary>
+		static void WriteLayers(string file, params string[] names)
+		{
+			var xml = new System.Text.StringBuilder("<SelvaTix>");
+			foreach (string name in names)
+				xml.Append("<Layer Name=\"" + name + "\" Index=\"1\" ImageIndex=\"3\" Level=\"0\" Parent=\"\" Checked=\"False\" On=\"true\" Freeze=\"false\" "
+					+ "Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />");
+			File.WriteAllText(file, xml.Append("</SelvaTix>").ToString());
+		}
+
+		static void Raise(Control c, string method, EventArgs e)
+		{
+			c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+		}
+
+		/// <summary>
+		/// Drags the row onto the other with the left button: the list's ItemDrag starts the drag, and
+		/// while it runs the pointer enters the list, moves over the target row and drops there (the
+		/// events the drag raises); then the drag loop ends, as Escape ends it.
+		/// </summary>
+		static void DragRow(LayerManager lm, string layer, string onto)
+		{
+			ListView list = lm.m_TreeListView;
+			Rectangle target = Row(lm, onto).Bounds;
+			Point at = list.PointToScreen(new Point(target.X + 20, target.Y + target.Height / 2));
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				timer.Stop();
+				var data = new DataObject(layer);
+				Raise(list, "OnDragEnter", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, DragDropEffects.None));
+				var over = new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, DragDropEffects.None);
+				Raise(list, "OnDragOver", over);
+				Raise(list, "OnDragDrop", new DragEventArgs(data, 1, at.X, at.Y, DragDropEffects.Link, over.Effect));
+				Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+				Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+				xplat.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+					.Invoke(null, new object[] { list.Handle, Enum.ToObject(msg, 0x100), (IntPtr)(int)Keys.Escape, IntPtr.Zero });
+			};
+			timer.Start();
+			try { Raise(list, "OnItemDrag", new ItemDragEventArgs(MouseButtons.Left, Row(lm, layer))); }
+			finally { timer.Dispose(); }
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void DraggingALayerOntoAnotherPutsItUnderIt()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				LayerManager lm = main.GetLayerManager();
+				string file = temp.File("layers.xml");
+				WriteLayers(file, "A", "B", "C");
+				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				DragRow(lm, "C", "A");
+				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
+				Assert.Equal(1, Row(lm, "C").IndentCount);
+				Assert.Equal(2, Row(lm, "A").ImageIndex);
+				Assert.Equal(new[] { "SelvaTix" }, Modal.Run(() => DragRow(lm, "0", "B")));
+				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
+			});
+		}
+
+		/// <summary>The material list the program keeps beside itself; shared with the other runs here, so a
+		/// test that changes it puts it back.</summary>
+		static readonly string KeptMaterials = Path.Combine(Application.StartupPath, "MaterialListForCR.xml");
+
+		static void WithKeptMaterialsRestored(Action body)
+		{
+			byte[] kept = File.Exists(KeptMaterials) ? File.ReadAllBytes(KeptMaterials) : null;
+			try { body(); }
+			finally
+			{
+				if (kept != null) File.WriteAllBytes(KeptMaterials, kept);
+				else if (File.Exists(KeptMaterials)) File.Delete(KeptMaterials);
+			}
+		}
+
+		static void WriteMaterials(string file, params string[] names)
+		{
+			var xml = new System.Text.StringBuilder("<MaterialList>");
+			foreach (string name in names)
+				xml.Append("<Material Category=\"Metal\" Name=\"" + name + "\" Weight=\"7.85\" WeightUnit=\"kg/m.m.m\" UnitPrice=\"2.0\" "
+					+ "Currency=\"US-Dollar\" ExchangeReate=\"1.0\" Remarks=\"\" />");
+			File.WriteAllText(file, xml.Append("</MaterialList>").ToString());
+		}
+
+		static string[] Materials(DockMaterial dock)
+		{
+			var names = new List<string>();
+			foreach (ListViewItem row in Field<ListView>(dock, "listViewEx").Items) names.Add(row.SubItems[1].Text);
+			return names.ToArray();
+		}
+
+		[Fact]
+		public void MaterialListAddDeleteImportExportLoadAndReport()
+		{
+			ReportFilesBesideTheProgram();
+			using (var temp = new TempFolder())
+			WithKeptMaterialsRestored(() => App.Run(main =>
+			{
+				Drive.Choose(main.Menu, "Window", "Material List");
+				DockMaterial dock = Field<DockMaterial>(main, "m_Material");
+				ListView list = Field<ListView>(dock, "listViewEx");
+				string steel = temp.File("steel.xml"), exported = temp.File("exported.xml");
+				WriteMaterials(steel, "Steel");
+				Assert.Contains("Please confirm", Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+					f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); }));
+				Assert.Equal(new[] { "Steel" }, Materials(dock));
+
+				Field<Button>(dock, "btnAddMaterial").PerformClick();
+				Assert.Equal(new[] { "Steel", "New Material" }, Materials(dock));
+				Modal.Run(() => Field<Button>(dock, "btnExportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, exported); });
+				var names = new List<string>();
+				foreach (System.Xml.XmlElement m in LoadXml(exported).GetElementsByTagName("Material")) names.Add(m.GetAttribute("Name"));
+				Assert.Equal(new[] { "Steel", "New Material" }, names);
+
+				list.Items[1].Selected = true;
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => Field<Button>(dock, "btnDeleteMaterial").PerformClick(), Answer("Yes")));
+				Assert.Equal(new[] { "Steel" }, Materials(dock));
+				Modal.Run(() => Field<Button>(dock, "btnImportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, exported); });
+				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, Materials(dock));
+
+				List<string> reported = null;
+				Modal.Run(() => Field<Button>(dock, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, reported);
+			}));
+		}
+
+		[Fact]
+		public void MaterialListIsKeptBetweenRuns()
+		{
+			using (var temp = new TempFolder())
+			WithKeptMaterialsRestored(() =>
+			{
+				string steel = temp.File("steel.xml");
+				WriteMaterials(steel, "Steel");
+				App.Run(main =>
+				{
+					Drive.Choose(main.Menu, "Window", "Material List");
+					DockMaterial dock = Field<DockMaterial>(main, "m_Material");
+					Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+						f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); });
+					Field<Button>(dock, "btnAddMaterial").PerformClick();
+				});
+				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Field<DockMaterial>(main, "m_Material"))));
+			});
+		}
+
+		/// <summary>Answers a colour dialog with the colour (its chosen-colour panel, then OK).</summary>
+		static Action<Form> PickColour(Color colour)
+		{
+			return f =>
+			{
+				Panel chosen = null;
+				foreach (Control c in f.Controls) if (c.GetType() == typeof(Panel)) chosen = (Panel)c;
+				chosen.BackColor = colour;
+				Answer("OK")(f);
+			};
+		}
+
+		[Fact]
+		public void GlobalSettingsBackgroundColourImageAndClear()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				string image = temp.File("paper.png");
+				using (var bmp = new Bitmap(24, 16)) bmp.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+
+				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightYellow));
+				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
+				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Assert.Equal(new Size(24, 16), view.BackgroundImage.Size);
+				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightBlue));
+				Assert.Null(view.BackgroundImage);
+				Assert.Equal(Color.LightBlue.ToArgb(), view.BackColor.ToArgb());
+				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Field<Button>(gs, "btnClearBackground").PerformClick();
+				Assert.Null(view.BackgroundImage);
+				// clearing goes back to the first colour chosen
+				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
+			});
+		}
+
+		/// <summary>Info, Distance and two clicks: the distance the status bar shows.</summary>
+		static double Distance(MainForm main, CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Info", "Distance");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			string status = main.StatusBar.Panels[9].Text;
+			Assert.StartsWith("Distance: ", status);
+			return double.Parse(status.Substring("Distance: ".Length), System.Globalization.CultureInfo.CurrentCulture);
+		}
+
+		[Fact]
+		public void GlobalSettingsMetricOrInchIsTheDistancesUnit()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				RadioButton metric = Field<RadioButton>(gs, "rbtMetric"), inch = Field<RadioButton>(gs, "rbtInch");
+				Assert.True(metric.Checked);
+				double mm = Distance(main, view, 100, 100, 400, 100);
+				Press(inch);
+				Assert.True(inch.Checked && !metric.Checked);
+				double inches = Distance(main, view, 100, 100, 400, 100);
+				Press(metric);
+				Assert.Equal(25.4, mm / inches, 1);
+				Assert.Equal(mm, Distance(main, view, 100, 100, 400, 100));
+			});
+		}
+
+		/// <summary>Runs the body and puts the settings records back as they were.</summary>
+		static void WithSettingsRestored(string[] records, Action body)
+		{
+			var security = new Security.CSecurity();
+			var kept = new Dictionary<string, object>();
+			foreach (string record in records) kept[record] = security.GetRecord(record);
+			try { body(); }
+			finally { foreach (var record in kept) security.SetRecord(record.Key, record.Value); }
+		}
+
+		[Fact]
+		public void VoicePromptSpeaksThroughEspeak()
+		{
+			using (var temp = new TempFolder())
+			WithSettingsRestored(new[] { "VOICE_PROMPT" }, () =>
+			{
+				// espeak-ng speaks into a file here, the text it was handed kept beside it
+				string speaker = temp.File("speak.sh"), text = temp.File("spoken.txt"), wave = temp.File("spoken.wav");
+				File.WriteAllText(speaker, "#!/bin/sh\ntee '" + text + "' | espeak-ng \"$@\" -w '" + wave + "'\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + speaker).WaitForExit();
+				string program = System.Speech.Synthesis.SpeechSynthesizer.Program;
+				System.Speech.Synthesis.SpeechSynthesizer.Program = speaker;
+				try
+				{
+					App.Run(main =>
+					{
+						CGarveLinView view = main.GetActiveView();
+						Drive.Choose(main.Menu, "Window", "Global Settings");
+						CheckBox voice = Field<CheckBox>(main.GetGlobalSettings(), "chbVoicePrompt");
+						if (!voice.Checked) Press(voice);
+						Drive.Choose(view.Menu, "Edit", "Delete");
+						for (int i = 0; i < 100 && !(File.Exists(wave) && new FileInfo(wave).Length > 1000); i++) System.Threading.Thread.Sleep(100);
+						Assert.Equal("No selected object", File.ReadAllText(text));
+						Assert.True(new FileInfo(wave).Length > 1000, "nothing spoken");
+
+						File.Delete(text);
+						Press(voice);
+						Assert.False(DockGlobalSettings.VoicePrompt);
+						Drive.Choose(view.Menu, "Edit", "Delete");
+						System.Threading.Thread.Sleep(500);
+						Assert.False(File.Exists(text), "spoken with the voice prompt off");
+					});
+				}
+				finally { System.Speech.Synthesis.SpeechSynthesizer.Program = program; }
+			});
+		}
+
+		[Fact]
+		public void FlashObjectBlinksANewObjectAsManyTimesAsSet()
+		{
+			WithSettingsRestored(new[] { "FLASH_ON", "FLASH_TIMES" }, () => App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				CheckBox flash = Field<CheckBox>(gs, "chbFlashObject");
+				ComboBox times = Field<ComboBox>(gs, "cmbFlashTime");
+				int repaints = 0;
+				view.Invalidated += delegate { repaints++; };
+				Func<int, int> drawLine = y => { repaints = 0; DrawLine(view, 100, y, 300, y); return repaints; };
+
+				if (flash.Checked) Press(flash);
+				Assert.False(DockGlobalSettings.FlashObject);
+				int plain = drawLine(100);
+				Press(flash);
+				times.SelectedIndex = times.FindStringExact("5");
+				Assert.True(DockGlobalSettings.FlashObject);
+				int five = drawLine(150);
+				times.SelectedIndex = times.FindStringExact("2");
+				int two = drawLine(200);
+				// each blink repaints the object once
+				Assert.Equal(3, five - two);
+				Assert.True(two > plain, "no blink");
+			}));
+		}
+
+		/// <summary>Starts the program (the body runs once it shows) and tells whether a splash window
+		/// showed while it started.</summary>
+		static bool StartShowsSplash(Action<MainForm> body)
+		{
+			bool seen = false, done = false;
+			var watch = new System.Threading.Thread(() =>
+			{
+				while (!done && !seen)
+				{
+					try
+					{
+						foreach (Form f in Application.OpenForms)
+							if (f is SplashWindow) seen = true;
+					}
+					catch (InvalidOperationException) { }
+					System.Threading.Thread.Sleep(1);
+				}
+			});
+			watch.Start();
+			try { App.Run(body); }
+			finally { done = true; watch.Join(); }
+			return seen;
+		}
+
+		[Fact]
+		public void ShowSplashDecidesWhetherTheNextStartShowsIt()
+		{
+			WithSettingsRestored(new[] { "SPLASH_WINDOW" }, () =>
+			{
+				Action<MainForm, bool> setSplash = (main, on) =>
+				{
+					Drive.Choose(main.Menu, "Window", "Global Settings");
+					CheckBox splash = main.GetGlobalSettings().chbShowSplash;
+					if (splash.Checked != on) Press(splash);
+				};
+				StartShowsSplash(main => setSplash(main, false));
+				Assert.False(StartShowsSplash(main => setSplash(main, true)), "splash shown after it was switched off");
+				Assert.True(StartShowsSplash(main => { }), "no splash after it was switched on");
+			});
+		}
+
+		[Fact]
+		public void OutputWindowShowsTheLog()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(main.Menu, "Window", "Output");
+				DummyOutputWindow output = main.GetOutputWindow();
+				Assert.True(output.Visible);
+				try { File.OpenRead(Path.Combine(Path.GetTempPath(), "no-such-drawing.hwc")).Dispose(); }
+				catch (Exception e) { new Log().DoException(view, e); }
+				Assert.Contains("CGarveLinView: Could not find file", output.TxtBox.Text);
+				Assert.StartsWith("Could not find file", main.StatusBar.Panels[9].Text);
+			});
+		}
+
+		[Fact]
+		public void PropertiesWindowShowsThePickedObjectAndListsTheDrawingsObjects()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				DrawLine(view, 100, 100, 300, 100);
+				DrawLine(view, 100, 200, 300, 200);
+				ArrayList graphs = view.GetDocument().GraphsAL;
+				Drive.Choose(main.Menu, "Window", "Properties");
+				DummyPropertyWindow properties = main.GetPropertyWindow();
+				Drive.Choose(view.Menu, "Info", "Property");
+				Drive.Click(view, 200, 200);
+				PropertyGrid grid = properties.GetPropertyGrid();
+				Assert.Same(graphs[1], grid.SelectedObject);
+				ComboBox list = Field<ComboBox>(properties, "comboBox");
+				Assert.Equal(new[] { "CLine " + ((CGraph)graphs[0]).ObjID, "CLine " + ((CGraph)graphs[1]).ObjID }, list.Items.Cast<object>().Select(o => o.ToString()));
+				Assert.Equal(1, list.SelectedIndex);
+				list.SelectedIndex = 0;
+				Assert.Same(graphs[0], grid.SelectedObject);
+			});
+		}
+
+		[Fact]
+		public void AppSettingsSaveAndLoadGiveTheSameSettingsBack()
+		{
+			using (var temp = new TempFolder())
+			{
+				var settings = new AppSettings(true);
+				settings.ClockSettings[1] = new ClockSettings("Seoul", 9, 30);
+				string file = temp.File("settings.xml");
+				settings.SkinFile = new string('x', 200);
+				settings.Save(file);
+				// saved again over a longer file
+				settings.SkinFile = "panther.bmp";
+				settings.Save(file);
+				AppSettings loaded;
+				using (Stream s = File.OpenRead(file)) loaded = AppSettings.Load(s);
+				Assert.Equal("panther.bmp", loaded.SkinFile);
+				Assert.Equal(new[] { "Local/0/0", "Seoul/9/30", "Local/0/0" },
+					loaded.ClockSettings.Select(c => c.Name + "/" + c.OffsetHours + "/" + c.OffsetMinutes));
+			}
+		}
+	}
+}

@@ -1,0 +1,179 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaTix.Tests
+{
+	public class MainWindowTests
+	{
+		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, Private | BindingFlags.Public);
+				if (f != null) return (T)f.GetValue(o);
+			}
+			throw new ArgumentException(name);
+		}
+
+		static string Temp(string name)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "selvatix-mainwin");
+			Directory.CreateDirectory(dir);
+			string file = Path.Combine(dir, name);
+			if (File.Exists(file)) File.Delete(file);
+			return file;
+		}
+
+		/// <summary>Answers a file dialog (Mono's: its form's owner is the FileDialog) with the file
+		/// name, as typed into its name box and confirmed.</summary>
+		static Action<Form> FileName(string file)
+		{
+			return form =>
+			{
+				FileDialog dlg = Field<object>(form, "owner") as FileDialog;
+				if (dlg == null) return;
+				Field<ComboBox>(dlg, "fileNameComboBox").Text = file;
+				Field<Button>(dlg, "openSaveButton").PerformClick();
+			};
+		}
+
+		/// <summary>Answers a message box or dialog with the button of that caption.</summary>
+		static Action<Form> Press(string caption)
+		{
+			return form =>
+			{
+				foreach (Control c in form.Controls)
+					if (c is Button && c.Text.Replace("&", "") == caption) { ((Button)c).PerformClick(); return; }
+			};
+		}
+
+		/// <summary>File, Exit, not saving the changes.</summary>
+		static System.Collections.Generic.List<string> Exit(MainForm main)
+		{
+			// No DoEvents after it: that would take the message that ends the program's loop.
+			return Modal.Run(() => Drive.Menu(main.Menu, "File", "Exit").PerformClick(), Press("No"));
+		}
+
+		static CGraph Add(CGarveLinDoc doc, Hashtable ht)
+		{
+			CGraph graph = doc.NewGraph(ht);
+			doc.GraphsAL.Add(graph);
+			return graph;
+		}
+
+		[Fact]
+		public void NewSaveAndOpenGiveTheDrawingBack()
+		{
+			App.Run(main =>
+			{
+				Drive.Choose(main.Menu, "File", "New");
+				CGarveLinView view = main.GetActiveView();
+				Assert.StartsWith("Temperary", view.Text);
+				CGarveLinDoc doc = view.GetDocument();
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 150);
+				Drive.Click(view, 200, 150, MouseButtons.Right);
+				main.AddLayers(new ArrayList { "WALLS" });
+				Add(doc, new Hashtable { { "TYPE", typeof(CCircle) }, { "BEGIN_POINT", new PointF(10, 10) }, { "END_POINT", new PointF(50, 50) } });
+				Add(doc, new Hashtable { { "TYPE", typeof(CPolyLine) }, { "PATH_POINTS", new ArrayList { new PointF(0, 0), new PointF(30, 5), new PointF(60, 40) } } }).Layer = "WALLS";
+
+				string file = Temp("drawing.hwc");
+				var seen = Modal.Run(() => Drive.Choose(main.Menu, "File", "Save"), FileName(file));
+				Assert.True(File.Exists(file), string.Join("|", seen));
+				Assert.Equal(file, view.FileName);
+
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Open..."), FileName(file));
+				CGarveLinView opened = main.GetActiveView();
+				Assert.NotSame(view, opened);
+				ArrayList graphs = opened.GetDocument().GraphsAL;
+				Assert.Equal(3, graphs.Count);
+				Assert.IsType<CLine>(graphs[0]);
+				Assert.IsType<CCircle>(graphs[1]);
+				Assert.Equal("WALLS", ((CGraph)graphs[2]).Layer);
+				Assert.Equal(new PointF(60, 40), ((CGraph)graphs[2]).PointsAL[2]);
+				var layers = new ArrayList();
+				foreach (Hashtable layer in opened.GetDocument().LayerAL) layers.Add(layer["Name"]);
+				Assert.Equal(new ArrayList { "0", "WALLS" }, layers);
+			});
+		}
+
+		[Fact]
+		public void SaveAsXmlListsEachObject()
+		{
+			App.Run(main =>
+			{
+				CGarveLinDoc doc = main.GetActiveView().GetDocument();
+				Add(doc, new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
+				Add(doc, new Hashtable { { "TYPE", typeof(CCircle) }, { "BEGIN_POINT", new PointF(10, 10) }, { "END_POINT", new PointF(50, 50) } });
+				string file = Temp("drawing.xml");
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
+				var xml = new System.Xml.XmlDocument();
+				xml.Load(file);
+				var elements = xml.DocumentElement.SelectNodes("GraphicElement");
+				Assert.Equal(2, elements.Count);
+				Assert.Equal("SelvaTix.CLine", elements[0].Attributes["ClassName"].Value);
+				Assert.StartsWith("{X=1, Y=2}", elements[0].Attributes["PointsAL"].Value);
+				Assert.Equal("SelvaTix.CCircle", elements[1].Attributes["ClassName"].Value);
+				Assert.StartsWith("Temperary", main.GetActiveView().Text);
+			});
+		}
+
+		[Fact]
+		public void ImportDxfTurnsItsEntitiesIntoDrawingObjects()
+		{
+			string file = Temp("import.dxf");
+			File.WriteAllText(file, string.Join("\n", new[] {
+				"0", "SECTION", "2", "ENTITIES",
+				"0", "LINE", "8", "WALLS", "10", "0", "20", "0", "11", "100", "21", "50",
+				"0", "LWPOLYLINE", "8", "WALLS", "90", "3", "70", "1", "10", "0", "20", "0", "10", "40", "20", "0", "10", "40", "20", "30",
+				"0", "CIRCLE", "10", "50", "20", "50", "40", "20",
+				"0", "ARC", "10", "0", "20", "0", "40", "30", "50", "0", "51", "90",
+				"0", "MTEXT", "10", "4", "20", "5", "11", "8", "21", "9",
+				"0", "ENDSEC", "0", "EOF" }));
+			App.Run(main =>
+			{
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Import DXF..."), FileName(file));
+				ArrayList graphs = main.GetActiveView().GetDocument().GraphsAL;
+				Assert.Equal(5, graphs.Count);
+				CLine line = Assert.IsType<CLine>(graphs[0]);
+				Assert.Equal(new PointF(100, 50), line.PointEnd);
+				Assert.Equal("WALLS", line.Layer);
+				CPolyLine polyline = Assert.IsType<CPolyLine>(graphs[1]);
+				Assert.True(polyline.IsClosed);
+				Assert.Equal(new PointF(40, 30), polyline.PointsAL[2]);
+				CCircle circle = Assert.IsType<CCircle>(graphs[2]);
+				Assert.Equal(20f, circle.Radius);
+				Assert.Equal(new PointF(50, 50), circle.PointCenter);
+				CArch arc = Assert.IsType<CArch>(graphs[3]);
+				Assert.Equal(90f, arc.SweepAngle);
+				Assert.IsType<CText>(graphs[4]);
+				Assert.NotNull(main.GetLayerManager().GetLayerData("WALLS"));
+				Exit(main);
+			});
+		}
+
+		[Fact]
+		public void ExitAsksAboutUnsavedChangesAndWritesTheLogFile()
+		{
+			string log = Path.Combine(Application.StartupPath, "SelvaTix.log");
+			if (File.Exists(log)) File.Delete(log);
+			App.Run(main =>
+			{
+				new Log().DoException(main, new InvalidOperationException("marker for the log"));
+				main.GetActiveView().GetDocument().isDirty = true;
+				var seen = Exit(main);
+				Assert.Equal(new[] { "SelvaTix" }, seen);
+				Assert.False(main.Visible);
+			});
+			Assert.Contains("marker for the log", File.ReadAllText(log));
+		}
+	}
+}
