@@ -12,19 +12,9 @@ namespace SelvaTix.Tests
 	/// box.</summary>
 	public class ViewTests
 	{
-		/// <summary>App.Run with the drawing view; the drawings are left unchanged at the end, so closing
-		/// asks nothing.</summary>
 		static void Run(Action<MainForm, CGarveLinView> body)
 		{
-			App.Run(main =>
-			{
-				try { body(main, main.GetActiveView()); }
-				finally
-				{
-					foreach (Form f in main.MdiChildren)
-						if (f is CGarveLinView) ((CGarveLinView)f).GetDocument().isDirty = false;
-				}
-			});
+			App.Run(main => body(main, main.GetActiveView()));
 		}
 
 		/// <summary>Draws a line between two page points with Draw > Line, then ends the tool (Esc).</summary>
@@ -61,21 +51,6 @@ namespace SelvaTix.Tests
 		static string Status(MainForm main)
 		{
 			return main.StatusBar.Panels[9].Text;
-		}
-
-		/// <summary>A right click at the page point, and the view's context menu pops up as it does then.</summary>
-		static void RightClick(CGarveLinView view, int x, int y)
-		{
-			Drive.Click(view, x, y, MouseButtons.Right);
-			typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(view.ContextMenu, new object[] { EventArgs.Empty });
-		}
-
-		static void DoubleClick(CGarveLinView view, int x, int y)
-		{
-			Drive.Move(view, x, y);
-			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(view, new object[] { EventArgs.Empty });
 		}
 
 		static Point Page(CGarveLinView view, PointF world)
@@ -472,16 +447,17 @@ namespace SelvaTix.Tests
 		{
 			Run((main, view) =>
 			{
-				RightClick(view, 100, 100);
-				Assert.Contains("Zoom All", view.ContextMenu.MenuItems.Cast<MenuItem>().Select(i => i.Text));
+				Drive.Click(view, 100, 100, MouseButtons.Right);
+				Drive.ChooseFromContextMenu(view, "Refresh");
+				Assert.Equal("Clearned Screen", Status(main));
 
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
 				Drive.Click(view, 100, 100);
 				Drive.Click(view, 150, 120);
-				RightClick(view, 160, 130);
+				Drive.Click(view, 160, 130, MouseButtons.Right);
+				Drive.ChooseFromContextMenu(view, "Cancel Changes");
 				Assert.Equal(new[] { "Enter", "Close", "Import Points...", "-", "Snap To", "-", "Cancel Changes" },
 					view.ContextMenu.MenuItems.Cast<MenuItem>().Select(i => i.Text));
-				Drive.Choose(view.ContextMenu, "Cancel Changes");
 
 				Assert.Equal(Tools.DRAW_TYPE.STAND_BY, view.GetDocument().DrawType);
 				Assert.Equal("Action canceled", Status(main));
@@ -534,8 +510,8 @@ namespace SelvaTix.Tests
 			Run((main, view) =>
 			{
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Multi Line");
-				RightClick(view, 200, 200);
-				Drive.Choose(view.ContextMenu, "Line Spacing...");
+				Drive.Click(view, 200, 200, MouseButtons.Right);
+				Drive.ChooseFromContextMenu(view, "Line Spacing...");
 				DlgGopher box = (DlgGopher)Field(view, "GO");
 				Assert.True(box.Visible);
 				Assert.Equal((10 / view.GetUnit()).ToString(), box.GetValue());
@@ -566,7 +542,7 @@ namespace SelvaTix.Tests
 				Rectangle onPage = view.World2PageRect(table.BoundingRect);
 				Point inCell = new Point(onPage.X + 10, onPage.Y + onPage.Height / 2);
 
-				DoubleClick(view, inCell.X, inCell.Y);
+				Drive.DoubleClick(view, inCell.X, inCell.Y);
 				DlgGopher box = (DlgGopher)Field(view, "GO");
 				Assert.True(box.Visible);
 				Form toolbar = (Form)Field(box, "dlg");
@@ -597,7 +573,7 @@ namespace SelvaTix.Tests
 				CText text = Assert.IsType<CText>(Assert.Single(view.GetDocument().GraphsAL));
 				Assert.Equal("Hello", text.GetText());
 
-				DoubleClick(view, 150, 120);
+				Drive.DoubleClick(view, 150, 120);
 				Assert.True(box.Visible);
 				Assert.Equal("Hello", box.GetValue());
 				box.textBox.Text = "Hello again";
