@@ -538,7 +538,7 @@ namespace SelvaTix
 			ArrayList segmentPoints = Utilities.DevideSegmentSpan(detailPoints, nNode);
 
 			ArrayList angles = new ArrayList();
-			// Unlike BreakObjectNAngle, this list holds absolute angles. Values not above 0 are
+			// As in BreakObjectNAngle, this list holds absolute angles. Values not above 0 are
 			// raised by 360, so -90 becomes 270.
 			angles.Add(BeginAngle > 0f ? BeginAngle : 360f + BeginAngle);
 			// The first and last division points are skipped because the begin and end angles
@@ -767,13 +767,13 @@ namespace SelvaTix
 				return null;
 			}
 
-			// These are offsets from the begin angle, not absolute angles: sweep 90 with nNode 3
-			// gives 0, 30, 60, 90. An nNode of 0 returns null, which then lands in SPLITE_ANGLE.
+			// Absolute angles from the begin angle on: begin 30, sweep 90 with nNode 3 gives 30, 60,
+			// 90, 120. An nNode of 0 returns null, which then lands in SPLITE_ANGLE.
 			float step = SweepAngle / nNode;
 			ArrayList angles = new ArrayList();
 			for (int i = 0; i < nNode; i++)
-				angles.Add(step * i);
-			angles.Add(SweepAngle);
+				angles.Add(BeginAngle + step * i);
+			angles.Add(BeginAngle + SweepAngle);
 			return angles;
 		}
 		#endregion

@@ -906,7 +906,7 @@ namespace SelvaTix
 
 			// The region is captured before breaking, so the area the shape covered is repainted
 			// afterwards.
-			Region r								= st.GetRegion();
+			Region r								= st.GetRegion(this, true);
 			bool bIsClosed							= st.GetClose();
 
 			// An open shape is copied before the break so the copy can serve as the second piece
@@ -953,6 +953,7 @@ namespace SelvaTix
 					m_CurrentGraph.BreakObject(this, ptCut, ptBreak);
 
 					m_CurrentGraph.PointsAL.Reverse();
+					m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
 
 					// 加入集合
 					m_TheDoc.GraphsAL.Add(m_CurrentGraph);
@@ -1104,6 +1105,9 @@ namespace SelvaTix
 					htValues["END_ANGLE"]   = fTempAngle;
 
 					m_CurrentGraph						= m_TheDoc.NewGraph(htValues);
+					// The first piece keeps the shape's id; the others get their own.
+					if (i > 1)
+						m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
 
 					m_CurrentGraph.UpdateBorder();
 					m_CurrentGraph.IsSelected			= true;
@@ -1189,6 +1193,15 @@ namespace SelvaTix
 						CGraph CloneObj		= st.Clone() as CGraph;
 						CloneObj.ActionType	= ACTION_TYPE.MODIFIED;
 						AddUNDO(CloneObj);
+
+						// A line draws only its first two points, so it takes the node as a poly line.
+						if (st.DrawType == DRAW_TYPE.LINE)
+						{
+							Hashtable ht		= st.Convert(typeof(CPolyLine));
+							ht["DRAW_TYPE"]		= DRAW_TYPE.POLY_LINE;
+							st					= m_TheDoc.NewGraph(ht);
+							al[i]				= st;
+						}
 
 						// The new vertex goes after the start of the segment it lies on. On
 						// segment 2 (vertices 2 to 3) it is inserted at index 3.

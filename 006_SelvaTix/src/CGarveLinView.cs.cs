@@ -1151,7 +1151,7 @@ namespace SelvaTix
                         if (cgHit != null)
                         {
                             Type tHit = cgHit.GetType();
-                            if (tHit.Equals(typeof(CArch)) || tHit.Equals(typeof(CEllipse)))
+                            if (tHit.Equals(typeof(CArch)) || cgHit is CEllipse)
                                 this.BreakObjectN(cgHit, num, false);
                             else SetStatusInfo("Object is neither an arch nor an ellipse");
                         }

@@ -1,0 +1,290 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelvaTix.Tests
+{
+	public class EditGeometryTests
+	{
+		/// <summary>Runs the body on the drawing view of a started SelvaTix; the drawing is left
+		/// unchanged-marked so that closing asks nothing.</summary>
+		static void Run(Action<CGarveLinView> body)
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				try { body(view); }
+				finally { view.GetDocument().isDirty = false; }
+			});
+		}
+
+		static ArrayList Graphs(CGarveLinView view) { return view.GetDocument().GraphsAL; }
+
+		/// <summary>Draws a line through Draw > Line between two clicks (page points).</summary>
+		static CGraph Line(CGarveLinView view, int x0, int y0, int x1, int y1)
+		{
+			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+			Drive.Click(view, x0, y0);
+			Drive.Click(view, x1, y1);
+			return (CGraph)Graphs(view)[Graphs(view).Count - 1];
+		}
+
+		/// <summary>Edit > Select Objects, then a click on each point given.</summary>
+		static void Select(CGarveLinView view, params Point[] on)
+		{
+			Drive.Choose(view.Menu, "Edit", "Select Objects");
+			foreach (Point p in on)
+				Drive.Click(view, p.X, p.Y);
+		}
+
+		/// <summary>Chooses the Edit menu's item and clicks the page points given, answering
+		/// whatever message box comes up; returns the captions seen.</summary>
+		static string[] Edit(CGarveLinView view, string job, params Point[] clicks)
+		{
+			return Modal.Run(() =>
+			{
+				Drive.Choose(view.Menu, "Edit", job);
+				foreach (Point p in clicks)
+					Drive.Click(view, p.X, p.Y);
+			}, f => f.Close()).ToArray();
+		}
+
+		static Point Pg(CGarveLinView view, CGraph g, int i) { return view.World2PagePoint(Point.Round((PointF)g.PointsAL[i])); }
+
+		[Fact]
+		public void TrimCutsTheClickedPartOffAtTheCuttingLineAndWantsTwoLines()
+		{
+			Run(view =>
+			{
+				Line(view, 150, 50, 150, 250);
+				// One line is too few: the job refuses with a message and stays idle.
+				Assert.Single(Edit(view, "Trim"));
+				Assert.NotEqual(Tools.DRAW_TYPE.TRIM, view.GetDocument().DrawType);
+				CGraph h = Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Trim", new Point(150, 100), new Point(250, 150)));
+				Assert.Equal(2, Graphs(view).Count);
+				Assert.Equal(new Point(100, 150), Pg(view, h, 0));
+				Assert.Equal(new Point(150, 150), Pg(view, h, 1));
+			});
+		}
+
+		[Fact]
+		public void ExtendTakesTheNearerEndToTheBoundary()
+		{
+			Run(view =>
+			{
+				Line(view, 250, 50, 250, 250);
+				CGraph h = Line(view, 100, 150, 200, 150);
+				Assert.Empty(Edit(view, "Extend", new Point(250, 100), new Point(150, 150)));
+				Assert.Equal(new Point(100, 150), Pg(view, h, 0));
+				Assert.Equal(new Point(250, 150), Pg(view, h, 1));
+			});
+		}
+
+		[Fact]
+		public void ChamferCutsTheCornerWithALine()
+		{
+			Run(view =>
+			{
+				CGraph v = Line(view, 200, 100, 200, 250);
+				CGraph h = Line(view, 100, 150, 250, 150);
+				Assert.Empty(Edit(view, "Chamfer", new Point(200, 200), new Point(130, 150)));
+				Assert.Equal(3, Graphs(view).Count);
+				CLine c = Assert.IsType<CLine>(Graphs(view)[2]);
+				Assert.Equal(Tools.DRAW_TYPE.CHAMFER, c.DrawType);
+				// The clicked sides stay, each cut back 10 along the 45 degree chamfer.
+				Assert.Equal(new Point(100, 150), Pg(view, h, 0));
+				Assert.Equal(new Point(193, 150), Pg(view, h, 1));
+				Assert.Equal(new Point(200, 157), Pg(view, v, 0));
+				Assert.Equal(new Point(200, 250), Pg(view, v, 1));
+				Assert.Equal(h.PointsAL[1], c.PointsAL[0]);
+				Assert.Equal(v.PointsAL[0], c.PointsAL[1]);
+			});
+		}
+
+		[Fact]
+		public void FilletRoundsTheCornerWithAnArch()
+		{
+			Run(view =>
+			{
+				CGraph v = Line(view, 200, 100, 200, 250);
+				CGraph h = Line(view, 100, 150, 250, 150);
+				Assert.Empty(Edit(view, "Fillet", new Point(200, 200), new Point(130, 150)));
+				Assert.Equal(3, Graphs(view).Count);
+				CArch a = Assert.IsType<CArch>(Graphs(view)[2]);
+				Assert.Equal(Tools.DRAW_TYPE.FILLET, a.DrawType);
+				Assert.Equal(new Point(190, 150), Pg(view, h, 1));
+				Assert.Equal(new Point(200, 160), Pg(view, v, 0));
+				Assert.Equal(h.PointsAL[1], a.PointsAL[0]);
+				Assert.Equal(v.PointsAL[0], a.PointsAL[a.PointsAL.Count - 1]);
+			});
+		}
+
+		[Fact]
+		public void BreakTakesThePartBetweenTwoClicksOut()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Break", new Point(150, 150), new Point(250, 150)));
+				Assert.Equal(2, Graphs(view).Count);
+				CLine a = Assert.IsType<CLine>(Graphs(view)[0]), b = Assert.IsType<CLine>(Graphs(view)[1]);
+				Assert.Equal(new Point(100, 150), Pg(view, a, 0));
+				Assert.Equal(new Point(150, 150), Pg(view, a, 1));
+				Assert.Equal(new Point(250, 150), Pg(view, b, 0));
+				Assert.Equal(new Point(300, 150), Pg(view, b, 1));
+				Assert.NotEqual(a.ObjID, b.ObjID);
+			});
+		}
+
+		[Fact]
+		public void BreakByNLengthMakesTheLineAPolyLineOfTenEqualParts()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Break By N Length", new Point(150, 150)));
+				CPolyLine pl = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view)));
+				Assert.Equal(11, pl.PointsAL.Count);
+				for (int i = 0; i <= 10; i++)
+					Assert.Equal(new Point(100 + 20 * i, 150), Pg(view, pl, i));
+			});
+		}
+
+		[Fact]
+		public void BreakByNAngleSplitsAnArchAndACircleIntoTenArches()
+		{
+			Run(view =>
+			{
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Draw Arch");
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 150);
+				CGraph arch = Assert.IsType<CArch>(Assert.Single(Graphs(view)));
+				Assert.Empty(Edit(view, "Break By N Angle", new Point(100, 100)));
+				Assert.Equal(10, Graphs(view).Count);
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CArch>(g));
+				// The pieces run along the arch, from its begin to its end.
+				Assert.Equal(Pg(view, arch, 0), Pg(view, (CGraph)Graphs(view)[0], 0));
+				CGraph last = (CGraph)Graphs(view)[9];
+				Assert.Equal(Pg(view, arch, arch.PointsAL.Count - 1), Pg(view, last, last.PointsAL.Count - 1));
+				Assert.NotEqual(((CGraph)Graphs(view)[0]).ObjID, last.ObjID);
+
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
+				Drive.Click(view, 400, 100);
+				Drive.Click(view, 500, 200);
+				Assert.IsType<CCircle>(Graphs(view)[10]);
+				Assert.Empty(Edit(view, "Break By N Angle", new Point(500, 150)));
+				Assert.Equal(20, Graphs(view).Count);
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CArch>(g));
+			});
+		}
+
+		[Fact]
+		public void AddingNodeMakesTheLineAPolyLineThroughTheClick()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Adding Node", new Point(150, 150)));
+				CPolyLine pl = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view)));
+				Assert.Equal(new[] { new Point(100, 150), new Point(150, 150), new Point(300, 150) },
+					new[] { Pg(view, pl, 0), Pg(view, pl, 1), Pg(view, pl, 2) });
+			});
+		}
+
+		[Fact]
+		public void LinesJoinMakesOnePolyLineOfTwoLines()
+		{
+			Run(view =>
+			{
+				Line(view, 100, 150, 200, 150);
+				Line(view, 200, 150, 300, 200);
+				Assert.Empty(Edit(view, "Lines Join", new Point(190, 150), new Point(240, 170)));
+				CPolyLine pl = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view)));
+				Assert.Equal(new[] { new Point(100, 150), new Point(200, 150), new Point(300, 200) },
+					Array.ConvertAll(pl.PointsAL.ToArray(), p => view.World2PagePoint(Point.Round((PointF)p))));
+			});
+		}
+
+		[Fact]
+		public void LineOffsetAddsAParallelLineTowardsTheClickedSide()
+		{
+			Run(view =>
+			{
+				CGraph l = Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Line Offset", new Point(150, 150), new Point(150, 100)));
+				Assert.Equal(2, Graphs(view).Count);
+				CLine o = Assert.IsType<CLine>(Graphs(view)[1]);
+				Assert.Equal(new Point(100, 140), Pg(view, o, 0));
+				Assert.Equal(new Point(300, 140), Pg(view, o, 1));
+				Assert.NotEqual(l.ObjID, o.ObjID);
+			});
+		}
+
+		[Fact]
+		public void LengthenTakesThePickedEndToTheClick()
+		{
+			Run(view =>
+			{
+				CGraph l = Line(view, 100, 150, 300, 150);
+				Assert.Empty(Edit(view, "Lengthen", new Point(290, 150), new Point(350, 150)));
+				Assert.Same(l, Assert.Single(Graphs(view)));
+				Assert.Equal(new Point(100, 150), Pg(view, l, 0));
+				Assert.Equal(new Point(350, 150), Pg(view, l, 1));
+			});
+		}
+
+		[Fact]
+		public void ExplodeMakesLinesOfASelectedPolyLine()
+		{
+			Run(view =>
+			{
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 100);
+				Drive.DoubleClick(view, 200, 200);
+				Drive.Choose(view.Menu, "Edit", "Clear Selection");
+				Select(view, new Point(150, 100));
+				Assert.Empty(Edit(view, "Explode"));
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CLine>(g));
+				CGraph a = (CGraph)Graphs(view)[0], b = (CGraph)Graphs(view)[1];
+				Assert.Equal(new[] { new Point(100, 100), new Point(200, 100), new Point(200, 100), new Point(200, 200) },
+					new[] { Pg(view, a, 0), Pg(view, a, 1), Pg(view, b, 0), Pg(view, b, 1) });
+			});
+		}
+
+		[Fact]
+		public void MirrorTurnsTheClickedObjectOverTheAxis()
+		{
+			Run(view =>
+			{
+				Line(view, 200, 50, 200, 250);
+				CGraph l = Line(view, 100, 100, 150, 150);
+				Assert.Empty(Edit(view, "Mirror", new Point(200, 200), new Point(125, 125)));
+				Assert.Equal(2, Graphs(view).Count);
+				Assert.Equal(new Point(300, 100), Pg(view, l, 0));
+				Assert.Equal(new Point(250, 150), Pg(view, l, 1));
+			});
+		}
+
+		[Fact]
+		public void MirrorCopyAddsTheTurnedCopyAndKeepsTheObject()
+		{
+			Run(view =>
+			{
+				Line(view, 200, 50, 200, 250);
+				CGraph l = Line(view, 100, 100, 150, 150);
+				Assert.Empty(Edit(view, "Mirror Copy", new Point(200, 200), new Point(125, 125)));
+				Assert.Equal(3, Graphs(view).Count);
+				CLine m = Assert.IsType<CLine>(Graphs(view)[2]);
+				Assert.Equal(new Point(100, 100), Pg(view, l, 0));
+				Assert.Equal(new Point(300, 100), Pg(view, m, 0));
+				Assert.Equal(new Point(250, 150), Pg(view, m, 1));
+				Assert.NotEqual(l.ObjID, m.ObjID);
+			});
+		}
+	}
+}
