@@ -59,17 +59,6 @@ namespace CrystalReport
 			LoadReport();
 		}
 
-		/// <summary>The report file given, and the data file it names once resolved.</summary>
-		public string ReportFile
-		{
-			get { return reportFile; }
-		}
-
-		public string DataFile
-		{
-			get { return dataFile; }
-		}
-
 		/// <summary>The table the data is shown in.</summary>
 		public ListView Table
 		{

@@ -17,12 +17,6 @@ namespace SelvaTix
 		private static Point hotspot;
 		private static Point position;
 
-		/// <summary>True between BeginDrag and EndDrag.</summary>
-		public static bool IsDragging
-		{
-			get { return dragging; }
-		}
-
 		/// <summary>Starts a drag of image iTrack of the image list; always succeeds.</summary>
 		public static bool ImageList_BeginDrag(IntPtr himlTrack, int iTrack, int dxHotspot, int dyHotspot)
 		{

@@ -108,23 +108,6 @@ namespace WeifenLuo.WinFormsUI
 			get { return dockPanel; }
 		}
 
-		/// <summary>Where the content is now; Hidden while a docked content is hidden.</summary>
-		[Browsable(false)]
-		public DockState DockState
-		{
-			get
-			{
-				if (dockPanel != null && dockState != DockState.Document && !GetTopLevelVisible())
-					return DockState.Hidden;
-				return dockState;
-			}
-		}
-
-		private bool GetTopLevelVisible()
-		{
-			return side != null ? side.IsShown(this) : Visible;
-		}
-
 		/// <summary>The string a saved dock layout keeps to recreate the content.</summary>
 		protected virtual string GetPersistString()
 		{
@@ -134,14 +117,7 @@ namespace WeifenLuo.WinFormsUI
 		/// <summary>Shows the content in the panel where its ShowHint (or DockableAreas) says.</summary>
 		public void Show(DockPanel dockPanel)
 		{
-			Show(dockPanel, DockState.Unknown);
-		}
-
-		public void Show(DockPanel dockPanel, DockState dockState)
-		{
-			if (dockPanel == null)
-				throw new ArgumentNullException("dockPanel");
-			dockPanel.ShowContent(this, dockState);
+			dockPanel.ShowContent(this, DockState.Unknown);
 		}
 
 		/// <summary>The state a Show with no state asks for.</summary>
@@ -376,12 +352,6 @@ namespace WeifenLuo.WinFormsUI
 						return kv.Key;
 				return null;
 			}
-		}
-
-		public bool IsShown(DockContent content)
-		{
-			TabPage page;
-			return pages.TryGetValue(content, out page) && tabs.TabPages.Contains(page);
 		}
 
 		public void AddContent(DockContent content)
