@@ -1541,23 +1541,6 @@ namespace SelvaTix
                     this.setCursor(1);
                     m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.IMAGE)
-                {
-                    // The image pasted from the clipboard is placed with its top-left corner at
-                    // the click.
-                    if (e.Button != MouseButtons.Left || this.m_CurrentGraph == null) return;
-
-                    ((CMetrix)m_CurrentGraph).LeftTop = this.Page2WorldPoint(pt);
-                    this.m_CurrentGraph.UpdateBorder();
-                    this.m_CurrentGraph.DrawGraph(this);
-
-                    this.m_TheDoc.GraphsAL.Add(this.m_CurrentGraph);
-                    this.AddUNDO(this.m_CurrentGraph);
-
-                    this.SetStatusInfo("The image is pasted");
-                    this.setCursor(1);
-                    m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
-                }
                 else if (m_TheDoc.DrawType == DRAW_TYPE.BLOCK)
                 {
                     // The block is inserted at the world position of the click.
