@@ -17,6 +17,7 @@ namespace SelvaTix.Tests
 			var handled = new HashSet<Form>();
 			foreach (Form f in Application.OpenForms)
 				if (f.Modal && f.Visible) handled.Add(f);
+			var outer = new HashSet<Form>(handled);
 			var captions = new List<string>();
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
@@ -34,7 +35,15 @@ namespace SelvaTix.Tests
 			};
 			timer.Start();
 			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+				// The dialogs are disposed here, as their callers leave them to the finalizer, which
+				// fails under Mono for a form that had an owner.
+				foreach (Form f in handled)
+					if (!outer.Contains(f) && !f.Visible) f.Dispose();
+			}
 			return captions;
 		}
 	}
