@@ -13,7 +13,11 @@ namespace SelvaTix.Tests
 		/// Returns the captions of the modal windows seen.</summary>
 		public static List<string> Run(Action action, Action<Form> answer = null)
 		{
+			// Modal forms already open belong to an outer Run (a dialog whose button opens a message box).
 			var handled = new HashSet<Form>();
+			foreach (Form f in Application.OpenForms)
+				if (f.Modal && f.Visible) handled.Add(f);
+			var outer = new HashSet<Form>(handled);
 			var captions = new List<string>();
 			var timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
@@ -31,7 +35,15 @@ namespace SelvaTix.Tests
 			};
 			timer.Start();
 			try { action(); }
-			finally { timer.Stop(); timer.Dispose(); }
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+				// The dialogs are disposed here, as their callers leave them to the finalizer, which
+				// fails under Mono for a form that had an owner.
+				foreach (Form f in handled)
+					if (!outer.Contains(f) && !f.Visible) f.Dispose();
+			}
 			return captions;
 		}
 	}

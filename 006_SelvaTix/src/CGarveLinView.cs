@@ -953,6 +953,7 @@ namespace SelvaTix
 					m_CurrentGraph.BreakObject(this, ptCut, ptBreak);
 
 					m_CurrentGraph.PointsAL.Reverse();
+					m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
 
 					// The second piece is an object of its own.
 					m_CurrentGraph.ObjID				= GetDocument().NewObjID("");
@@ -1108,6 +1109,9 @@ namespace SelvaTix
 					htValues["END_ANGLE"]   = fTempAngle;
 
 					m_CurrentGraph						= m_TheDoc.NewGraph(htValues);
+					// The first piece keeps the shape's id; the others get their own.
+					if (i > 1)
+						m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
 
 					m_CurrentGraph.UpdateBorder();
 					m_CurrentGraph.IsSelected			= true;
@@ -1193,6 +1197,15 @@ namespace SelvaTix
 						CGraph CloneObj		= st.Clone() as CGraph;
 						CloneObj.ActionType	= ACTION_TYPE.MODIFIED;
 						AddUNDO(CloneObj);
+
+						// A line draws only its first two points, so it takes the node as a poly line.
+						if (st.DrawType == DRAW_TYPE.LINE)
+						{
+							Hashtable ht		= st.Convert(typeof(CPolyLine));
+							ht["DRAW_TYPE"]		= DRAW_TYPE.POLY_LINE;
+							st					= m_TheDoc.NewGraph(ht);
+							al[i]				= st;
+						}
 
 						// The new vertex goes after the start of the segment it lies on. On
 						// segment 2 (vertices 2 to 3) it is inserted at index 3.

@@ -45,6 +45,16 @@ namespace SelvaTix
 		ArrayList			m_alTableGridLines = null;
 		#endregion
 
+		/// <summary>
+		/// CGraph.Clone makes the copy through this constructor, then copies the public fields.
+		/// </summary>
+		public CTable()
+		{
+			m_alSelectionSign		= PointsAL;
+			pts						= new PointF[2];
+			m_alTableGridLines		= new ArrayList();
+		}
+
 		public CTable(Hashtable ht):base(ht)
 		{
 			// The selection handles share the same list instance as the vertex points.
@@ -147,7 +157,7 @@ namespace SelvaTix
 			if( nWiden != 0)
 			{
 				System.Drawing.Pen	pen = new Pen(Color.Black,nWiden);
-				gPath.Widen(pen);
+				Utilities.Widen(gPath, pen);
 				pen.Dispose();
 			}	
 			
@@ -505,7 +515,7 @@ namespace SelvaTix
 					Point		pt2		= Point.Round(gridline[1]);
 
 					path.AddLines(gridline);
-					path.Widen(pen);
+					Utilities.Widen(path, pen);
 
 					if(path.IsVisible(pt))
 					{
