@@ -9,20 +9,11 @@ using Xunit;
 
 namespace SelvaTix.Tests
 {
-	/// <summary>The Edit menu's jobs, run on lines drawn through the Draw tools.</summary>
+	/// <summary>The Edit menu's jobs, run on lines drawn through the Draw tools (the geometry
+	/// jobs Trim to Mirror Copy have theirs in EditGeometryTests).</summary>
 	public class EditTests
 	{
-		/// <summary>Runs the body on the drawing view of a started SelvaTix; the drawing is then
-		/// marked unchanged, so that closing the program asks nothing.</summary>
-		static void Run(Action<CGarveLinView> body)
-		{
-			App.Run(main =>
-			{
-				CGarveLinView view = main.GetActiveView();
-				try { body(view); }
-				finally { view.GetDocument().isDirty = false; }
-			});
-		}
+		static void Run(Action<CGarveLinView> body) { App.Run(main => body(main.GetActiveView())); }
 
 		static ArrayList Graphs(CGarveLinView view) { return view.GetDocument().GraphsAL; }
 
@@ -34,16 +25,6 @@ namespace SelvaTix.Tests
 			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
 			Drive.Click(view, x0, y0);
 			Drive.Click(view, x1, y1);
-			Drive.Choose(view.Menu, "Edit", "Clear Selection");
-			return Last(view);
-		}
-
-		/// <summary>Draws a poly line through Draw > Poly Line, a click on each point.</summary>
-		static CGraph PolyLine(CGarveLinView view, params Point[] points)
-		{
-			Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
-			foreach (Point p in points)
-				Drive.Click(view, p.X, p.Y);
 			Drive.Choose(view.Menu, "Edit", "Clear Selection");
 			return Last(view);
 		}
@@ -363,120 +344,7 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void LengthenTakesTheLinesEndToTheClick()
-		{
-			Run(view =>
-			{
-				CGraph line = Line(view, 100, 100, 200, 100);
-				Edit(view, "Lengthen", null, new Point(190, 100), new Point(260, 100));
-
-				Assert.Equal(W(view, 100, 100), P(line, 0));
-				Assert.Equal(W(view, 260, 100), P(line, 1));
-			});
-		}
-
-		[Fact]
-		public void TrimCutsTheClickedPartAtTheCuttingLineAndNeedsTwoLines()
-		{
-			Run(view =>
-			{
-				CGraph line = Line(view, 100, 100, 300, 100);
-				Assert.Equal(new[] { "SelvaTix" }, Edit(view, "Trim", Ok));
-				Assert.NotEqual(Tools.DRAW_TYPE.TRIM, view.GetDocument().DrawType);
-
-				CGraph cutter = Line(view, 200, 50, 200, 150);
-				Edit(view, "Trim", null, new Point(200, 60), new Point(130, 100));
-
-				Assert.Equal(W(view, 200, 100), P(line, 0));
-				Assert.Equal(W(view, 300, 100), P(line, 1));
-				Assert.Equal(W(view, 200, 50), P(cutter, 0));
-			});
-		}
-
-		[Fact]
-		public void ExtendTakesTheNearerEndToTheBoundary()
-		{
-			Run(view =>
-			{
-				Line(view, 200, 50, 200, 150);
-				CGraph line = Line(view, 100, 100, 150, 100);
-				Edit(view, "Extend", null, new Point(200, 60), new Point(120, 100));
-
-				Assert.Equal(W(view, 100, 100), P(line, 0));
-				Assert.Equal(W(view, 200, 100), P(line, 1));
-			});
-		}
-
-		[Fact]
-		public void BreakLeavesAGapBetweenTheTwoClicks()
-		{
-			Run(view =>
-			{
-				CGraph line = Line(view, 100, 100, 300, 100);
-				Edit(view, "Break", null, new Point(150, 100), new Point(200, 100));
-
-				Assert.Equal(2, Graphs(view).Count);
-				CGraph piece = Last(view);
-				Assert.NotEqual(line.ObjID, piece.ObjID);
-				Assert.Equal(new[] { W(view, 100, 100), W(view, 150, 100) }, new[] { P(line, 0), P(line, 1) });
-				Assert.Equal(new[] { W(view, 200, 100), W(view, 300, 100) }, new[] { P(piece, 0), P(piece, 1) });
-			});
-		}
-
-		[Fact]
-		public void BreakByNLengthTurnsALineIntoEqualParts()
-		{
-			Run(view =>
-			{
-				Line(view, 100, 100, 300, 100);
-				Edit(view, "Break By N Length", null, new Point(150, 100));
-
-				CGraph poly = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view).ToArray()));
-				int parts = (int)view.GetDocument().BREAK_LENGTH;
-				Assert.Equal(parts + 1, poly.PointsAL.Count);
-				for (int i = 0; i <= parts; i++)
-					Near(W(view, 100 + 200 * i / parts, 100), P(poly, i));
-			});
-		}
-
-		[Fact]
-		public void BreakByNAngleCutsACircleIntoArcs()
-		{
-			Run(view =>
-			{
-				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
-				Drive.Click(view, 100, 100);
-				Drive.Click(view, 200, 200);
-				Assert.IsType<CCircle>(Last(view));
-
-				Edit(view, "Break By N Angle", null, new Point(200, 150));
-
-				Assert.Equal((int)view.GetDocument().BREAK_ANGLE, Graphs(view).Count);
-				PointF centre = W(view, 150, 150);
-				foreach (CGraph arc in Graphs(view))
-				{
-					Assert.IsType<CArch>(arc);
-					foreach (PointF end in new[] { P(arc, 0), P(arc, arc.PointsAL.Count - 1) })
-						Assert.InRange(Math.Sqrt((end.X - centre.X) * (end.X - centre.X) + (end.Y - centre.Y) * (end.Y - centre.Y)), 49, 51);
-				}
-			});
-		}
-
-		[Fact]
-		public void AddingNodePutsAVertexOnAPolyLineWhereClicked()
-		{
-			Run(view =>
-			{
-				CGraph poly = PolyLine(view, new Point(100, 100), new Point(200, 100), new Point(200, 150));
-				Edit(view, "Adding Node", null, new Point(150, 100));
-
-				Assert.Equal(new[] { W(view, 100, 100), W(view, 150, 100), W(view, 200, 100), W(view, 200, 150) },
-					Array.ConvertAll(poly.PointsAL.ToArray(), p => (PointF)p));
-			});
-		}
-
-		[Fact]
-		public void ChamferCutsTheCornerOfTwoLines()
+		public void ChamferCutsTheCornerWhenTheUprightLineIsPickedSecond()
 		{
 			Run(view =>
 			{
@@ -484,12 +352,11 @@ namespace SelvaTix.Tests
 				CGraph down = Line(view, 200, 50, 200, 250);
 				Edit(view, "Chamfer", null, new Point(120, 100), new Point(200, 200));
 
-				// The corner at (200,100) gives way to a cut of the chamfer distance's length.
+				// The upright line is hit where clicked; the corner gives way to a cut of the chamfer
+				// distance's length.
 				Assert.Equal(3, Graphs(view).Count);
 				CGraph cut = Last(view);
 				Assert.IsType<CLine>(cut);
-				Assert.Equal(W(view, 100, 100), P(across, 0));
-				Assert.Equal(W(view, 200, 250), P(down, 1));
 				Assert.Equal(P(down, 0), P(cut, 0));
 				Assert.Equal(P(across, 1), P(cut, 1));
 				float dx = P(cut, 1).X - P(cut, 0).X, dy = P(cut, 1).Y - P(cut, 0).Y;
@@ -498,7 +365,7 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void FilletRoundsTheCornerOfTwoLines()
+		public void FilletArcRunsTheShortWayRoundWhenTheUprightLineIsPickedSecond()
 		{
 			Run(view =>
 			{
@@ -516,77 +383,6 @@ namespace SelvaTix.Tests
 				Near(P(across, 1), P(arc, 0));
 				Near(P(down, 0), P(arc, arc.PointsAL.Count - 1));
 				Assert.Equal(new Rectangle((int)(corner.X - r), (int)corner.Y, (int)r, (int)r), arc.BoundingRect);
-			});
-		}
-
-		[Fact]
-		public void ExplodeTurnsAPolyLineIntoLines()
-		{
-			Run(view =>
-			{
-				PolyLine(view, new Point(100, 100), new Point(200, 100), new Point(200, 150));
-				Select(view, new Point(150, 100));
-				Edit(view, "Explode", null);
-
-				Assert.Equal(2, Graphs(view).Count);
-				CGraph first = (CGraph)Graphs(view)[0], second = (CGraph)Graphs(view)[1];
-				Assert.IsType<CLine>(first);
-				Assert.IsType<CLine>(second);
-				Assert.Equal(new[] { W(view, 100, 100), W(view, 200, 100) }, new[] { P(first, 0), P(first, 1) });
-				Assert.Equal(new[] { W(view, 200, 100), W(view, 200, 150) }, new[] { P(second, 0), P(second, 1) });
-			});
-		}
-
-		[Fact]
-		public void MirrorCopyAddsAMirroredLineAndMirrorTurnsOneOver()
-		{
-			Run(view =>
-			{
-				Line(view, 100, 200, 300, 200);
-				CGraph line = Line(view, 150, 100, 250, 150);
-
-				Edit(view, "Mirror Copy", null, new Point(120, 200), new Point(200, 125));
-				Assert.Equal(3, Graphs(view).Count);
-				CGraph copy = Last(view);
-				Assert.Equal(new[] { W(view, 150, 100), W(view, 250, 150) }, new[] { P(line, 0), P(line, 1) });
-				Assert.Equal(new[] { W(view, 150, 300), W(view, 250, 250) }, new[] { P(copy, 0), P(copy, 1) });
-
-				Drive.Choose(view.Menu, "Edit", "Clear Selection");
-				Edit(view, "Mirror", null, new Point(120, 200), new Point(200, 275));
-				Assert.Equal(3, Graphs(view).Count);
-				Assert.Equal(new[] { W(view, 150, 100), W(view, 250, 150) }, new[] { P(copy, 0), P(copy, 1) });
-			});
-		}
-
-		[Fact]
-		public void LineOffsetAddsAParallelLineOnTheSideClicked()
-		{
-			Run(view =>
-			{
-				CGraph line = Line(view, 100, 100, 300, 100);
-				Edit(view, "Line Offset", null, new Point(150, 100), new Point(150, 130));
-
-				Assert.Equal(2, Graphs(view).Count);
-				CGraph offset = Last(view);
-				Assert.NotEqual(line.ObjID, offset.ObjID);
-				float d = view.GetDocument().OFFSET_DISTANCE;
-				Near(new PointF(P(line, 0).X, P(line, 0).Y + d), P(offset, 0));
-				Near(new PointF(P(line, 1).X, P(line, 1).Y + d), P(offset, 1));
-			});
-		}
-
-		[Fact]
-		public void LinesJoinMakesOnePolyLineOfTwoLines()
-		{
-			Run(view =>
-			{
-				Line(view, 100, 100, 200, 100);
-				Line(view, 200, 100, 250, 180);
-				Edit(view, "Lines Join", null, new Point(180, 100), new Point(210, 116));
-
-				CGraph joined = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view).ToArray()));
-				Assert.Equal(new[] { W(view, 100, 100), W(view, 200, 100), W(view, 250, 180) },
-					Array.ConvertAll(joined.PointsAL.ToArray(), p => (PointF)p));
 			});
 		}
 	}

@@ -954,10 +954,7 @@ namespace SelvaTix
 
 					m_CurrentGraph.PointsAL.Reverse();
 					m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
-
-					// The second piece is an object of its own.
-					m_CurrentGraph.ObjID				= GetDocument().NewObjID("");
-					m_CurrentGraph.ActionType			= ACTION_TYPE.CREATED;
+					m_CurrentGraph.ActionType		= ACTION_TYPE.CREATED;
 
 					// 加入集合
 					m_TheDoc.GraphsAL.Add(m_CurrentGraph);
