@@ -16,6 +16,29 @@ namespace SelvaTix
 	{
 		#region EDIT Menu Implementation
 		/// <summary>
+		/// Trim's check, for the tools that work on two picked lines: the drawing must hold at
+		/// least two straight line segments, else the message names the tool.
+		/// </summary>
+		private bool _HasTwoLines(string strTool)
+		{
+			if (this.m_TheDoc.GraphsAL.Count < 2)
+			{
+				SetStatusInfo("No enough graphic object existed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+
+			int iNum = 0;
+			foreach (CGraph graph in this.m_TheDoc.GraphsAL)
+			{
+				if (graph.DrawType == DRAW_TYPE.LINE && ++iNum >= 2)
+					return true;
+			}
+
+			SetStatusInfo(strTool + " needs at least 2 straight line segments", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return false;
+		}
+
+		/// <summary>
 		/// 編輯延伸
 		/// </summary>
 		private void menuItemEditExtend_Click(object sender, System.EventArgs e)
@@ -23,29 +46,8 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			SetStatusInfo("Extend");
 
-			if (this.m_TheDoc.GraphsAL.Count < 2)
-			{
-				SetStatusInfo("No enough graphic object existed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			if (!_HasTwoLines("Extend"))
 				return;
-			}
-
-			int iNum = 0;
-			for (int i = 0; i < this.m_TheDoc.GraphsAL.Count; i++)
-			{
-				CGraph graph = (CGraph)this.m_TheDoc.GraphsAL[i];
-				if (graph.DrawType == DRAW_TYPE.LINE)
-				{
-					iNum++;
-					if (iNum >= 2)
-						break;
-				}
-			}
-
-			if (iNum < 2)
-			{
-				SetStatusInfo("Extend needs at least 2 straight line segments", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 
 			this.m_TheDoc.DrawType = DRAW_TYPE.EXTEND;
 			this.resetCuttingLine();
@@ -140,29 +142,8 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			SetStatusInfo("Chamfer");
 
-			if (this.m_TheDoc.GraphsAL.Count < 2)
-			{
-				SetStatusInfo("No enough graphic object existed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			if (!_HasTwoLines("Chamfer"))
 				return;
-			}
-
-			int iNum = 0;
-			for (int i = 0; i < this.m_TheDoc.GraphsAL.Count; i++)
-			{
-				CGraph graph = (CGraph)this.m_TheDoc.GraphsAL[i];
-				if (graph.DrawType == DRAW_TYPE.LINE)
-				{
-					iNum++;
-					if (iNum >= 2)
-						break;
-				}
-			}
-
-			if (iNum < 2)
-			{
-				SetStatusInfo("Chamfer needs at least 2 straight line segments", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 
 			this.m_TheDoc.DrawType = DRAW_TYPE.CHAMFER;
 			this.resetCuttingLine();
@@ -178,29 +159,8 @@ namespace SelvaTix
 			m_objLastCommand = sender;
 			SetStatusInfo("Fillet");
 
-			if (this.m_TheDoc.GraphsAL.Count < 2)
-			{
-				SetStatusInfo("No enough graphic object existed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			if (!_HasTwoLines("Fillet"))
 				return;
-			}
-
-			int iNum = 0;
-			for (int i = 0; i < this.m_TheDoc.GraphsAL.Count; i++)
-			{
-				CGraph graph = (CGraph)this.m_TheDoc.GraphsAL[i];
-				if (graph.DrawType == DRAW_TYPE.LINE)
-				{
-					iNum++;
-					if (iNum >= 2)
-						break;
-				}
-			}
-
-			if (iNum < 2)
-			{
-				SetStatusInfo("Fillet needs at least 2 straight line segments", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
 
 			this.m_TheDoc.DrawType = DRAW_TYPE.FILLET;
 			this.resetCuttingLine();
