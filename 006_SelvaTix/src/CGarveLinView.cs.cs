@@ -704,9 +704,11 @@ namespace SelvaTix
                         }
                     }
                 }
-                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE || m_TheDoc.DrawType == DRAW_TYPE.ROTATE)
+                else if (m_TheDoc.DrawType == DRAW_TYPE.SCALE || m_TheDoc.DrawType == DRAW_TYPE.ROTATE ||
+                         m_TheDoc.DrawType == DRAW_TYPE.MOVE || m_TheDoc.DrawType == DRAW_TYPE.COPY)
                 {
-                    // Scale and rotate tools only record their anchor point on the press.
+                    // Scale, rotate, move and copy tools only record their anchor point on the
+                    // press; move and copy act on the release.
                     m_FirstPoint = Page2WorldPoint(new Point(e.X, e.Y));
                 }
                 else if (m_TheDoc.DrawType.ToString().StartsWith("DIM_"))
@@ -1013,7 +1015,7 @@ namespace SelvaTix
                                             float endA = (float)Utilities.AngleOfPoints2(ptfO, pf1);
 
                                             // When the fillet is not clockwise, the start and end
-                                            // angles are swapped, so the arc is always described
+                                            // angles are swapped, so the arc always runs clockwise
                                             // from its begin angle to its end angle.
                                             if (bClockWise == false)
                                             {
@@ -1030,7 +1032,7 @@ namespace SelvaTix
                                             htbl["CENTER_RADIUS"] = true;
                                             htbl["CENTER_POINT"] = this.Page2WorldPointF(ptfO);
                                             htbl["RADIUS_LENGTH"] = m_TheDoc.FILLET_RADIUS;
-                                            htbl["CLOCKWISE"] = bClockWise;
+                                            htbl["CLOCKWISE"] = true;
                                             this.m_CurrentGraph = m_TheDoc.NewGraph(htbl);
                                             this.m_CurrentGraph.DrawGraph(this);
 
@@ -1151,7 +1153,7 @@ namespace SelvaTix
                         if (cgHit != null)
                         {
                             Type tHit = cgHit.GetType();
-                            if (tHit.Equals(typeof(CArch)) || tHit.Equals(typeof(CEllipse)))
+                            if (tHit.Equals(typeof(CArch)) || cgHit is CEllipse)
                                 this.BreakObjectN(cgHit, num, false);
                             else SetStatusInfo("Object is neither an arch nor an ellipse");
                         }
