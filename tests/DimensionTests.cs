@@ -7,11 +7,6 @@ namespace SelvaTix.Tests
 {
 	public class DimensionTests
 	{
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
 		static void Line(CGarveLinView view, int x0, int y0, int x1, int y1)
 		{
 			Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
@@ -74,9 +69,9 @@ namespace SelvaTix.Tests
 				PickAndDimension(view, "Aligned", f =>
 				{
 					Assert.IsType<DlgRandomDimAngle>(f);
-					Field<RadioButton>(f, "radioButtonSpecifyAngle").Checked = true;
-					Field<Control>(f, "textBoxSpecifyAngle").Text = "90";
-					Field<Button>(f, "BtnOK").PerformClick();
+					Drive.Field<RadioButton>(f, "radioButtonSpecifyAngle").Checked = true;
+					Drive.Field<Control>(f, "textBoxSpecifyAngle").Text = "90";
+					Drive.Field<Button>(f, "BtnOK").PerformClick();
 				}, new Point(100, 100), new Point(200, 200));
 				CDimLinears dim = Assert.IsType<CDimLinears>(LastDimension(view));
 				Assert.Equal(90f, dim.DimAngle);
@@ -110,10 +105,10 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Construct Arch"), f =>
 				{
-					Field<Control>(f, "textBoxCenterX").Text = "76.2";
-					Field<Control>(f, "textBoxCenterY").Text = "38.1";
-					Field<Control>(f, "textBoxRadius").Text = "20";	// a quarter arch, 0 to 90 degrees
-					Field<Button>(f, "BtnOK").PerformClick();
+					Drive.Field<Control>(f, "textBoxCenterX").Text = "76.2";
+					Drive.Field<Control>(f, "textBoxCenterY").Text = "38.1";
+					Drive.Field<Control>(f, "textBoxRadius").Text = "20";	// a quarter arch, 0 to 90 degrees
+					Drive.Field<Button>(f, "BtnOK").PerformClick();
 				});
 				CArch arch = Assert.IsType<CArch>(Assert.Single(view.GetDocument().GraphsAL));
 				PointF c = view.World2PagePointF(arch.PointCenter);
@@ -177,15 +172,15 @@ namespace SelvaTix.Tests
 				var seen = Modal.Run(() => Drive.Choose(view.Menu, "Dimension", "Dimension Style"), f =>
 				{
 					Assert.IsType<DlgDimensionDefinition>(f);
-					Field<ComboBox>(f, "cbxDimensionAnchor").Text = "ArrowAnchor";
-					Field<TextBox>(f, "tbPrefix").Text = "L=";
+					Drive.Field<ComboBox>(f, "cbxDimensionAnchor").Text = "ArrowAnchor";
+					Drive.Field<TextBox>(f, "tbPrefix").Text = "L=";
 					// Each page draws its preview.
 					foreach (int page in new[] { 1, 2, 0 })
 					{
-						Field<TabControl>(f, "tabControl").SelectedIndex = page;
+						Drive.Field<TabControl>(f, "tabControl").SelectedIndex = page;
 						Application.DoEvents();
 					}
-					Field<Button>(f, "BtnOK").PerformClick();
+					Drive.Field<Button>(f, "BtnOK").PerformClick();
 				});
 				Assert.Single(seen);
 				Line(view, 100, 100, 300, 100);
@@ -207,9 +202,9 @@ namespace SelvaTix.Tests
 				CDimension dim = LastDimension(view);
 				Modal.Run(() => Drive.Choose(view.Menu, "Dimension", "Dimension Style"), f =>
 				{
-					Field<ComboBox>(f, "cbxDimensionAnchor").Text = "RoundAnchor";
-					Field<TextBox>(f, "tbPrefix").Text = "U=";
-					Field<Button>(f, "BtnOK").PerformClick();
+					Drive.Field<ComboBox>(f, "cbxDimensionAnchor").Text = "RoundAnchor";
+					Drive.Field<TextBox>(f, "tbPrefix").Text = "U=";
+					Drive.Field<Button>(f, "BtnOK").PerformClick();
 				});
 				Assert.NotEqual("U=", dim.DimPrefix);
 

@@ -12,16 +12,6 @@ namespace SelvaTix.Tests
 {
 	public class DockedWindowTests
 	{
-		static T Field<T>(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (fi != null) return (T)fi.GetValue(o);
-			}
-			throw new ArgumentException("No field " + name);
-		}
-
 		/// <summary>Clicks a control as a click on it does (its OnClick).</summary>
 		static void Press(Control c)
 		{
@@ -98,9 +88,9 @@ namespace SelvaTix.Tests
 				var clicked = new List<string>();
 				Record(view.Menu, clicked);
 				Drive.Choose(main.Menu, "Window", "Toolbox");
-				DummyToolbox toolbox = Field<DummyToolbox>(main, "m_Toolbox");
+				DummyToolbox toolbox = Drive.Field<DummyToolbox>(main, "m_Toolbox");
 				Assert.True(toolbox.Visible);
-				ArrayList categories = Field<ArrayList>(toolbox, "cArray");
+				ArrayList categories = Drive.Field<ArrayList>(toolbox, "cArray");
 				var reached = new List<string>();
 				for (int i = 0; i < categories.Count; i++)
 				{
@@ -156,8 +146,8 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Drive.Choose(main.Menu, "Window", "Layer Manager");
 				LayerManager lm = main.GetLayerManager();
-				Button setCurrent = Field<Button>(lm, "btnSetCurrent"), delete = Field<Button>(lm, "btnDeleteLayer");
-				Field<Button>(lm, "btnNewLayer").PerformClick();
+				Button setCurrent = Drive.Field<Button>(lm, "btnSetCurrent"), delete = Drive.Field<Button>(lm, "btnDeleteLayer");
+				Drive.Field<Button>(lm, "btnNewLayer").PerformClick();
 				Assert.NotNull(Row(lm, "New Layer"));
 				try
 				{
@@ -242,7 +232,7 @@ namespace SelvaTix.Tests
 			ClickCell(lm, layer, column);
 			Row(lm, layer).BeginEdit();
 			Application.DoEvents();
-			ComboBox combo = Field<ComboBox>(lm, "comboBoxGopher");
+			ComboBox combo = Drive.Field<ComboBox>(lm, "comboBoxGopher");
 			Assert.True(combo.Visible, "no drop-down for column " + column);
 			int index = -1;
 			for (int i = 0; i < combo.Items.Count; i++)
@@ -319,24 +309,24 @@ namespace SelvaTix.Tests
 			App.Run(main =>
 			{
 				LayerManager lm = main.GetLayerManager();
-				Field<Button>(lm, "btnNewLayer").PerformClick();
+				Drive.Field<Button>(lm, "btnNewLayer").PerformClick();
 				lm.m_TreeListView.SelectedItems.Clear();
 				string file = temp.File("layers.xml");
-				Modal.Run(() => Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
+				Modal.Run(() => Drive.Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
 				var names = new List<string>();
 				foreach (System.Xml.XmlElement layer in LoadXml(file).GetElementsByTagName("Layer")) names.Add(layer.GetAttribute("Name"));
 				Assert.Equal(new[] { "0", "New Layer" }, names);
 
 				SelectRow(lm, "New Layer");
-				Modal.Run(() => Field<Button>(lm, "btnDeleteLayer").PerformClick(), Answer("Yes"));
+				Modal.Run(() => Drive.Field<Button>(lm, "btnDeleteLayer").PerformClick(), Answer("Yes"));
 				lm.m_TreeListView.SelectedItems.Clear();
-				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
 				Assert.NotNull(Row(lm, "New Layer"));
 				Assert.Equal(2, lm.m_TreeListView.Items.Count);
 				Assert.Equal("One duplicated layer skiped out", main.StatusBar.Panels[9].Text);
 
 				List<string> reported = null;
-				Modal.Run(() => Field<Button>(lm, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Modal.Run(() => Drive.Field<Button>(lm, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
 				Assert.Equal(new[] { "0", "New Layer" }, reported);
 			});
 		}
@@ -371,7 +361,7 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "0", "Group", "New Layer" }, Names(lm));
 
 				list.SelectedItems.Clear();
-				((ToolStripTextBox)Field<object>(lm, "toolStripTextBoxFindLayer")).Text = "New";
+				((ToolStripTextBox)Drive.Field<object>(lm, "toolStripTextBoxFindLayer")).Text = "New";
 				ContextMenu(lm, "Find Layer");
 				Assert.Equal("New Layer", Assert.Single(list.SelectedItems.Cast<ListViewItem>()).Text);
 
@@ -455,7 +445,7 @@ namespace SelvaTix.Tests
 				LayerManager lm = main.GetLayerManager();
 				string file = temp.File("layers.xml");
 				WriteLayers(file, "A", "B", "C");
-				Modal.Run(() => Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
 				DragRow(lm, "C", "A");
 				Assert.Equal(new[] { "0", "A", "C", "B" }, Names(lm));
 				Assert.Equal(1, Row(lm, "C").IndentCount);
@@ -492,7 +482,7 @@ namespace SelvaTix.Tests
 		static string[] Materials(DockMaterial dock)
 		{
 			var names = new List<string>();
-			foreach (ListViewItem row in Field<ListView>(dock, "listViewEx").Items) names.Add(row.SubItems[1].Text);
+			foreach (ListViewItem row in Drive.Field<ListView>(dock, "listViewEx").Items) names.Add(row.SubItems[1].Text);
 			return names.ToArray();
 		}
 
@@ -504,29 +494,29 @@ namespace SelvaTix.Tests
 			WithKeptMaterialsRestored(() => App.Run(main =>
 			{
 				Drive.Choose(main.Menu, "Window", "Material List");
-				DockMaterial dock = Field<DockMaterial>(main, "m_Material");
-				ListView list = Field<ListView>(dock, "listViewEx");
+				DockMaterial dock = Drive.Field<DockMaterial>(main, "m_Material");
+				ListView list = Drive.Field<ListView>(dock, "listViewEx");
 				string steel = temp.File("steel.xml"), exported = temp.File("exported.xml");
 				WriteMaterials(steel, "Steel");
-				Assert.Contains("Please confirm", Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+				Assert.Contains("Please confirm", Modal.Run(() => Drive.Field<Button>(dock, "btnLoad").PerformClick(),
 					f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); }));
 				Assert.Equal(new[] { "Steel" }, Materials(dock));
 
-				Field<Button>(dock, "btnAddMaterial").PerformClick();
+				Drive.Field<Button>(dock, "btnAddMaterial").PerformClick();
 				Assert.Equal(new[] { "Steel", "New Material" }, Materials(dock));
-				Modal.Run(() => Field<Button>(dock, "btnExportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, exported); });
+				Modal.Run(() => Drive.Field<Button>(dock, "btnExportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, exported); });
 				var names = new List<string>();
 				foreach (System.Xml.XmlElement m in LoadXml(exported).GetElementsByTagName("Material")) names.Add(m.GetAttribute("Name"));
 				Assert.Equal(new[] { "Steel", "New Material" }, names);
 
 				list.Items[1].Selected = true;
-				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => Field<Button>(dock, "btnDeleteMaterial").PerformClick(), Answer("Yes")));
+				Assert.Equal(new[] { "Confirm" }, Modal.Run(() => Drive.Field<Button>(dock, "btnDeleteMaterial").PerformClick(), Answer("Yes")));
 				Assert.Equal(new[] { "Steel" }, Materials(dock));
-				Modal.Run(() => Field<Button>(dock, "btnImportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, exported); });
+				Modal.Run(() => Drive.Field<Button>(dock, "btnImportMaterial").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, exported); });
 				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, Materials(dock));
 
 				List<string> reported = null;
-				Modal.Run(() => Field<Button>(dock, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
+				Modal.Run(() => Drive.Field<Button>(dock, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
 				Assert.Equal(new[] { "Steel", "Steel", "New Material" }, reported);
 			}));
 		}
@@ -542,12 +532,12 @@ namespace SelvaTix.Tests
 				App.Run(main =>
 				{
 					Drive.Choose(main.Menu, "Window", "Material List");
-					DockMaterial dock = Field<DockMaterial>(main, "m_Material");
-					Modal.Run(() => Field<Button>(dock, "btnLoad").PerformClick(),
+					DockMaterial dock = Drive.Field<DockMaterial>(main, "m_Material");
+					Modal.Run(() => Drive.Field<Button>(dock, "btnLoad").PerformClick(),
 						f => { if (f.Text.StartsWith("Open")) ChooseFile(f, steel); else Answer("Yes")(f); });
-					Field<Button>(dock, "btnAddMaterial").PerformClick();
+					Drive.Field<Button>(dock, "btnAddMaterial").PerformClick();
 				});
-				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Field<DockMaterial>(main, "m_Material"))));
+				App.Run(main => Assert.Equal(new[] { "Steel", "New Material" }, Materials(Drive.Field<DockMaterial>(main, "m_Material"))));
 			});
 		}
 
@@ -575,15 +565,15 @@ namespace SelvaTix.Tests
 				string image = temp.File("paper.png");
 				using (var bmp = new Bitmap(24, 16)) bmp.Save(image, System.Drawing.Imaging.ImageFormat.Png);
 
-				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightYellow));
+				Modal.Run(() => Drive.Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightYellow));
 				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
-				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Modal.Run(() => Drive.Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
 				Assert.Equal(new Size(24, 16), view.BackgroundImage.Size);
-				Modal.Run(() => Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightBlue));
+				Modal.Run(() => Drive.Field<Button>(gs, "btnColor").PerformClick(), PickColour(Color.LightBlue));
 				Assert.Null(view.BackgroundImage);
 				Assert.Equal(Color.LightBlue.ToArgb(), view.BackColor.ToArgb());
-				Modal.Run(() => Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
-				Field<Button>(gs, "btnClearBackground").PerformClick();
+				Modal.Run(() => Drive.Field<Button>(gs, "btnImage").PerformClick(), f => ChooseFile(f, image));
+				Drive.Field<Button>(gs, "btnClearBackground").PerformClick();
 				Assert.Null(view.BackgroundImage);
 				// clearing goes back to the first colour chosen
 				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
@@ -609,7 +599,7 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Drive.Choose(main.Menu, "Window", "Global Settings");
 				DockGlobalSettings gs = main.GetGlobalSettings();
-				RadioButton metric = Field<RadioButton>(gs, "rbtMetric"), inch = Field<RadioButton>(gs, "rbtInch");
+				RadioButton metric = Drive.Field<RadioButton>(gs, "rbtMetric"), inch = Drive.Field<RadioButton>(gs, "rbtInch");
 				Assert.True(metric.Checked);
 				double mm = Distance(main, view, 100, 100, 400, 100);
 				Press(inch);
@@ -649,7 +639,7 @@ namespace SelvaTix.Tests
 					{
 						CGarveLinView view = main.GetActiveView();
 						Drive.Choose(main.Menu, "Window", "Global Settings");
-						CheckBox voice = Field<CheckBox>(main.GetGlobalSettings(), "chbVoicePrompt");
+						CheckBox voice = Drive.Field<CheckBox>(main.GetGlobalSettings(), "chbVoicePrompt");
 						if (!voice.Checked) Press(voice);
 						Drive.Choose(view.Menu, "Edit", "Delete");
 						for (int i = 0; i < 100 && !(File.Exists(wave) && new FileInfo(wave).Length > 1000); i++) System.Threading.Thread.Sleep(100);
@@ -676,8 +666,8 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Drive.Choose(main.Menu, "Window", "Global Settings");
 				DockGlobalSettings gs = main.GetGlobalSettings();
-				CheckBox flash = Field<CheckBox>(gs, "chbFlashObject");
-				ComboBox times = Field<ComboBox>(gs, "cmbFlashTime");
+				CheckBox flash = Drive.Field<CheckBox>(gs, "chbFlashObject");
+				ComboBox times = Drive.Field<ComboBox>(gs, "cmbFlashTime");
 				int repaints = 0;
 				view.Invalidated += delegate { repaints++; };
 				Func<int, int> drawLine = y => { repaints = 0; DrawLine(view, 100, y, 300, y); return repaints; };
@@ -769,7 +759,7 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 200, 200);
 				PropertyGrid grid = properties.GetPropertyGrid();
 				Assert.Same(graphs[1], grid.SelectedObject);
-				ComboBox list = Field<ComboBox>(properties, "comboBox");
+				ComboBox list = Drive.Field<ComboBox>(properties, "comboBox");
 				Assert.Equal(new[] { "CLine " + ((CGraph)graphs[0]).ObjID, "CLine " + ((CGraph)graphs[1]).ObjID }, list.Items.Cast<object>().Select(o => o.ToString()));
 				Assert.Equal(1, list.SelectedIndex);
 				list.SelectedIndex = 0;

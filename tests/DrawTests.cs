@@ -25,11 +25,6 @@ namespace SelvaTix.Tests
 			return new System.Collections.Generic.HashSet<object>(points.ToArray()).Count;
 		}
 
-		static object Field(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-		}
-
 		[Fact]
 		public void LineIsDrawnBetweenTwoClicks()
 		{
@@ -64,16 +59,16 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Pen Color ..."), f =>
 				{
 					// Mono's color dialog: a click on a basic colour that is neither black nor white, then OK.
-					object dlg = Field(f, "owner");
-					foreach (Control swatch in ((Control)Field(dlg, "baseColorControl")).Controls)
+					object dlg = Drive.Field<object>(f, "owner");
+					foreach (Control swatch in ((Control)Drive.Field<object>(dlg, "baseColorControl")).Controls)
 					{
-						chosen = (Color)Field(swatch, "internalcolor");
+						chosen = (Color)Drive.Field<object>(swatch, "internalcolor");
 						if (chosen.GetSaturation() < 0.5f) continue;
 						// A click: the swatch answers its Click event.
 						typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(swatch, new object[] { EventArgs.Empty });
 						break;
 					}
-					((Button)Field(dlg, "okButton")).PerformClick();
+					((Button)Drive.Field<object>(dlg, "okButton")).PerformClick();
 				});
 				Assert.Equal(chosen.ToArgb(), DrawLine(view, 100).GetPenColor().ToArgb());
 			});
@@ -162,14 +157,14 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f =>
 				{
-					((TextBox)Field(f, "textBoxCenterX")).Text = "50";
-					((TextBox)Field(f, "textBoxCenterY")).Text = "50";
-					((TextBox)Field(f, "textBoxRadius")).Text = "30";
+					((TextBox)Drive.Field<object>(f, "textBoxCenterX")).Text = "50";
+					((TextBox)Drive.Field<object>(f, "textBoxCenterY")).Text = "50";
+					((TextBox)Drive.Field<object>(f, "textBoxRadius")).Text = "30";
 					// Two sides are too few: the box keeps its least, three.
-					NumericUpDown sides = (NumericUpDown)Field(f, "numericUpDownPolyNumber");
+					NumericUpDown sides = (NumericUpDown)Drive.Field<object>(f, "numericUpDownPolyNumber");
 					sides.Text = "2";
 					sides.Validate();
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CPolygon pg = Only<CPolygon>(view);
 				Assert.Equal(3, Distinct(pg.PointsAL));
@@ -187,8 +182,8 @@ namespace SelvaTix.Tests
 				{
 					Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f =>
 					{
-						((NumericUpDown)Field(f, "numericUpDownPolyNumber")).Value = 6;
-						((Button)Field(f, button)).PerformClick();
+						((NumericUpDown)Drive.Field<object>(f, "numericUpDownPolyNumber")).Value = 6;
+						((Button)Drive.Field<object>(f, button)).PerformClick();
 					});
 					Drive.Click(view, 100, 100);
 					Drive.Move(view, 150, 130);
@@ -210,14 +205,14 @@ namespace SelvaTix.Tests
 				var inner = new System.Collections.Generic.List<string>();
 				Modal.Run(() => Drive.ChooseFromContextMenu(view, "Import Points..."), f =>
 				{
-					System.Data.DataTable points = ((System.Data.DataSet)((DataGrid)Field(f, "dataGrid")).DataSource).Tables[0];
+					System.Data.DataTable points = ((System.Data.DataSet)((DataGrid)Drive.Field<object>(f, "dataGrid")).DataSource).Tables[0];
 					points.Rows.Clear();
 					points.Rows.Add(0, 0);
-					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					inner.AddRange(Modal.Run(((Button)Drive.Field<object>(f, "BtnOK")).PerformClick));
 					Assert.True(f.Visible);
 					points.Rows.Add(100, 0);
 					points.Rows.Add(100, 50);
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				Assert.Equal(new[] { "SelvaTix" }, inner);
 				CPolyLine pl = Only<CPolyLine>(view);
@@ -293,16 +288,16 @@ namespace SelvaTix.Tests
 				var inner = new System.Collections.Generic.List<string>();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Construct Arch"), f =>
 				{
-					((RadioButton)Field(f, "radioButtonCenterRadius")).PerformClick();
-					((TextBox)Field(f, "textBoxCenterX")).Text = "100";
-					((TextBox)Field(f, "textBoxCenterY")).Text = "80";
-					((ComboBox)Field(f, "ComboBeginAngle")).Text = "0";
-					((ComboBox)Field(f, "ComboBoxEndAngle")).Text = "90";
-					((TextBox)Field(f, "textBoxRadius")).Text = "0";
-					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					((RadioButton)Drive.Field<object>(f, "radioButtonCenterRadius")).PerformClick();
+					((TextBox)Drive.Field<object>(f, "textBoxCenterX")).Text = "100";
+					((TextBox)Drive.Field<object>(f, "textBoxCenterY")).Text = "80";
+					((ComboBox)Drive.Field<object>(f, "ComboBeginAngle")).Text = "0";
+					((ComboBox)Drive.Field<object>(f, "ComboBoxEndAngle")).Text = "90";
+					((TextBox)Drive.Field<object>(f, "textBoxRadius")).Text = "0";
+					inner.AddRange(Modal.Run(((Button)Drive.Field<object>(f, "BtnOK")).PerformClick));
 					Assert.True(f.Visible);
-					((TextBox)Field(f, "textBoxRadius")).Text = "40";
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((TextBox)Drive.Field<object>(f, "textBoxRadius")).Text = "40";
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				Assert.Equal(new[] { "SelvaTix" }, inner);
 				Assert.Equal("Arch created", main.StatusBar.Panels[9].Text);
@@ -344,7 +339,7 @@ namespace SelvaTix.Tests
 		static void Fill(Form f, params string[] fieldsAndTexts)
 		{
 			for (int i = 0; i < fieldsAndTexts.Length; i += 2)
-				((Control)Field(f, fieldsAndTexts[i])).Text = fieldsAndTexts[i + 1];
+				((Control)Drive.Field<object>(f, fieldsAndTexts[i])).Text = fieldsAndTexts[i + 1];
 		}
 
 		[Fact]
@@ -356,8 +351,8 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Rectangle"), f =>
 				{
 					Fill(f, "textBox0Corner1X", "0", "textBox0Corner1Y", "0", "textBox0Corner2X", "100", "textBox0Corner2Y", "60");
-					((RadioButton)Field(f, "radioButtonOuterSquare")).Checked = true;
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((RadioButton)Drive.Field<object>(f, "radioButtonOuterSquare")).Checked = true;
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CCircle c = Only<CCircle>(view);
 				Assert.Equal((int)(100 * view.GetUnit()), c.BoundingRect.Width);
@@ -375,11 +370,11 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Point+R/D"), f =>
 				{
 					Fill(f, "textBox1X", "50", "textBox1Y", "50", "textBox1RadiusDiameterX", "0.5");
-					((RadioButton)Field(f, "radioButton1Radius")).Checked = true;
-					inner.AddRange(Modal.Run(((Button)Field(f, "BtnOK")).PerformClick));
+					((RadioButton)Drive.Field<object>(f, "radioButton1Radius")).Checked = true;
+					inner.AddRange(Modal.Run(((Button)Drive.Field<object>(f, "BtnOK")).PerformClick));
 					Assert.True(f.Visible);
 					Fill(f, "textBox1RadiusDiameterX", "30");
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				Assert.Equal(new[] { "SelvaTix" }, inner);
 				CCircle c = Only<CCircle>(view);
@@ -397,7 +392,7 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By 3-Points"), f =>
 				{
 					Fill(f, "textBox21X", "0", "textBox21Y", "0", "textBox22X", "100", "textBox22Y", "0", "textBox23X", "50", "textBox23Y", "50");
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CCircle c = Only<CCircle>(view);
 				Point center = view.Display2WorldPoint(new Point(50, 0));
@@ -417,7 +412,7 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Ellipse By Rectangle"), f =>
 				{
 					Fill(f, "textBox0Corner1X", "0", "textBox0Corner1Y", "0", "textBox0Corner2X", "100", "textBox0Corner2Y", "60");
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CEllipse el = Only<CEllipse>(view);
 				Assert.Equal((int)(100 * view.GetUnit()), el.BoundingRect.Width);
@@ -434,8 +429,8 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Ellipse By Point+R/D"), f =>
 				{
 					Fill(f, "textBox1X", "50", "textBox1Y", "50", "textBox1RadiusDiameterX", "40", "textBox1RadiusDiameterY", "20");
-					((RadioButton)Field(f, "radioButton1Radius")).Checked = true;
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((RadioButton)Drive.Field<object>(f, "radioButton1Radius")).Checked = true;
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CEllipse el = Only<CEllipse>(view);
 				Assert.Equal((int)(80 * view.GetUnit()), el.BoundingRect.Width);
@@ -501,9 +496,9 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Cap Line Definition"), f =>
 				{
-					((ComboBox)Field(f, "cbxBeginCap")).SelectedItem = "RoundAnchor";
-					((ComboBox)Field(f, "cbxEndCap")).SelectedItem = "ArrowAnchor";
-					((Button)Field(f, "BtnDrawCapLine")).PerformClick();
+					((ComboBox)Drive.Field<object>(f, "cbxBeginCap")).SelectedItem = "RoundAnchor";
+					((ComboBox)Drive.Field<object>(f, "cbxEndCap")).SelectedItem = "ArrowAnchor";
+					((Button)Drive.Field<object>(f, "BtnDrawCapLine")).PerformClick();
 				});
 				Assert.Equal(Tools.DRAW_TYPE.CAP_LINE, view.GetDocument().DrawType);
 				Drive.Click(view, 100, 100);
@@ -532,10 +527,10 @@ namespace SelvaTix.Tests
 				DrawRectangle(view);
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
 				{
-					((TabControl)Field(f, "tabControl1")).SelectedIndex = 1;
-					((RadioButton)Field(f, "radioButtonPickInsidePoint")).Checked = true;
-					((CheckBox)Field(f, "checkBoxEreaseBounder")).Checked = false;
-					((Button)Field(f, "btnHatch")).PerformClick();
+					((TabControl)Drive.Field<object>(f, "tabControl1")).SelectedIndex = 1;
+					((RadioButton)Drive.Field<object>(f, "radioButtonPickInsidePoint")).Checked = true;
+					((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = false;
+					((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
 				});
 				Drive.Click(view, 200, 180);
 				Assert.Equal(2, Graphs(view).Count);
@@ -555,9 +550,9 @@ namespace SelvaTix.Tests
 				DrawRectangle(view);
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Gradient Hatch Definition"), f =>
 				{
-					((RadioButton)Field(f, "radioButtonPickObject")).Checked = true;
-					((CheckBox)Field(f, "checkBoxEreaseBounder")).Checked = true;
-					((Button)Field(f, "btnHatch")).PerformClick();
+					((RadioButton)Drive.Field<object>(f, "radioButtonPickObject")).Checked = true;
+					((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = true;
+					((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
 				});
 				Drive.Click(view, 100, 180);
 				// The border is erased: the hatch alone is left.
@@ -584,7 +579,7 @@ namespace SelvaTix.Tests
 			all.Find(c => c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
 			Button open = (Button)all.Find(c => c is Button && (c.Text.Replace("&", "") == "Open" || c.Text.Replace("&", "") == "Save"));
 			string message = null;
-			Modal.Run(open.PerformClick, box => message = (string)Field(box, "msgbox_text"));
+			Modal.Run(open.PerformClick, box => message = (string)Drive.Field<object>(box, "msgbox_text"));
 			Assert.Null(message);
 		}
 
@@ -645,15 +640,15 @@ namespace SelvaTix.Tests
 				var inner = new System.Collections.Generic.List<string>();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), f =>
 				{
-					((NumericUpDown)Field(f, "nudColumnNumber")).Value = 3;
-					((NumericUpDown)Field(f, "nudRowNumber")).Value = 2;
+					((NumericUpDown)Drive.Field<object>(f, "nudColumnNumber")).Value = 3;
+					((NumericUpDown)Drive.Field<object>(f, "nudRowNumber")).Value = 2;
 					Fill(f, "textBoxFirstPointX", "10", "textBoxFirstPointY", "10", "textBoxSecondPointY", "110");
-					((CheckBox)Field(f, "chbDynamicWidth")).Checked = true;
+					((CheckBox)Drive.Field<object>(f, "chbDynamicWidth")).Checked = true;
 					// Three columns in 20 units are too narrow.
 					inner.AddRange(Modal.Run(() => Fill(f, "textBoxSecondPointX", "30")));
-					Assert.False(((Button)Field(f, "BtnOK")).Enabled);
+					Assert.False(((Button)Drive.Field<object>(f, "BtnOK")).Enabled);
 					Fill(f, "textBoxSecondPointX", "3010");
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				Assert.Equal(new[] { "SelvaTix" }, inner);
 				CTable t = Only<CTable>(view);
@@ -685,14 +680,14 @@ namespace SelvaTix.Tests
 				// An empty text makes no object.
 				Modal.Run(() => Drive.Click(view, 100, 100), f =>
 				{
-					((TextBox)Field(f, "textBox")).Text = "";
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((TextBox)Drive.Field<object>(f, "textBox")).Text = "";
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				Assert.Empty(Graphs(view));
 				Modal.Run(() => Drive.Click(view, 100, 100), f =>
 				{
-					((TextBox)Field(f, "textBox")).Text = "Hello";
-					((Button)Field(f, "BtnOK")).PerformClick();
+					((TextBox)Drive.Field<object>(f, "textBox")).Text = "Hello";
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CText t = Only<CText>(view);
 				Assert.Equal("Hello", t.GetText());
@@ -707,9 +702,9 @@ namespace SelvaTix.Tests
 				CGarveLinView view = main.GetActiveView();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Gradient Text"), f =>
 				{
-					((CheckBox)Field(f, "checkBoxSpecificInsertPoint")).Checked = false;
-					((TextBox)Field(f, "textBox")).Text = "Gradient";
-					((Button)Field(f, "btnOK")).PerformClick();
+					((CheckBox)Drive.Field<object>(f, "checkBoxSpecificInsertPoint")).Checked = false;
+					((TextBox)Drive.Field<object>(f, "textBox")).Text = "Gradient";
+					((Button)Drive.Field<object>(f, "btnOK")).PerformClick();
 				});
 				Assert.Empty(Graphs(view));
 				Drive.Click(view, 200, 200);
@@ -729,7 +724,7 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 100, 100);
 				Drive.Move(view, 250, 160);
 				Drive.Click(view, 250, 160);
-				DlgGopher go = (DlgGopher)Field(view, "GO");
+				DlgGopher go = (DlgGopher)Drive.Field<object>(view, "GO");
 				Assert.True(go.Visible);
 				go.textBox.Text = "Hello";
 				Drive.Click(view, 400, 400);

@@ -74,6 +74,17 @@ namespace SelvaTix.Tests
 			Application.DoEvents();
 		}
 
+		/// <summary>A field of the object or of its base classes, public or not (a dialog's controls).</summary>
+		public static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo field = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (field != null) return (T)field.GetValue(o);
+			}
+			throw new ArgumentException("No field " + name);
+		}
+
 		/// <summary>The menu item under the captions given (ampersands ignored), e.g. Menu(view.Menu, "Draw", "Line").</summary>
 		public static MenuItem Menu(Menu menu, params string[] captions)
 		{

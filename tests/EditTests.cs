@@ -47,19 +47,14 @@ namespace SelvaTix.Tests
 			return seen;
 		}
 
-		static T Control<T>(Form form, string field)
-		{
-			return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		static void Type(Form form, string field, string text) { Control<Control>(form, field).Text = text; }
+		static void Type(Form form, string field, string text) { Drive.Field<Control>(form, field).Text = text; }
 		static void Check(Form form, string field, bool on)
 		{
-			ButtonBase box = Control<ButtonBase>(form, field);
+			ButtonBase box = Drive.Field<ButtonBase>(form, field);
 			if (box is CheckBox) ((CheckBox)box).Checked = on;
 			else ((RadioButton)box).Checked = on;
 		}
-		static void Press(Form form, string field) { Control<Button>(form, field).PerformClick(); }
+		static void Press(Form form, string field) { Drive.Field<Button>(form, field).PerformClick(); }
 
 		/// <summary>Confirms a message box or dialog through its accept button.</summary>
 		static void Ok(Form form) { form.AcceptButton.PerformClick(); }
@@ -304,7 +299,7 @@ namespace SelvaTix.Tests
 
 					Edit(view, "Insert Block", f =>
 					{
-						Assert.Equal("Pair", Control<ComboBox>(f, "ComboBlockName").Text);
+						Assert.Equal("Pair", Drive.Field<ComboBox>(f, "ComboBlockName").Text);
 						Check(f, "checkBox1SpecifyOnScreen", true);
 						Press(f, "BtnOK");
 					}, new Point(300, 200));

@@ -13,16 +13,6 @@ namespace SelvaTix.Tests
 	{
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-		static T Field<T>(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, Private | BindingFlags.Public);
-				if (f != null) return (T)f.GetValue(o);
-			}
-			throw new ArgumentException(name);
-		}
-
 		static string Temp(string name)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "selvatix-mainwin");
@@ -38,10 +28,10 @@ namespace SelvaTix.Tests
 		{
 			return form =>
 			{
-				FileDialog dlg = Field<object>(form, "owner") as FileDialog;
+				FileDialog dlg = Drive.Field<object>(form, "owner") as FileDialog;
 				if (dlg == null) return;
-				Field<ComboBox>(dlg, "fileNameComboBox").Text = file;
-				Field<Button>(dlg, "openSaveButton").PerformClick();
+				Drive.Field<ComboBox>(dlg, "fileNameComboBox").Text = file;
+				Drive.Field<Button>(dlg, "openSaveButton").PerformClick();
 			};
 		}
 
@@ -187,7 +177,7 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
 				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
 
-				Timer timer = Field<Timer>(view, "m_tAutoSave");
+				Timer timer = Drive.Field<Timer>(view, "m_tAutoSave");
 				Assert.True(timer.Enabled);
 				Assert.Equal(10 * 60 * 1000, timer.Interval);
 				typeof(Timer).GetMethod("OnTick", Private).Invoke(timer, new object[] { EventArgs.Empty });
@@ -209,8 +199,8 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(main.Menu, "Help", "Register..."), form =>
 				{
 					if (!(form is DlgRegister)) return;
-					Field<TextBox>(form, "textBoxKey").Text = "1234-5678";
-					refusal = Modal.Run(() => Field<Button>(form, "btnOK").PerformClick());
+					Drive.Field<TextBox>(form, "textBoxKey").Text = "1234-5678";
+					refusal = Modal.Run(() => Drive.Field<Button>(form, "btnOK").PerformClick());
 					stayedOpen = form.Visible && form.DialogResult == DialogResult.None;
 				});
 				Assert.Equal(new[] { "SelvaTix" }, refusal);
@@ -230,15 +220,15 @@ namespace SelvaTix.Tests
 					{ "BEGIN_POINT", new PointF(center.X - 50, center.Y - 50) }, { "END_POINT", new PointF(center.X + 50, center.Y + 50) } });
 				Modal.Run(() => Drive.Choose(main.Menu, "Help", "Drafting Settings..."), form =>
 				{
-					Field<Button>(form, "BtnClearAll").PerformClick();
-					Field<CheckBox>(form, "checkBoxObjectSnapOn").Checked = true;
-					Field<CheckBox>(form, "checkBoxSnapCenter").Checked = true;
-					Field<Button>(form, "BtnOK").PerformClick();
+					Drive.Field<Button>(form, "BtnClearAll").PerformClick();
+					Drive.Field<CheckBox>(form, "checkBoxObjectSnapOn").Checked = true;
+					Drive.Field<CheckBox>(form, "checkBoxSnapCenter").Checked = true;
+					Drive.Field<Button>(form, "BtnOK").PerformClick();
 				});
 
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
 				Drive.Move(view, 303, 198);
-				Assert.Equal("CENTER", Field<string>(view, "SNAP_TYPE"));
+				Assert.Equal("CENTER", Drive.Field<string>(view, "SNAP_TYPE"));
 				Drive.Click(view, 303, 198);
 				Drive.Click(view, 400, 300);
 				Drive.Click(view, 400, 300, MouseButtons.Right);
@@ -269,24 +259,24 @@ namespace SelvaTix.Tests
 				CLine windowed = AddLine(view, 300, 250, 350, 300);
 				CLine left = AddLine(view, 100, 300, 150, 350);
 				int pages = 0;
-				Field<PrintDocument>(main, "printDocument").PrintPage += (o, e) => pages++;
+				Drive.Field<PrintDocument>(main, "printDocument").PrintPage += (o, e) => pages++;
 				string baseX = null;
 
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Print..."), form =>
 				{
-					Field<RadioButton>(form, "rbDefinedScale").Checked = true;
-					Field<Button>(form, "BtnPickPoint").PerformClick();
+					Drive.Field<RadioButton>(form, "rbDefinedScale").Checked = true;
+					Drive.Field<Button>(form, "BtnPickPoint").PerformClick();
 				});
 				Modal.Run(() => Drive.Click(view, 150, 120), form =>
 				{
-					baseX = Field<NumBoxLib.NumBox>(form, "textBoxX").Text;
-					Field<CheckBox>(form, "chbSelectedOnly").Checked = true;
-					Field<Button>(form, "BtnPickObject").PerformClick();
+					baseX = Drive.Field<NumBoxLib.NumBox>(form, "textBoxX").Text;
+					Drive.Field<CheckBox>(form, "chbSelectedOnly").Checked = true;
+					Drive.Field<Button>(form, "BtnPickObject").PerformClick();
 				});
-				Modal.Run(() => Drive.Click(view, 150, 100), form => Field<Button>(form, "BtnQuickSelect").PerformClick());
+				Modal.Run(() => Drive.Click(view, 150, 100), form => Drive.Field<Button>(form, "BtnQuickSelect").PerformClick());
 				var seen = Modal.Run(() => Drive.Drag(view, 290, 240, 360, 310), form =>
 				{
-					if (form is DlgPrint) Field<Button>(form, "BtnPrintPreview").PerformClick();
+					if (form is DlgPrint) Drive.Field<Button>(form, "BtnPrintPreview").PerformClick();
 					else ((PrintPreviewDialog)form).PrintPreviewControl.Refresh();
 				});
 
@@ -307,8 +297,8 @@ namespace SelvaTix.Tests
 				Assert.True(view.AutoScrollMinSize.Width < view.AutoScrollMinSize.Height);
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Page Setup..."), form =>
 				{
-					Field<RadioButton>(Field<object>(form, "owner"), "radio_landscape").Checked = true;
-					Field<Button>(Field<object>(form, "owner"), "button_ok").PerformClick();
+					Drive.Field<RadioButton>(Drive.Field<object>(form, "owner"), "radio_landscape").Checked = true;
+					Drive.Field<Button>(Drive.Field<object>(form, "owner"), "button_ok").PerformClick();
 				});
 				Assert.True(main.pageSetupDLG.PageSettings.Landscape);
 				Assert.True(view.AutoScrollMinSize.Width > view.AutoScrollMinSize.Height);
@@ -336,13 +326,13 @@ namespace SelvaTix.Tests
 					bool stayedOpen = false;
 					var seen = Modal.Run(() => Drive.Choose(main.Menu, "Help", "Bug Report..."), form =>
 					{
-						TextBox smtp = Field<TextBox>(form, "textBoxSmtpServer");
+						TextBox smtp = Drive.Field<TextBox>(form, "textBoxSmtpServer");
 						string typed = smtp.Text;
 						smtp.Text = "";
-						refusal = Modal.Run(() => Field<Button>(form, "BtnOK").PerformClick());
+						refusal = Modal.Run(() => Drive.Field<Button>(form, "BtnOK").PerformClick());
 						stayedOpen = form.Visible;
 						smtp.Text = typed;
-						refusal.AddRange(Modal.Run(() => Field<Button>(form, "BtnOK").PerformClick()));
+						refusal.AddRange(Modal.Run(() => Drive.Field<Button>(form, "BtnOK").PerformClick()));
 					});
 					Assert.Equal(new[] { "SelvaTix" }, refusal);
 					Assert.True(stayedOpen);

@@ -33,19 +33,14 @@ namespace SelvaTix.Tests
 			return (CGraph)al[al.Count - 1];
 		}
 
-		static object Field(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-		}
-
 		static void Type(Form dialog, string field, string text)
 		{
-			((Control)Field(dialog, field)).Text = text;
+			((Control)Drive.Field<object>(dialog, field)).Text = text;
 		}
 
 		static void Press(Form dialog, string button)
 		{
-			((Button)Field(dialog, button)).PerformClick();
+			((Button)Drive.Field<object>(dialog, button)).PerformClick();
 		}
 
 		static string Status(MainForm main)
@@ -289,8 +284,8 @@ namespace SelvaTix.Tests
 				string x = null, y = null;
 				var seen = Modal.Run(() => Drive.Click(view, target.X, target.Y), dialog =>
 				{
-					x = ((Control)Field(dialog, "numBoxX")).Text;
-					y = ((Control)Field(dialog, "numBoxY")).Text;
+					x = ((Control)Drive.Field<object>(dialog, "numBoxX")).Text;
+					y = ((Control)Drive.Field<object>(dialog, "numBoxY")).Text;
 					Press(dialog, "BtnOK");
 				});
 				Assert.Equal(new[] { "Coordination Origin" }, seen);
@@ -369,10 +364,10 @@ namespace SelvaTix.Tests
 					Type(dialog, "textBoxCenterX", "40");
 					Type(dialog, "textBoxCenterY", "40");
 					Type(dialog, "textBoxRadius", "20");
-					((NumericUpDown)Field(dialog, "numericUpDownPolyNumber")).Value = 4;
-					((CheckBox)Field(dialog, "cbIsCircum")).Checked = true;
+					((NumericUpDown)Drive.Field<object>(dialog, "numericUpDownPolyNumber")).Value = 4;
+					((CheckBox)Drive.Field<object>(dialog, "cbIsCircum")).Checked = true;
 					Type(dialog, "textBoxBeginAngle", "0");
-					((CheckBox)Field(dialog, "cbxExplode")).Checked = false;
+					((CheckBox)Drive.Field<object>(dialog, "cbxExplode")).Checked = false;
 					Press(dialog, "BtnOK");
 				});
 				CGraph square = Last(view);
@@ -512,7 +507,7 @@ namespace SelvaTix.Tests
 				Drive.Choose(view.Menu, "Draw", "Draw Type", "Multi Line");
 				Drive.Click(view, 200, 200, MouseButtons.Right);
 				Drive.ChooseFromContextMenu(view, "Line Spacing...");
-				DlgGopher box = (DlgGopher)Field(view, "GO");
+				DlgGopher box = (DlgGopher)Drive.Field<object>(view, "GO");
 				Assert.True(box.Visible);
 				Assert.Equal((10 / view.GetUnit()).ToString(), box.GetValue());
 
@@ -543,9 +538,9 @@ namespace SelvaTix.Tests
 				Point inCell = new Point(onPage.X + 10, onPage.Y + onPage.Height / 2);
 
 				Drive.DoubleClick(view, inCell.X, inCell.Y);
-				DlgGopher box = (DlgGopher)Field(view, "GO");
+				DlgGopher box = (DlgGopher)Drive.Field<object>(view, "GO");
 				Assert.True(box.Visible);
-				Form toolbar = (Form)Field(box, "dlg");
+				Form toolbar = (Form)Drive.Field<object>(box, "dlg");
 				Assert.True(toolbar.Visible);
 
 				box.textBox.Text = "Cell";
@@ -566,7 +561,7 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 100, 100);
 				Drive.Move(view, 200, 150);
 				Drive.Click(view, 200, 150);
-				DlgGopher box = (DlgGopher)Field(view, "GO");
+				DlgGopher box = (DlgGopher)Drive.Field<object>(view, "GO");
 				Assert.True(box.Visible);
 				box.textBox.Text = "Hello";
 				Drive.Click(view, 300, 300);
@@ -580,7 +575,7 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 300, 300);
 				Assert.Equal("Hello again", text.GetText());
 				Assert.False(box.Visible);
-				Assert.False(((Form)Field(box, "dlg")).Visible);
+				Assert.False(((Form)Drive.Field<object>(box, "dlg")).Visible);
 			});
 		}
 	}
