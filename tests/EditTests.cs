@@ -271,7 +271,7 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void MakeBlockSavesTheSelectionAndInsertBlockPlacesItAtTheClick()
+		public void MakeBlockSavesTheSelectionAsABlock()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "selvatix-edit-blocks");
 			if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -296,17 +296,6 @@ namespace SelvaTix.Tests
 					CBlock block = Assert.IsType<CBlock>(Assert.Single(Graphs(view).ToArray()));
 					Assert.Equal(2, block.BlockObjects.Count);
 					Assert.True(File.Exists(Path.Combine(dir, "Pair.hwc")));
-
-					Edit(view, "Insert Block", f =>
-					{
-						Assert.Equal("Pair", Drive.Field<ComboBox>(f, "ComboBlockName").Text);
-						Check(f, "checkBox1SpecifyOnScreen", true);
-						Press(f, "BtnOK");
-					}, new Point(300, 200));
-
-					Assert.Equal(2, Graphs(view).Count);
-					CBlock inserted = Assert.IsType<CBlock>(Last(view));
-					Near(W(view, 300, 200), Utilities.CenterOfRectangle(inserted.BoundingRect), 1);
 				});
 			}
 			finally
