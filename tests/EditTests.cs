@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -271,7 +272,7 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void MakeBlockSavesTheSelectionAsABlock()
+		public void MakeBlockSavesTheSelectionAsABlockAndInsertBlockPlacesIt()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "selvatix-edit-blocks");
 			if (Directory.Exists(dir)) Directory.Delete(dir, true);
@@ -283,6 +284,8 @@ namespace SelvaTix.Tests
 			{
 				Run(view =>
 				{
+					// Opened while the folder holds no block, it keeps an empty path for the next.
+					Edit(view, "Insert Block", f => f.CancelButton.PerformClick());
 					Line(view, 100, 100, 200, 100);
 					Line(view, 100, 150, 200, 150);
 					Select(view, new Point(150, 100), new Point(150, 150));
@@ -296,6 +299,16 @@ namespace SelvaTix.Tests
 					CBlock block = Assert.IsType<CBlock>(Assert.Single(Graphs(view).ToArray()));
 					Assert.Equal(2, block.BlockObjects.Count);
 					Assert.True(File.Exists(Path.Combine(dir, "Pair.hwc")));
+
+					Edit(view, "Insert Block", f =>
+					{
+						Assert.Contains("Pair", Drive.Field<ComboBox>(f, "ComboBlockName").Items.Cast<object>().Select(o => o.ToString()));
+						Check(f, "checkBox1SpecifyOnScreen", true);
+						Press(f, "BtnOK");
+					}, new Point(300, 200));
+					Assert.Equal(2, Graphs(view).Count);
+					CBlock inserted = Assert.IsType<CBlock>(Last(view));
+					Near(W(view, 300, 200), Utilities.CenterOfRectangle(inserted.BoundingRect), 3);
 				});
 			}
 			finally
@@ -324,6 +337,35 @@ namespace SelvaTix.Tests
 				Assert.Single(Graphs(view));
 				Near(W(view, 50, 100), P(line, 0), 2);
 				Near(W(view, 250, 100), P(line, 1), 2);
+			});
+		}
+
+		[Fact]
+		public void StretchMovesTheSelectedNodesAndTheNodesJoinedToThem()
+		{
+			Run(view =>
+			{
+				CGraph picked = Line(view, 100, 100, 200, 100);
+				CGraph joined = Line(view, 200, 100, 200, 200);
+				PointF a = P(picked, 0), b = P(picked, 1), c = P(joined, 1);
+				float unit = view.GetUnit();
+
+				Select(view, new Point(150, 100));
+				Edit(view, "Stretch", f =>
+				{
+					Check(f, "checkBoxFrom", false);
+					Check(f, "checkBoxToPoint", true);
+					Check(f, "radioButtonDis", true);
+					Type(f, "numBoxToX", "10");
+					Type(f, "numBoxToY", "5");
+					Press(f, "BtnOK");
+				});
+
+				SizeF by = new SizeF(10 * unit, -5 * unit);
+				Near(a + by, P(picked, 0));
+				Near(b + by, P(picked, 1));
+				Near(b + by, P(joined, 0));
+				Assert.Equal(c, P(joined, 1));
 			});
 		}
 

@@ -414,6 +414,13 @@ private void  RunMoveCopy(System.Drawing.Point  pt)
             {
                 graph = (CGraph)m_TheDoc.GraphsAL[i];
 
+                // The selected nodes are those on a grip shown (m_alPointSelSignList, world), of
+                // any shape. A new list, as a table's list may be its PointsAL.
+                graph.m_alSelectionSign = new System.Collections.ArrayList();
+                for (int j = 0; j < graph.PointsAL.Count; j++)
+                    if (graph.PointsAL[j] is PointF && this.m_alPointSelSignList.Contains(Point.Round((PointF)graph.PointsAL[j])))
+                        graph.m_alSelectionSign.Add(j);
+
                 // With a target point and no from point, every selected node would be set to the
                 // same world point. So a shape with more than one selected node is skipped and
                 // reported.

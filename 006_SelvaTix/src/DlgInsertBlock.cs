@@ -465,11 +465,11 @@ namespace SelvaTix
 		/// <summary>
 		/// Runs after getWorkDirBlocks in the constructor, so a path saved by an earlier dialog
 		/// replaces the first item's path in textBoxPath, while the combo still shows the first
-		/// item.
+		/// item. An empty one (an earlier dialog that listed no block) leaves the first item's.
 		/// </summary>
 		private void RetrieveData()
 		{
-			if(htData.Contains("BLOCK_NAME")) textBoxPath.Text = (string)htData["BLOCK_NAME"];
+			if(htData.Contains("BLOCK_NAME") && (string)htData["BLOCK_NAME"] != "") textBoxPath.Text = (string)htData["BLOCK_NAME"];
 			if(htData.Contains("BASE_POINT_SCREEN")) checkBox1SpecifyOnScreen.Checked = (bool)htData["BASE_POINT_SCREEN"];
 			if(htData.Contains("BASE_POINT_X")) textBox1X.Text = (string)htData["BASE_POINT_X"];
 			if(htData.Contains("BASE_POINT_Y")) textBox1Y.Text = (string)htData["BASE_POINT_Y"];
