@@ -527,10 +527,16 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), dialog =>
 				{
 					Point first = view.Page2DisplayPoint(new Point(80, 80)), second = view.Page2DisplayPoint(new Point(300, 200));
-					Type(dialog, "textBoxFirstPointX", first.X.ToString());
-					Type(dialog, "textBoxFirstPointY", first.Y.ToString());
-					Type(dialog, "textBoxSecondPointX", second.X.ToString());
-					Type(dialog, "textBoxSecondPointY", second.Y.ToString());
+					// Half typed, the points may give cells under the minimum: a warning opens. The
+					// dialog keeps its last settings: a fixed width is asked for.
+					Modal.Run(() =>
+					{
+						((CheckBox)Drive.Field<object>(dialog, "chbDynamicWidth")).Checked = false;
+						Type(dialog, "textBoxFirstPointX", first.X.ToString());
+						Type(dialog, "textBoxFirstPointY", first.Y.ToString());
+						Type(dialog, "textBoxSecondPointX", second.X.ToString());
+						Type(dialog, "textBoxSecondPointY", second.Y.ToString());
+					});
 					Press(dialog, "BtnOK");
 				});
 				CTable table = Assert.IsType<CTable>(Last(view));
