@@ -43,6 +43,10 @@ namespace SelvaTix.Tests
 				typeof(MainForm).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			}
 			finally { timer.Dispose(); }
+			// libgdiplus can free a font twice when the finalizer thread deletes fonts while this
+			// thread draws: the last test's finalizers run here, with this thread waiting.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
 			if (!ran) throw new InvalidOperationException("The main window never showed");
 		}
