@@ -60,6 +60,17 @@ namespace SelvaTix.Tests
 		/// <summary>Confirms a message box or dialog through its accept button.</summary>
 		static void Ok(Form form) { form.AcceptButton.PerformClick(); }
 
+		/// <summary>Fills the move/copy dialog with the distance (10, 5) and confirms it.</summary>
+		static void ByTenAndFive(Form f)
+		{
+			Check(f, "checkBoxFrom", false);
+			Check(f, "checkBoxToPoint", true);
+			Check(f, "radioButtonDis", true);
+			Type(f, "numBoxToX", "10");
+			Type(f, "numBoxToY", "5");
+			Press(f, "BtnOK");
+		}
+
 		static PointF P(CGraph g, int i) { return (PointF)g.PointsAL[i]; }
 
 		/// <summary>World point of a page point.</summary>
@@ -148,15 +159,7 @@ namespace SelvaTix.Tests
 				float unit = view.GetUnit();
 
 				Select(view, new Point(200, 100));
-				Edit(view, "Move", f =>
-				{
-					Check(f, "checkBoxFrom", false);
-					Check(f, "checkBoxToPoint", true);
-					Check(f, "radioButtonDis", true);
-					Type(f, "numBoxToX", "10");
-					Type(f, "numBoxToY", "5");
-					Press(f, "BtnOK");
-				});
+				Edit(view, "Move", ByTenAndFive);
 
 				CGraph moved = Assert.Single(Graphs(view).ToArray()) as CGraph;
 				Near(new PointF(begin.X + 10 * unit, begin.Y - 5 * unit), P(moved, 0));
@@ -351,15 +354,7 @@ namespace SelvaTix.Tests
 				float unit = view.GetUnit();
 
 				Select(view, new Point(150, 100));
-				Edit(view, "Stretch", f =>
-				{
-					Check(f, "checkBoxFrom", false);
-					Check(f, "checkBoxToPoint", true);
-					Check(f, "radioButtonDis", true);
-					Type(f, "numBoxToX", "10");
-					Type(f, "numBoxToY", "5");
-					Press(f, "BtnOK");
-				});
+				Edit(view, "Stretch", ByTenAndFive);
 
 				SizeF by = new SizeF(10 * unit, -5 * unit);
 				Near(a + by, P(picked, 0));
