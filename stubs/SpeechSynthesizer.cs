@@ -8,9 +8,6 @@ namespace System.Speech.Synthesis
 {
 	public class SpeechSynthesizer : IDisposable
 	{
-		/// <summary>The program the text is handed to.</summary>
-		public static string Program = "espeak-ng";
-
 		/// <summary>Starts speaking the text and returns at once, without waiting for the speech.</summary>
 		public void SpeakAsync(string textToSpeak)
 		{
@@ -18,7 +15,7 @@ namespace System.Speech.Synthesis
 				return;
 			try
 			{
-				ProcessStartInfo psi = new ProcessStartInfo(Program, "--stdin");
+				ProcessStartInfo psi = new ProcessStartInfo("espeak-ng", "--stdin");
 				psi.UseShellExecute = false;
 				psi.CreateNoWindow = true;
 				psi.RedirectStandardInput = true;

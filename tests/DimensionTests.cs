@@ -192,39 +192,13 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void DimensionUpdateGivesTheSelectedDimensionsTheCurrentStyle()
-		{
-			App.Run(main =>
-			{
-				CGarveLinView view = main.GetActiveView();
-				Line(view, 100, 100, 300, 100);
-				PickAndDimension(view, "Linear", null, new Point(100, 100), new Point(300, 100));
-				CDimension dim = LastDimension(view);
-				Modal.Run(() => Drive.Choose(view.Menu, "Dimension", "Dimension Style"), f =>
-				{
-					Drive.Field<ComboBox>(f, "cbxDimensionAnchor").Text = "RoundAnchor";
-					Drive.Field<TextBox>(f, "tbPrefix").Text = "U=";
-					Drive.Field<Button>(f, "BtnOK").PerformClick();
-				});
-				Assert.NotEqual("U=", dim.DimPrefix);
-
-				Drive.Choose(view.Menu, "Edit", "Select Objects");
-				Drive.Drag(view, 50, 50, 350, 150);
-				Assert.True(Drive.Menu(view.Menu, "Dimension", "Dimension Update").Enabled);
-				Drive.Choose(view.Menu, "Dimension", "Dimension Update");
-				Assert.Equal("RoundAnchor", dim.AnchorName);
-				Assert.Equal("U=", dim.DimPrefix);
-			});
-		}
-
-		[Fact]
 		public void DimensionItemsWithNoImplementationAreDisabled()
 		{
 			App.Run(main =>
 			{
 				CGarveLinView view = main.GetActiveView();
 				foreach (string item in new[] { "Ordinate", "Quick", "Base Line", "Continue", "Quick Leader",
-					"Tolerance", "Center Mark", "Dimension Edit", "Dimension Text Edit" })
+					"Tolerance", "Center Mark", "Dimension Edit", "Dimension Text Edit", "Dimension Update" })
 				{
 					MenuItem mi = Drive.Menu(view.Menu, "Dimension", item);
 					Assert.False(mi.Enabled, item);

@@ -293,7 +293,7 @@ namespace SelvaTix.Tests
 		/// <summary>The cells of a column of the report viewer's table.</summary>
 		static List<string> ReportColumn(Form report, string column)
 		{
-			ListView table = ((CrystalReport.DlgReport)report).Table;
+			ListView table = Drive.Field<ListView>(report, "table");
 			var cells = new List<string>();
 			foreach (ListViewItem row in table.Items)
 				for (int i = 0; i < table.Columns.Count; i++)
@@ -627,12 +627,12 @@ namespace SelvaTix.Tests
 			using (var temp = new TempFolder())
 			WithSettingsRestored(new[] { "VOICE_PROMPT" }, () =>
 			{
-				// espeak-ng speaks into a file here, the text it was handed kept beside it
-				string speaker = temp.File("speak.sh"), text = temp.File("spoken.txt"), wave = temp.File("spoken.wav");
-				File.WriteAllText(speaker, "#!/bin/sh\ntee '" + text + "' | espeak-ng \"$@\" -w '" + wave + "'\n");
+				// The espeak-ng found first on the path speaks into a file, the text it was handed kept beside it
+				string speaker = temp.File("espeak-ng"), text = temp.File("spoken.txt"), wave = temp.File("spoken.wav");
+				File.WriteAllText(speaker, "#!/bin/sh\ntee '" + text + "' | /usr/bin/espeak-ng \"$@\" -w '" + wave + "'\n");
 				System.Diagnostics.Process.Start("chmod", "+x " + speaker).WaitForExit();
-				string program = System.Speech.Synthesis.SpeechSynthesizer.Program;
-				System.Speech.Synthesis.SpeechSynthesizer.Program = speaker;
+				string path = Environment.GetEnvironmentVariable("PATH");
+				Environment.SetEnvironmentVariable("PATH", temp.Path + ":" + path);
 				try
 				{
 					App.Run(main =>
@@ -654,7 +654,7 @@ namespace SelvaTix.Tests
 						Assert.False(File.Exists(text), "spoken with the voice prompt off");
 					});
 				}
-				finally { System.Speech.Synthesis.SpeechSynthesizer.Program = program; }
+				finally { Environment.SetEnvironmentVariable("PATH", path); }
 			});
 		}
 

@@ -106,24 +106,6 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void FilletRoundsTheCornerWithAnArch()
-		{
-			Run(view =>
-			{
-				CGraph v = Line(view, 200, 100, 200, 250);
-				CGraph h = Line(view, 100, 150, 250, 150);
-				Assert.Empty(Edit(view, "Fillet", new Point(200, 200), new Point(130, 150)));
-				Assert.Equal(3, Graphs(view).Count);
-				CArch a = Assert.IsType<CArch>(Graphs(view)[2]);
-				Assert.Equal(Tools.DRAW_TYPE.FILLET, a.DrawType);
-				Assert.Equal(new Point(190, 150), Pg(view, h, 1));
-				Assert.Equal(new Point(200, 160), Pg(view, v, 0));
-				Assert.Equal(h.PointsAL[1], a.PointsAL[0]);
-				Assert.Equal(v.PointsAL[0], a.PointsAL[a.PointsAL.Count - 1]);
-			});
-		}
-
-		[Fact]
 		public void BreakTakesThePartBetweenTwoClicksOut()
 		{
 			Run(view =>

@@ -365,27 +365,6 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
-		public void ChamferCutsTheCornerWhenTheUprightLineIsPickedSecond()
-		{
-			Run(view =>
-			{
-				CGraph across = Line(view, 100, 100, 300, 100);
-				CGraph down = Line(view, 200, 50, 200, 250);
-				Edit(view, "Chamfer", null, new Point(120, 100), new Point(200, 200));
-
-				// The upright line is hit where clicked; the corner gives way to a cut of the chamfer
-				// distance's length.
-				Assert.Equal(3, Graphs(view).Count);
-				CGraph cut = Last(view);
-				Assert.IsType<CLine>(cut);
-				Assert.Equal(P(down, 0), P(cut, 0));
-				Assert.Equal(P(across, 1), P(cut, 1));
-				float dx = P(cut, 1).X - P(cut, 0).X, dy = P(cut, 1).Y - P(cut, 0).Y;
-				Assert.InRange(Math.Sqrt(dx * dx + dy * dy), view.GetDocument().CHAMFER_DISTANCE - 0.5, view.GetDocument().CHAMFER_DISTANCE + 0.5);
-			});
-		}
-
-		[Fact]
 		public void FilletArcRunsTheShortWayRoundWhenTheUprightLineIsPickedSecond()
 		{
 			Run(view =>

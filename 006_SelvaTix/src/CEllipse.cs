@@ -61,24 +61,6 @@ namespace SelvaTix
 			get { return m_ptCenter; }
 			set { Move(new SizeF(value.X - m_ptCenter.X, value.Y - m_ptCenter.Y)); }
 		}
-		/// <summary>
-		/// 第一轴半径
-		/// </summary>
-		[Category("Geometry"), Description("Radius along the first axis")]
-		public float RadiusX
-		{
-			get { return m_fRadiusX; }
-			set { CreateOutline(m_ptCenter, value, m_fRadiusY, GetAxisAngle()); }
-		}
-		/// <summary>
-		/// 第二轴半径
-		/// </summary>
-		[Category("Geometry"), Description("Radius along the second axis")]
-		public float RadiusY
-		{
-			get { return m_fRadiusY; }
-			set { CreateOutline(m_ptCenter, m_fRadiusX, value, GetAxisAngle()); }
-		}
 		#endregion
 
 		#region 对外方法

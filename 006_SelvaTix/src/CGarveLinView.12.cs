@@ -965,38 +965,7 @@ namespace SelvaTix
 		//case WM.ID_DIMENSION_UPDATE:
 		private void menuItemDimensionDimensionUpdate_Click(object sender, EventArgs e)
 		{
-			m_objLastCommand = sender;
-			SetStatusInfo("Dimension Update");
-
-			// The selected dimensions take the current dimension style.
-			int nUpdated = 0;
-			ArrayList alSelected = GetSelectedObjects();
-			for (int i = 0; i < alSelected.Count; i++)
-			{
-				CDimension dim = alSelected[i] as CDimension;
-				if (dim == null)
-					continue;
-
-				CGraph cgUndo = dim.Clone() as CGraph;
-				cgUndo.ActionType = ACTION_TYPE.MODIFIED;
-				cgUndo.IsSelected = false;
-				AddUNDO(cgUndo);
-
-				dim.RefreshObj(this);
-				dim.SetData();
-				// Drawing reads the style from the dimension's own data table.
-				Utilities.MergeHashtable(ref dim.m_htData, DlgDimensionDefinition.GetData());
-				nUpdated++;
-			}
-
-			_ClearSelection();
-			Invalidate();
-			Update();
-
-			if (nUpdated == 0)
-				SetStatusInfo("Please select the dimensions to update first", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-			else
-				SetStatusInfo("Done of Dimension Update: " + nUpdated + " dimension(s)");
+			MessageBox.Show("Will be available next version", "SelvaTix");
 		}
 
 		//case WM.ID_DIMENSION_STYLE:

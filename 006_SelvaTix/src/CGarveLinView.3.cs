@@ -1203,6 +1203,7 @@ namespace SelvaTix
             // 
             // menuItemDimensionDimensionUpdate
             // 
+            this.menuItemDimensionDimensionUpdate.Enabled = false;
             this.menuItemDimensionDimensionUpdate.Index = 15;
             this.menuItemDimensionDimensionUpdate.Text = "Dimension Update";
             this.menuItemDimensionDimensionUpdate.Click += new System.EventHandler(this.menuItemDimensionDimensionUpdate_Click);

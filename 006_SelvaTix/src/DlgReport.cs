@@ -1,8 +1,6 @@
-// Stand-in for the Crystal Reports viewer dialog (CrystalReport.DlgReport), which no package
-// registry serves here. A plain stand-in for the report engine: the report file is text that
-// names the XML data file the report reads ("Data=...", and an optional "Title=..."); the dialog
-// shows that data as a table, one row per record element (its attributes and text-only child
-// elements are the columns).
+// DlgReport: shows the XML data file that a report file names, as a table. The report file is
+// text that names the XML data file ("Data=...", and an optional "Title=..."); each record element
+// is a row (its attributes and text-only child elements are the columns).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -57,12 +55,6 @@ namespace CrystalReport
 			CancelButton = close;
 
 			LoadReport();
-		}
-
-		/// <summary>The table the data is shown in.</summary>
-		public ListView Table
-		{
-			get { return table; }
 		}
 
 		private static string Native(string path)
