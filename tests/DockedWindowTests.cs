@@ -67,12 +67,14 @@ namespace SelvaTix.Tests
 			{
 				{ "ibGeneral", "Edit/Select Objects" }, { "ibRefreshScreen", "Screen/Refresh Screen" },
 				{ "ibLine", "Draw Type/Line" }, { "ibMultiline", "Draw Type/Multi Line" },
-				{ "ibPolyline", "Draw Type/Poly Line" }, { "ibPolygon", "Draw Type/Poly Line" },
+				{ "ibPolyline", "Draw Type/Poly Line" }, { "ibPolygon", "Draw Type/Polygon" },
 				{ "ibRectangle", "Draw Type/Rectangle" }, { "ibArc", "Draw Type/Draw Arch" },
 				{ "ibCircle", "Draw Type/Circle By Free Hand" }, { "ibEllipse", "Draw Type/Ellipse By Free Hand" },
 				{ "ibInsertBlock", "Edit/Insert Block" }, { "ibMakeBlock", "Edit/Make Block" },
 				{ "ibHatch", "Draw/Create Hatch" }, { "ibMultilineText", "Draw Type/Text" },
-				{ "ibFreeHandDraw", "Draw Type/Free Hand Line" },
+				{ "ibFreeHandDraw", "Draw Type/Free Hand Line" }, { "ibConstractionLine", "Draw Type/Construction Line" },
+				{ "ibSpline", "Draw Type/Draw Curve" }, { "ibPoint", "Draw Type/Point" },
+				{ "ibLinearDimension", "Dimension/Linear" }, { "ibAlignedDimension", "Dimension/Aligned" },
 				{ "ibZoomRealTime", "Zoom/Real Time" }, { "ibZoomRealPrevious", "Zoom/Previous" },
 				{ "ibZoomWindow", "Zoom/Window" }, { "ibZoomDynimic", "Zoom/Dynamic" }, { "ibZoomScale", "Zoom/Scale" },
 				{ "ibZoomCenter", "Zoom/Center" }, { "ibZoomIn", "Zoom/In" }, { "ibZoomOut", "Zoom/Out" },
@@ -222,6 +224,47 @@ namespace SelvaTix.Tests
 				ClickCell(lm, "0", 2);
 				Assert.IsType<CLine>(Assert.Single(view.GetDocument().GraphsAL));
 				Assert.True(Picks(view, 150, 100), "line not picked once the layer is thawed");
+			});
+		}
+
+		[Fact]
+		public void FrozenLayersComeBackOneByOneAndStayInTheSavedFile()
+		{
+			using (var temp = new TempFolder())
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				LayerManager lm = main.GetLayerManager();
+				Drive.Field<Button>(lm, "btnNewLayer").PerformClick();
+				SelectRow(lm, "New Layer");
+				Drive.Field<Button>(lm, "btnSetCurrent").PerformClick();
+				DrawLine(view, 100, 200, 200, 200);
+				SelectRow(lm, "0");
+				Drive.Field<Button>(lm, "btnSetCurrent").PerformClick();
+				DrawLine(view, 100, 100, 200, 100);
+				var graphs = view.GetDocument().GraphsAL;
+
+				// With another layer locked, 0 freezes; then New Layer (unlocked) too
+				ClickCell(lm, "New Layer", 3);
+				Assert.Empty(ClickCell(lm, "0", 2));
+				ClickCell(lm, "New Layer", 3);
+				Assert.Empty(ClickCell(lm, "New Layer", 2));
+				Assert.Empty(graphs);
+				Assert.Empty(ClickCell(lm, "0", 2));
+				Assert.Equal("0", ((CGraph)Assert.Single(graphs)).Layer);
+
+				// Saved with New Layer frozen, the file keeps its line
+				string file = temp.File("frozen.hwc");
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
+				using (FileStream fs = File.OpenRead(file))
+				{
+					ArrayList saved = (ArrayList)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(fs);
+					Assert.Equal(3, saved.Count);	// the layer list and both lines
+				}
+				Assert.Empty(ClickCell(lm, "New Layer", 2));
+				Assert.Equal(2, graphs.Count);
+				Assert.Equal("New Layer", ((CGraph)graphs[1]).Layer);
+				Assert.Equal(2, lm.m_TreeListView.Items.Count);
 			});
 		}
 

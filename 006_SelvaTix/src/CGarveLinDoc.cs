@@ -438,6 +438,9 @@ namespace SelvaTix
 				Cursor currentCursor= null;
 				try
 				{						
+					ArrayList beRemoveLayers = GraphsAL.Clone() as ArrayList;
+					//如果图形数据里有关闭的图层，则全部读入（在写文件之前读取）。
+					if (obj == null) LoadFreezeLayers(ref beRemoveLayers);
 					stream = System.IO.File.Open(fileName,System.IO.FileMode.Create);
 					BinaryFormatter bf = new BinaryFormatter();
 					if (!(obj is ArrayList))
@@ -451,11 +454,8 @@ namespace SelvaTix
 					}
 					currentCursor = activeView.Cursor ;
 					activeView.Cursor = Cursors.WaitCursor ;
-					ArrayList beRemoveLayers = GraphsAL.Clone() as ArrayList;											
 					if (obj == null)
 					{										
-						//如果图形数据里有关闭的图层，则全部读入。
-						LoadFreezeLayers(ref beRemoveLayers);																
 						MainForm.m_MainFoorm.GetLayers();
 						if(LayerAL.Count>0)
 						{
@@ -638,7 +638,7 @@ namespace SelvaTix
 			for(int i=0;i<layerWindow.Items.Count;i++)
 			{
                 //判断是否冻结，注意：子项目索引当前版本暂时隐藏（硬编码）。						
-				if(layerWindow.Items[i].SubItems[3].Text == "true") 
+				if(layerWindow.Items[i].SubItems[2].Text == "true") 
 				{
 					//若是冻结图层，则保存该图层。
 					list.Add(layerWindow.Items[i].SubItems[0].Text);
@@ -655,13 +655,15 @@ namespace SelvaTix
 		{
 			// 获取要加载的图层。
 			ArrayList layerArray = GetFreezeLayers();
+			// A layer frozen just now still has its objects in al: those are kept as they are.
+			foreach (CGraph g in al) layerArray.Remove(g.Layer);
             
             //从文件中读取所有图层，并分层读取出属于冻结图层的部分图形数据
 			CGarveLinView activeView = MainForm.m_MainFoorm.GetActiveView();
             if( layerArray.Count > 0 )
             {
                 // 获取图层数据。
-				ArrayList graphs = OpenDocument( activeView.FileName );			
+				ArrayList graphs = OpenDocument( activeView.FileName, false );			
                 if( graphs != null && graphs.Count > 0 )
                 {
                     // 获取指定图层数据。
@@ -721,7 +723,7 @@ namespace SelvaTix
         }
         
         
-		public ArrayList OpenDocument( string fileName )//你可以把它当作转换工具
+		public ArrayList OpenDocument( string fileName, bool bOpenLayers = true )//你可以把它当作转换工具
 		{
 			ArrayList GraphsArrayList=new ArrayList();
 			if (fileName.ToLower().EndsWith(".hwc"))
@@ -744,11 +746,14 @@ namespace SelvaTix
                         if (GraphsArrayList[0] is ArrayList)
                         {
 							ArrayList layer = (ArrayList)GraphsArrayList[0];
-                            MainForm.m_MainFoorm.OpenLayers(layer);
-							SetLayerArray(layer);
+							if (bOpenLayers)
+							{
+								MainForm.m_MainFoorm.OpenLayers(layer);
+								SetLayerArray(layer);
+							}
                             GraphsArrayList.RemoveAt(0);
                         }
-                        else
+                        else if (bOpenLayers)
                         {
                             //文件中没有图层数据时，从图形数据中收集图层名，
                             //并把这些图层添加入图层窗口

@@ -508,7 +508,7 @@ namespace SelvaTix {
 					}
 				}
 				else {
-					object obj = m_TheDoc.OpenDocument(FileName);
+					object obj = m_TheDoc.OpenDocument(FileName, false);
 				
 					if (obj == null)
 						return;

@@ -568,11 +568,11 @@ namespace SelvaTix
 		public MenuItem menuIteDrawmInsertImage;
 		private Label lblMousePos;
 		private MenuItem menuItem21;
-		private MenuItem menuItemDrawPoint;
+		public MenuItem menuItemDrawPoint;
 		private MenuItem menuItemZoomOrigin;
 		public MenuItem menuItemDrawDrawTypeMultiLine;
 
-		private MenuItem menuItemDrawTypeConstructionLine;
+		public MenuItem menuItemDrawTypeConstructionLine;
 		private MenuItem menuItemDrawTypeRay;
 		private MenuItem menuItemDrawDrawTypeConstructArch;
 		private MenuItem menuItem23;
@@ -602,7 +602,7 @@ namespace SelvaTix
 		public MenuItem menuItemDrawGradientHatchDefinition;
 
 		private MenuItem menuItem26;
-		private MenuItem menuItemDrawPolygon;
+		public MenuItem menuItemDrawPolygon;
 
 		private MenuItem menuItemDrawTypePolyCloud;
 		private System.Windows.Forms.Timer m_tAutoSave;

@@ -2051,6 +2051,7 @@ namespace SelvaTix
 					hView.menuItemDrawDrawTypeLine.PerformClick();
 					break;
 				case "ibConstractionLine":
+					hView.menuItemDrawTypeConstructionLine.PerformClick();
 					break;
 				case "ibMultiline":
 					hView.menuItemDrawDrawTypeMultiLine.PerformClick();
@@ -2059,7 +2060,7 @@ namespace SelvaTix
 					hView.menuItemDrawDrawTypePolyLine.PerformClick();
 					break;
 				case "ibPolygon":
-					hView.menuItemDrawDrawTypePolyLine.PerformClick();
+					hView.menuItemDrawPolygon.PerformClick();
 					break;
 				case "ibRectangle":
 					hView.menuItemDrawDrawTypeRectangle.PerformClick();
@@ -2071,6 +2072,7 @@ namespace SelvaTix
 					hView.menuItemDrawDrawTypeCircleByFreeHand.PerformClick();
 					break;
 				case "ibSpline":
+					hView.menuItemDrawDrawTypeCurve.PerformClick();
 					break;
 				case "ibEllipse":
 					hView.menuItemDrawDrawTypeEllipseByFreeHand.PerformClick();
@@ -2082,6 +2084,7 @@ namespace SelvaTix
 					hView.menuItemEditMakeBlock.PerformClick();
 					break;
 				case "ibPoint":
+					hView.menuItemDrawPoint.PerformClick();
 					break;
 				case "ibHatch":
 					hView.menuItemDrawHatch.PerformClick();
@@ -2164,8 +2167,10 @@ namespace SelvaTix
 					break;
 
 				case "ibLinearDimension":
+					hView.menuItemDimensionLinear.PerformClick();
 					break;
 				case "ibAlignedDimension":	
+					hView.menuItemDimensionAligned.PerformClick();
 					break;
 
 				default:
