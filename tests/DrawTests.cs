@@ -143,9 +143,19 @@ namespace SelvaTix.Tests
 				Drive.Click(view, 100, 100);
 				Drive.Click(view, 200, 100);
 				Drive.DoubleClick(view, 200, 200);
-				CPolyLine pl = Only<CPolyLine>(view);
-				Assert.Equal(3, Distinct(pl.PointsAL));
-				Assert.True(pl.GetClose());
+				// The next one is ended by the context menu's Enter.
+				Drive.Click(view, 100, 300);
+				Drive.Click(view, 200, 300);
+				Drive.Click(view, 200, 400);
+				Drive.ChooseFromContextMenu(view, "Enter");
+				Assert.Equal(2, Graphs(view).Count);
+				foreach (CPolyLine pl in Graphs(view))
+				{
+					Assert.Equal(3, Distinct(pl.PointsAL));
+					Assert.True(pl.GetClose());
+					// Its line runs back to the first node.
+					Assert.Equal(pl.PointsAL[0], pl.PointsAL[pl.PointsAL.Count - 1]);
+				}
 			});
 		}
 
@@ -218,6 +228,28 @@ namespace SelvaTix.Tests
 				CPolyLine pl = Only<CPolyLine>(view);
 				Assert.Equal(3, pl.PointsAL.Count);
 				Assert.Equal((PointF)view.Display2WorldPoint(new Point(0, 0)), pl.PointsAL[0]);
+				Assert.Equal((PointF)view.Display2WorldPoint(new Point(100, 50)), pl.PointsAL[2]);
+			});
+		}
+
+		[Fact]
+		public void PointsImportedForLinesMakeOneLinePerSegment()
+		{
+			App.Run(main =>
+			{
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+				Modal.Run(() => Drive.ChooseFromContextMenu(view, "Import Points..."), f =>
+				{
+					System.Data.DataTable points = ((System.Data.DataSet)((DataGrid)Drive.Field<object>(f, "dataGrid")).DataSource).Tables[0];
+					points.Rows.Clear();
+					points.Rows.Add(20, 300);
+					points.Rows.Add(100, 300);
+					points.Rows.Add(100, 350);
+					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
+				});
+				// Three points, not closed: two lines.
+				Assert.Equal(2, Graphs(view).Count);
 			});
 		}
 
@@ -609,17 +641,32 @@ namespace SelvaTix.Tests
 		public void ExportImageWritesAPictureOfTheDrawing()
 		{
 			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-export.png");
+			string red = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "selvatix-export-red.png");
 			System.IO.File.Delete(file);
+			using (Bitmap bmp = new Bitmap(40, 20))
+			{
+				using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Red);
+				bmp.Save(red, System.Drawing.Imaging.ImageFormat.Png);
+			}
+			Point redAt = Point.Empty;
 			App.Run(main =>
 			{
 				CGarveLinView view = main.GetActiveView();
 				// With nothing drawn there is no image: no file dialog opens.
 				Assert.Empty(Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Export Image")));
 				DrawRectangle(view);
+				// A red image inside the rectangle, away from its top-left corner.
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Insert Image"), f => AnswerFileDialog(f, red));
+				Drive.Click(view, 250, 200);
+				Rectangle all = Rectangle.Union(((CGraph)Graphs(view)[0]).BoundingRect, ((CGraph)Graphs(view)[1]).BoundingRect);
+				Rectangle image = ((CGraph)Graphs(view)[1]).BoundingRect;
+				redAt = new Point(image.X - all.X + 20, image.Y - all.Y + 10);
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Export Image"), f => AnswerFileDialog(f, file));
 			});
+			System.IO.File.Delete(red);
 			using (Bitmap bmp = new Bitmap(file))
 			{
+				Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(redAt.X, redAt.Y).ToArgb());
 				int dark = 0;
 				for (int x = 0; x < bmp.Width; x++)
 					for (int y = 0; y < bmp.Height; y++)
@@ -653,6 +700,8 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "SelvaTix" }, inner);
 				CTable t = Only<CTable>(view);
 				Assert.Equal(3, t.m_nColumnNumber);
+				// The columns fill the 3000 units between the corners.
+				Assert.InRange(t.BoundingRect.Width, (int)(3000 * view.GetUnit()) - 2, (int)(3000 * view.GetUnit()) + 2);
 			});
 		}
 

@@ -159,7 +159,11 @@ namespace SelvaTix.Tests
 			App.Run(main =>
 			{
 				new Log().DoException(main, new InvalidOperationException("marker for the log"));
-				main.GetActiveView().GetDocument().isDirty = true;
+				// A line drawn with the mouse is a change.
+				CGarveLinView view = main.GetActiveView();
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Line");
+				Drive.Click(view, 100, 100);
+				Drive.Click(view, 200, 150);
 				var seen = Exit(main);
 				Assert.Equal(new[] { "SelvaTix" }, seen);
 				Assert.False(main.Visible);

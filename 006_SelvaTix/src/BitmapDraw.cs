@@ -124,9 +124,9 @@ namespace SelvaTix
 		/// <summary> IWinForm member function </summary>
 		public Rectangle World2PageRect(Rectangle rect)
 		{
-			// Only the position is moved to the origin. The size is kept.
-			rect.X = 0;
-			rect.Y = 0;
+			// Only the position is moved, as World2PagePoint moves points. The size is kept.
+			rect.X -= m_Location.X;
+			rect.Y -= m_Location.Y;
 			return rect;
 		}
 		/// <summary> IWinForm member function </summary>

@@ -20,6 +20,12 @@ namespace SelvaTix
             private void _DoubleClick(object sender, System.EventArgs e)
             {
                 //双击是应该重新复原上次参照点
+                // A closed poly line being drawn ends closed.
+                if (m_TheDoc.DrawType == Tools.DRAW_TYPE.WIPEOUT && m_FirstPoint != Utilities.EmptyPoint)
+                {
+                    m_CurrentGraph.SetClose(true);
+                    m_CurrentGraph.RefreshObj(this);
+                }
                 m_FirstPoint = m_LastPoint = Utilities.EmptyPoint;
                 m_bIsWinSelect = false;
                 int nDot = -2;

@@ -1269,11 +1269,11 @@ namespace SelvaTix
 
 				case "Enter":
 				case "Close":
-					// Ends the poly line, multi line or spline being drawn; the tool stays on for
-					// the next one.
+					// Ends the poly line, multi line or spline being drawn (a closed poly line
+					// ends closed); the tool stays on for the next one.
 					if (m_CurrentGraph != null)
 					{
-						if (item.Text == "Close")
+						if (item.Text == "Close" || dt == DRAW_TYPE.WIPEOUT && m_FirstPoint != Utilities.EmptyPoint)
 						{
 							if (m_CurrentGraph is CMultiLine)
 								m_CurrentGraph.SetClose(this, true);

@@ -34,24 +34,22 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         return;
     }
     System.Data.DataTable dt = SelvaTix.DlgPointsImport.sm_tPoint;
-    int xPlusX = 0, yPlusY = 0;
+    float xPlusX = 0, yPlusY = 0;
     if (SelvaTix.DlgPointsImport.sm_bRelatedToPoint)
     {
-        // The reference offset is in entered units. It is scaled by GetUnit() and added before the
-        // display-to-world conversion.
-        xPlusX = (int)(float.Parse(SelvaTix.DlgPointsImport.sm_strPointX) * this.GetUnit());
-        yPlusY = (int)(float.Parse(SelvaTix.DlgPointsImport.sm_strPointY) * this.GetUnit());
+        // The reference offset is in entered (display) units, as the cells are; it is added
+        // before the display-to-world conversion, which applies GetUnit().
+        xPlusX = float.Parse(SelvaTix.DlgPointsImport.sm_strPointX);
+        yPlusY = float.Parse(SelvaTix.DlgPointsImport.sm_strPointY);
     }
     System.Drawing.PointF[] points = new System.Drawing.PointF[dt.Rows.Count];
     for (int i = 0; i < dt.Rows.Count; i++)
     {
         System.Data.DataRow dr = dt.Rows[i];
-        // Each cell must hold a boxed int, or the unboxing cast throws. E.g. value 3 with
-        // GetUnit() 2.5 gives (int)7.5 = 7 before the offset is added.
-        int x = (int)((int)dr.ItemArray[0] * this.GetUnit()) + xPlusX;
-        int y = (int)((int)dr.ItemArray[1] * this.GetUnit()) + yPlusY;
-        pt = new System.Drawing.Point(x, y);
-        pt = this.Display2WorldPoint(pt);
+        // Each cell must hold a boxed int, or the unboxing cast throws.
+        float x = (int)dr.ItemArray[0] + xPlusX;
+        float y = (int)dr.ItemArray[1] + yPlusY;
+        pt = System.Drawing.Point.Round(this.Display2WorldPoint(new System.Drawing.PointF(x, y)));
         // pt is a Point, so imported points always have whole world coordinates.
         points[i] = pt;
     }
@@ -99,6 +97,7 @@ private void RunImportPointGraph(System.Drawing.Point  pt)
         }
 
         this.CancelCommand();
+        return;
     }
     else if (this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLY_LINE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.POLYGON
     || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.CURVE || this.m_TheDoc.DrawType == Tools.DRAW_TYPE.MULTI_LINE

@@ -252,11 +252,16 @@ namespace SelvaTix {
 
 		//  Undo/Redo functions
 		public void AddUNDO( object obj ) {
+			// Every change of the drawing (a zoom or pan is none) is recorded here or in AddREDO.
+			if( !(obj is CZoomPan) )
+				m_TheDoc.isDirty = true;
 			m_TheDoc.UndoAL.Add( obj );
 			TrimAlUNDO();
 		}
 		public void AddREDO( object obj )
 		{
+			if( !(obj is CZoomPan) )
+				m_TheDoc.isDirty = true;
 			m_TheDoc.RedoAL.Add( obj );
 			TrimAlREDO();
 		}

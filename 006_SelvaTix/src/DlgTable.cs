@@ -705,8 +705,8 @@ namespace SelvaTix
 			HT["ROW_NUMBER"] = nudRowNumber.Value;
 			HT["ROW_HEIGHT"] = nudRowHeight.Value * (decimal)curUnit;
 
-			HT["DYNAMIC_WIDTH"] = textBoxColumnWidth.Text;
-			HT["DYNAMIC_HEIGHT"] = textBoxRowHeight.Text;
+			HT["DYNAMIC_WIDTH"] = string.Empty + float.Parse(textBoxColumnWidth.Text) * curUnit;
+			HT["DYNAMIC_HEIGHT"] = string.Empty + float.Parse(textBoxRowHeight.Text) * curUnit;
 
 			HT["IS_DYNAMIC_WIDTH"] = chbDynamicWidth.Checked;
 			HT["IS_DYNAMIC_HEIGHT"] = chbDynamicHeight.Checked;
