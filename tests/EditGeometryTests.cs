@@ -54,6 +54,13 @@ namespace SelvaTix.Tests
 
 		static Point Pg(CGarveLinView view, CGraph g, int i) { return view.World2PagePoint(Point.Round((PointF)g.PointsAL[i])); }
 
+		/// <summary>Chooses Edit > UnDo or Edit > ReDo the number of times given.</summary>
+		static void Repeat(CGarveLinView view, string job, int times)
+		{
+			for (int i = 0; i < times; i++)
+				Drive.Choose(view.Menu, "Edit", job);
+		}
+
 		[Fact]
 		public void TrimCutsTheClickedPartOffAtTheCuttingLineAndWantsTwoLines()
 		{
@@ -161,6 +168,14 @@ namespace SelvaTix.Tests
 				Assert.Empty(Edit(view, "Break By N Angle", new Point(500, 150)));
 				Assert.Equal(20, Graphs(view).Count);
 				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CArch>(g));
+
+				// Ten UnDos take the nine new arches back and put the circle in place of the first.
+				Repeat(view, "UnDo", 10);
+				Assert.Equal(11, Graphs(view).Count);
+				Assert.IsType<CCircle>(Graphs(view)[10]);
+				Repeat(view, "ReDo", 10);
+				Assert.Equal(20, Graphs(view).Count);
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CArch>(g));
 			});
 		}
 
@@ -188,6 +203,14 @@ namespace SelvaTix.Tests
 				CPolyLine pl = Assert.IsType<CPolyLine>(Assert.Single(Graphs(view)));
 				Assert.Equal(new[] { new Point(100, 150), new Point(200, 150), new Point(300, 200) },
 					Array.ConvertAll(pl.PointsAL.ToArray(), p => view.World2PagePoint(Point.Round((PointF)p))));
+
+				// Two UnDos bring both lines back, two ReDos the poly line.
+				Repeat(view, "UnDo", 2);
+				Assert.Equal(2, Graphs(view).Count);
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CLine>(g));
+				Assert.Contains(Graphs(view).ToArray(), g => Pg(view, (CGraph)g, 0) == new Point(100, 150) && Pg(view, (CGraph)g, 1) == new Point(200, 150));
+				Repeat(view, "ReDo", 2);
+				Assert.Same(pl, Assert.Single(Graphs(view)));
 			});
 		}
 
@@ -216,6 +239,11 @@ namespace SelvaTix.Tests
 				Assert.Same(l, Assert.Single(Graphs(view)));
 				Assert.Equal(new Point(100, 150), Pg(view, l, 0));
 				Assert.Equal(new Point(350, 150), Pg(view, l, 1));
+
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(new Point(300, 150), Pg(view, Assert.IsType<CLine>(Assert.Single(Graphs(view))), 1));
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Assert.Same(l, Assert.Single(Graphs(view)));
 			});
 		}
 
@@ -235,6 +263,28 @@ namespace SelvaTix.Tests
 				CGraph a = (CGraph)Graphs(view)[0], b = (CGraph)Graphs(view)[1];
 				Assert.Equal(new[] { new Point(100, 100), new Point(200, 100), new Point(200, 100), new Point(200, 200) },
 					new[] { Pg(view, a, 0), Pg(view, a, 1), Pg(view, b, 0), Pg(view, b, 1) });
+
+				// UnDo and ReDo find the lines by their IDs.
+				object[] lines = Graphs(view).ToArray();
+				Repeat(view, "UnDo", lines.Length + 1);
+				Assert.IsType<CPolyLine>(Assert.Single(Graphs(view)));
+				Repeat(view, "ReDo", lines.Length + 1);
+				Assert.Equal(lines, Graphs(view).ToArray());
+			});
+		}
+
+		[Fact]
+		public void NewObjIDGivesNoIDTheDrawingHolds()
+		{
+			Run(view =>
+			{
+				CGraph l = Line(view, 100, 150, 300, 150);
+				// Asked twice in the same millisecond, as Explode does for its lines.
+				for (int i = 0; i < 10; i++)
+				{
+					l.ObjID = view.GetDocument().NewObjID("");
+					Assert.NotEqual(l.ObjID, view.GetDocument().NewObjID(""));
+				}
 			});
 		}
 

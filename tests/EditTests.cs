@@ -103,10 +103,19 @@ namespace SelvaTix.Tests
 		{
 			Run(view =>
 			{
-				Line(view, 100, 100, 300, 100);
-				Line(view, 100, 200, 300, 200);
+				CGraph first = Line(view, 100, 100, 300, 100);
+				CGraph second = Line(view, 100, 200, 300, 200);
 
 				Assert.Equal(new[] { "SelvaTix" }, Edit(view, "Delete All", Ok));
+				Assert.Empty(Graphs(view));
+
+				// UnDo brings the objects back one at a time, ReDo deletes them again.
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(new[] { first }, Graphs(view).ToArray());
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(new[] { first, second }, Graphs(view).ToArray());
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Drive.Choose(view.Menu, "Edit", "ReDo");
 				Assert.Empty(Graphs(view));
 			});
 		}
@@ -275,6 +284,44 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void RotateAboutAPickedCentreTurnsEachSelectedObject()
+		{
+			Run(view =>
+			{
+				CGraph a = Line(view, 200, 100, 300, 100);
+				CGraph b = Line(view, 200, 200, 300, 200);
+				PointF a0 = P(a, 0), b1 = P(b, 1), centre = W(view, 100, 100);
+				Select(view, new Point(250, 100), new Point(250, 200));
+				Edit(view, "Rotate", f =>
+				{
+					Check(f, "RadioPickedCenter", true);
+					Check(f, "CheckRoteteObject", true);
+					Check(f, "CheckCounterClockwise", true);
+					Type(f, "ComboDisH", "90");
+					Press(f, "BtnPickCenter");
+				});
+				Modal.Run(() => Drive.Click(view, 100, 100), f => Press(f, "BtnOK"));
+
+				// Both turn a quarter about the centre picked, as in the test above: (x, y) from the
+				// centre goes to (y, -x).
+				Func<PointF, PointF> turned = p => new PointF(centre.X + p.Y - centre.Y, centre.Y - p.X + centre.X);
+				Assert.Equal(new[] { a, b }, Graphs(view).ToArray());
+				Near(turned(a0), P(a, 0), 2);
+				Near(turned(b1), P(b, 1), 2);
+
+				// UnDo turns back one object at a time; ReDo turns them again.
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(2, Graphs(view).Count);
+				Assert.Contains(Graphs(view).Cast<CGraph>(), g => P(g, 0) == a0);
+				Assert.Contains(Graphs(view).Cast<CGraph>(), g => P(g, 1) == b1);
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Assert.Equal(new[] { a, b }, Graphs(view).ToArray());
+			});
+		}
+
+		[Fact]
 		public void MakeBlockSavesTheSelectionAsABlockAndInsertBlockPlacesIt()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "selvatix-edit-blocks");
@@ -307,11 +354,22 @@ namespace SelvaTix.Tests
 					{
 						Assert.Contains("Pair", Drive.Field<ComboBox>(f, "ComboBlockName").Items.Cast<object>().Select(o => o.ToString()));
 						Check(f, "checkBox1SpecifyOnScreen", true);
+						Check(f, "checkBox2SpecifyOnScreen", false);
+						Type(f, "textBox2X", "2");
+						Type(f, "textBox2Y", "2");
 						Press(f, "BtnOK");
 					}, new Point(300, 200));
 					Assert.Equal(2, Graphs(view).Count);
 					CBlock inserted = Assert.IsType<CBlock>(Last(view));
+					// Scaled twice as large about the point clicked.
 					Near(W(view, 300, 200), Utilities.CenterOfRectangle(inserted.BoundingRect), 3);
+					Assert.InRange(inserted.BoundingRect.Width, 2 * block.BoundingRect.Width - 3, 2 * block.BoundingRect.Width + 3);
+
+					// UnDo takes the inserted block back and leaves the first; ReDo puts it back.
+					Drive.Choose(view.Menu, "Edit", "UnDo");
+					Assert.Equal(new[] { block }, Graphs(view).ToArray());
+					Drive.Choose(view.Menu, "Edit", "ReDo");
+					Assert.Equal(new CGraph[] { block, inserted }, Graphs(view).ToArray());
 				});
 			}
 			finally
@@ -340,6 +398,13 @@ namespace SelvaTix.Tests
 				Assert.Single(Graphs(view));
 				Near(W(view, 50, 100), P(line, 0), 2);
 				Near(W(view, 250, 100), P(line, 1), 2);
+
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				CGraph back = Assert.IsType<CLine>(Assert.Single(Graphs(view).ToArray()));
+				Near(W(view, 100, 100), P(back, 0), 2);
+				Near(W(view, 200, 100), P(back, 1), 2);
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Assert.Equal(new[] { line }, Graphs(view).ToArray());
 			});
 		}
 

@@ -367,6 +367,7 @@ namespace SelvaTix
                 theGraph = (CGraph)BlockObjects[i];
                 theGraph.Move(xy);
             }
+            UpdateBorder();
         }
     }
 

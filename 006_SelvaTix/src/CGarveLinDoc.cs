@@ -404,7 +404,11 @@ namespace SelvaTix
 			id = id +dt.Second;
 			id = id +dt.Millisecond ;
 			id = id + ex;
-			return Int64.Parse( id );
+			// Objects made in the same millisecond would share it: the next free number is taken.
+			long lID = Int64.Parse( id );
+			while( GetGraphByID( lID ) != null )
+				lID++;
+			return lID;
 		}
 
 		public CGraph GetGraphByID( long objID )

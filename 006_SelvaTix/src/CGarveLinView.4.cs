@@ -773,11 +773,15 @@ namespace SelvaTix
 			}
 			else
 			{
-				// The undo step is taken before the contents are cleared, so the full list can be
-				// brought back.
-				this.AddUNDO(m_TheDoc.GraphsAL);
+				// Each object is recorded as deleted before the list is cleared, last first, so
+				// UnDo brings them back one at a time in their order.
+				for (int i = m_TheDoc.GraphsAL.Count - 1; i >= 0; i--)
+				{
+					((CGraph)m_TheDoc.GraphsAL[i]).ActionType = ACTION_TYPE.DELETED;
+					this.AddUNDO(m_TheDoc.GraphsAL[i]);
+				}
 				
-				m_TheDoc.DeleteContents();
+				m_TheDoc.GraphsAL.Clear();
 				this.m_TheDoc.isDirty = true;
 				this._ClearSelection();
 				this.resetCuttingLine();

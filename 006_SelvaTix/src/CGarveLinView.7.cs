@@ -135,8 +135,8 @@ namespace SelvaTix
                         Invalidate(rRefresh);
                         Update();
                         bTranslate = false;
-                        ptCenter = World2PagePoint(ptCenter);
-                        Rectangle rcCircle = new Rectangle((int)(ptCenter.X - R), (int)(ptCenter.Y - R), (int)(R * 2), (int)(R * 2));
+                        Point ptCenterPage = World2PagePoint(ptCenter);
+                        Rectangle rcCircle = new Rectangle((int)(ptCenterPage.X - R), (int)(ptCenterPage.Y - R), (int)(R * 2), (int)(R * 2));
                         Graphics g = CreateGraphics();
                         g.DrawEllipse(m_TracePen, rcCircle);
                         rRefresh = World2PageRect(rRefresh);
@@ -144,12 +144,12 @@ namespace SelvaTix
                         // position.
                         xOffset = rRefresh.X + rRefresh.Width / 2;
                         yOffset = rRefresh.Y + rRefresh.Height / 2;
-                        g.DrawLine(m_TracePen,ptCenter.X,ptCenter.Y,xOffset,yOffset);
+                        g.DrawLine(m_TracePen,ptCenterPage.X,ptCenterPage.Y,xOffset,yOffset);
                         // The new centre is read back after the move, for the second trace line.
                         ptCenterObj.X = theGraph.BoundingRect.X + theGraph.BoundingRect.Width / 2;
                         ptCenterObj.Y = theGraph.BoundingRect.Y + theGraph.BoundingRect.Height / 2;
                         ptCenterObj = _World2PagePoint(ptCenterObj);
-                        g.DrawLine(m_TracePen, ptCenter.X, ptCenter.Y, ptCenterObj.X, ptCenterObj.Y);
+                        g.DrawLine(m_TracePen, ptCenterPage.X, ptCenterPage.Y, ptCenterObj.X, ptCenterObj.Y);
                         g.Dispose();
                         theGraph.UpdateBorder(this);
                         FlashObject(theGraph);
@@ -562,6 +562,8 @@ namespace SelvaTix
                     // adds an undo entry.
                     if (!bExplode.Equals("Y"))
                     {
+                        // A new ObjID, as a copy gets: the file's may already be in the drawing.
+                        theBlock.ObjID = m_TheDoc.NewObjID("");
                         m_TheDoc.GraphsAL.Add(theBlock);
                         AddUNDO(theBlock);
                     }
@@ -746,6 +748,9 @@ namespace SelvaTix
                     }
                     else
                     {
+                        CGraph theObj = theGraph.Clone() as CGraph;
+                        theObj.ActionType = Tools.ACTION_TYPE.MODIFIED;
+                        AddUNDO(theObj);
                         // The old area is refreshed before scaling changes the shape.
                         theGraph.RefreshObj(this);
                         theGraph.ScaleObject(this, pt, fScaleX, fScaleY);

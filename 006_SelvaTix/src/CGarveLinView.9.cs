@@ -730,7 +730,7 @@ namespace SelvaTix
 			tmpGraph.ActionType = Tools.ACTION_TYPE.DELETED;
 			AddUNDO(tmpGraph);
 			tmpGraph = gph1.Clone() as CGraph;
-			tmpGraph.ActionType = Tools.ACTION_TYPE.CREATED;
+			tmpGraph.ActionType = Tools.ACTION_TYPE.MODIFIED;
 			AddUNDO(tmpGraph);
 
 			// Both regions are taken before the points change, so both old outlines get repainted.

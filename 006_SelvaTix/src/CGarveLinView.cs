@@ -1106,9 +1106,14 @@ namespace SelvaTix
 					htValues["END_ANGLE"]   = fTempAngle;
 
 					m_CurrentGraph						= m_TheDoc.NewGraph(htValues);
-					// The first piece keeps the shape's id; the others get their own.
+					// The first piece keeps the shape's id, so the shape's undo copy above takes
+					// it back; the others get their own and are recorded as created.
 					if (i > 1)
+					{
 						m_CurrentGraph.ObjID			= m_TheDoc.NewObjID("");
+						m_CurrentGraph.ActionType		= ACTION_TYPE.CREATED;
+						AddUNDO(m_CurrentGraph);
+					}
 
 					m_CurrentGraph.UpdateBorder();
 					m_CurrentGraph.IsSelected			= true;
@@ -1116,9 +1121,6 @@ namespace SelvaTix
 
 					// 加入集合
 					m_TheDoc.GraphsAL.Add(m_CurrentGraph);
-
-					// 保存undo信息
-					AddUNDO(m_CurrentGraph);
 
 					// 打断闪烁
 					FlashObject(m_CurrentGraph);

@@ -1241,6 +1241,9 @@ namespace SelvaTix
                             // click.
                             int iNum_1 = m_pCuttingLine[3].X;
                             CGraph cgTemp_1 = (CGraph)this.m_TheDoc.GraphsAL[iNum_1];
+                            CGraph cgUndo = cgTemp_1.Clone() as CGraph;
+                            cgUndo.ActionType = ACTION_TYPE.MODIFIED;
+                            this.AddUNDO(cgUndo);
                             cgTemp_1.PointsAL[0] = (PointF)m_pCuttingLine[2];
                             cgTemp_1.PointsAL[1] = (PointF)this.Page2WorldPoint(my_Point);
 
