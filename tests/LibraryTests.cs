@@ -77,7 +77,8 @@ namespace SelvaTix.Tests
 				"0", "LWPOLYLINE", "90", "2", "70", "0", "10", "2.7", "20", "3.2", "10", "5", "20", "6",
 				"0", "CIRCLE", "10", "10", "20", "10", "40", "5",
 				"0", "ARC", "10", "0", "20", "0", "40", "3", "50", "0", "51", "90",
-				"0", "MTEXT", "10", "4", "20", "5", "11", "8", "21", "9",
+				"0", "MTEXT", "8", "NOTES", "10", "4", "20", "5", "40", "2.5", "1", "Hello", "11", "8", "21", "9",
+				"0", "LINE", "10", "0", "20", "0", "11", "7", "21", "7",
 				"0", "ENDSEC", "0", "EOF" }));
 
 			ArrayList entities = new DXF.DXF(5).ReadFromFile(file);
@@ -103,10 +104,14 @@ namespace SelvaTix.Tests
 			Assert.Equal(3f, arc["RADIUS_LENGTH"]);
 			Assert.Equal(0f, arc["BEGIN_ANGLE"]);
 			Assert.Equal(90f, arc["END_ANGLE"]);
-			Hashtable text = (Hashtable)entities[entities.Count - 1];
+			Hashtable text = (Hashtable)entities[4];
 			Assert.Equal("CText", text["TYPE"]);
-			Assert.Equal(new PointF(4, 5), text["LEFT_TOP"]);
-			Assert.Equal(new PointF(8, 9), text["BOTTOM_RIGHT"]);
+			Assert.Equal("Hello", text["TEXT"]);
+			Assert.Equal("NOTES", text["LAYER"]);
+			Assert.Equal(new PointF(4, 5), text["TEXT_POINT"]);
+			Assert.Equal(2.5f, ((Font)text["TEXT_FONT"]).Size);
+			// the entity after an MTEXT is read too
+			Assert.Equal(new PointF(7, 7), ((Hashtable)entities[5])["END_POINT"]);
 		}
 
 		[Fact]

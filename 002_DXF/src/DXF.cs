@@ -187,19 +187,22 @@ namespace DXF
 					}
 					else if (line2 == "MLINE")
 					{
-						htEntity = MLINE(reader);
+						htEntity = MLINE(reader, out line2);
 						if (htEntity != null)
 						{
 							alEntities.Add(htEntity);
 						}
+						// MLINE and MTEXT read on to the next code "0" and give back the name after it.
+						continue;
 					}
 					else if (line2 == "MTEXT")
 					{
-						htEntity = MTEXT(reader);
+						htEntity = MTEXT(reader, out line2);
 						if (htEntity != null)
 						{
 							alEntities.Add(htEntity);
 						}
+						continue;
 					}
 					else if (line2 == "OLEFRAME")
 					{
@@ -1426,7 +1429,7 @@ namespace DXF
 		
 		//========================================================================
 		//读取mline实体
-		private Hashtable MLINE(StreamReader reader)
+		private Hashtable MLINE(StreamReader reader, out string line2)
 		{
 			//define graphics objects
 			Hashtable htAttributes = new Hashtable() ;
@@ -1441,7 +1444,6 @@ namespace DXF
 
 			//read the dxf file
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			float		nLeftTopX = 0; 
 			float		nLeftTopY = 0; 
 			float		nBottomRightX = 0; 
@@ -1579,146 +1581,56 @@ namespace DXF
 		
 		//========================================================================
 		//读取mtext实体
-		private Hashtable MTEXT(StreamReader reader)
+		private Hashtable MTEXT(StreamReader reader, out string line2)
 		{
 			Hashtable htAttributes = new Hashtable() ; 
-			// MTEXT reads the same group codes as MLINE into the same keys. Only the TYPE string
-			// is different.
+			// MTEXT gives its text, insertion point, height and layer under the keys CText reads.
 			htAttributes["TYPE"] = "CText"; 
 			htAttributes["OBJ_ID"] = (uint)0; 
 			htAttributes["OBJ_NAME"] = ""; 
-			// MTEXT uses the same draw type as MLINE.
-			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.MULTI_LINE; 
+			htAttributes["DRAW_TYPE"] = Tools.DRAW_TYPE.TEXT; 
 			htAttributes["IS_SELECTED"] = false; 
 			htAttributes["COMMENT"] = ""; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
-			float		nLeftTopX = 0; 
-			float		nLeftTopY = 0; 
-			float		nBottomRightX = 0; 
-			float		nBottomRightY = 0; 
-			ArrayList	alVertexes = new ArrayList(); 
+			string	sText = ""; 
+			string	sLayer = "0"; 
+			float		nPointX = 0; 
+			float		nPointY = 0; 
+			float		nHeight = 0; 
 
 			do
 			{
 				GetLineCouple(reader,out line1, out line2);
-				if (line1 == "2")
+				if (line1 == "1")
 				{
-					htAttributes["MLINE_STYLE_NAME"] = line2; 
+					sText = line2; 
 				}
-				else if (line1 == "340")
+				else if (line1 == "8")
 				{
-					htAttributes["POINTER_HANDLE"] = line2; 
-				}
-				else if (line1 == "40")
-				{
-					htAttributes["SCALE_FACTOR"] = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "70")
-				{
-					if (line2 == "0")
-					{
-						htAttributes["JUSTIFICATION"] = "TOP"; 
-					}
-					else if (line2 == "1")
-					{
-						htAttributes["JUSTIFICATION"] = "ZERO"; 
-					}
-					else if (line2 == "2")
-					{
-						htAttributes["JUSTIFICATION"] = "BOTTOM"; 
-					}
-				}
-				else if (line1 == "71")
-				{
-					if (line2 == "1")
-					{
-						htAttributes["FLAGS"] = "UNLOCKED"; 
-					}
-					else if (line2 == "2")
-					{
-						htAttributes["FLAGS"] = "CLOSED"; 
-					}
-					else if (line2 == "4")
-					{
-						htAttributes["FLAGS"] = "SUPPRESS_START_CAPS"; 
-					}
-					else if (line2 == "8")
-					{
-						htAttributes["FLAGS"] = "SUPPRESS_END_CAPS"; 
-					}
-				}
-				else if (line1 == "72")
-				{
-					htAttributes["VERTICES_NUMBER"] = System.Convert.ToInt32(line2); 
-				}
-				else if (line1 == "73")
-				{
-					htAttributes["ELEMENTS_NUMBER"] = System.Convert.ToInt32(line2); 
+					sLayer = line2; 
 				}
 				else if (line1 == "10")
 				{
-					nLeftTopX = (float)System.Convert.ToDouble(line2); 
+					nPointX = (float)System.Convert.ToDouble(line2); 
 				}
 				else if (line1 == "20")
 				{
-					nLeftTopY = (float)System.Convert.ToDouble(line2); 
+					nPointY = (float)System.Convert.ToDouble(line2); 
 				}
-				else if (line1 == "210")
+				else if (line1 == "40")
 				{
-					continue; 
-				}
-				else if (line1 == "220")
-				{
-					continue; 
-				}
-				else if (line1 == "11")
-				{
-					nBottomRightX = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "21")
-				{
-					nBottomRightY = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "12")
-				{
-					htAttributes["DIRECTION_VECTOR_START_X"] = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "22")
-				{
-					htAttributes["DIRECTION_VECTOR_START_Y"] = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "13")
-				{
-					htAttributes["DIRECTION_VECTOR_MITER_X"] = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "23")
-				{
-					htAttributes["DIRECTION_VECTOR_MITER_Y"] = (float)System.Convert.ToDouble(line2); 
-				}
-				else if (line1 == "74")
-				{
-					htAttributes["PARAMETERS_NUMBER"] = System.Convert.ToInt32(line2); 
-				}
-				else if (line1 == "41")
-				{
-					htAttributes["ELEMENT_PARAMETER"] = line2; 
-				}
-				else if (line1 == "75")
-				{
-					htAttributes["AREA_PARAMETER_NUMBER"] = System.Convert.ToInt32(line2); 
-				}
-				else if (line1 == "42")
-				{
-					htAttributes["AREA_PARAMETER"] = System.Convert.ToInt32(line2); 
+					nHeight = (float)System.Convert.ToDouble(line2); 
 				}
 			}while (line1 != "0");
 
-			htAttributes["LAYER"] = (uint)0; 
-			htAttributes["LEFT_TOP"] = new System.Drawing.PointF(nLeftTopX,nLeftTopY); 
-			htAttributes["BOTTOM_RIGHT"] = new System.Drawing.PointF(nBottomRightX,nBottomRightY); 
-			htAttributes["BOUNDARY_VERTICES"] = alVertexes; 
+			htAttributes["TEXT"] = sText; 
+			htAttributes["LAYER"] = sLayer; 
+			htAttributes["TEXT_POINT"] = new System.Drawing.PointF(nPointX,nPointY); 
+			// The height is the font's size, and the text is measured in it as a typed text is.
+			Font	fText = new Font(Control.DefaultFont.FontFamily, nHeight); 
+			htAttributes["TEXT_FONT"] = fText; 
+			htAttributes["TEXT_SIZE"] = (SizeF)TextRenderer.MeasureText(sText, fText); 
 
 			return htAttributes; 
 		}
