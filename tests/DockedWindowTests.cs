@@ -652,6 +652,15 @@ namespace SelvaTix.Tests
 						Drive.Choose(view.Menu, "Edit", "Delete");
 						System.Threading.Thread.Sleep(500);
 						Assert.False(File.Exists(text), "spoken with the voice prompt off");
+						Press(voice);
+					});
+					// the next start reads the voice prompt off from its record
+					new Security.CSecurity().SetRecord("VOICE_PROMPT", "False");
+					App.Run(main =>
+					{
+						Drive.Choose(main.GetActiveView().Menu, "Edit", "Delete");
+						System.Threading.Thread.Sleep(500);
+						Assert.False(File.Exists(text), "spoken with the stored voice prompt off");
 					});
 				}
 				finally { Environment.SetEnvironmentVariable("PATH", path); }

@@ -73,7 +73,7 @@ namespace SelvaTix
 			chbVoiceCommand.Checked	= isVoiceCmd;
 			//语音提示
 			bool isVoicePmt = ((string)security.GetRecord("VOICE_PROMPT"))[0]=='T';
-			chbVoicePrompt.Checked	= isVoicePmt;
+			IsVoicePrompt = chbVoicePrompt.Checked	= isVoicePmt;
 			//闪烁状态
 			bool isFlashObj = ((string)security.GetRecord("FLASH_ON"))[0]=='T';
 			// The static is set directly because the checkbox starts unchecked. A stored false
