@@ -174,7 +174,10 @@ namespace SelvaTix.Tests
 			{
 				CGarveLinView view = main.GetActiveView();
 				string file = Temp("autosave.hwc");
-				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
+				// a name with history files of its own: they are replaced without an error
+				File.WriteAllText(file.Replace(".hwc", "_UNDO.hwc"), "");
+				File.WriteAllText(file.Replace(".hwc", "_REDO.hwc"), "");
+				Assert.Single(Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file)));
 				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
 
 				Timer timer = Drive.Field<Timer>(view, "m_tAutoSave");

@@ -217,8 +217,8 @@ namespace SelvaTix {
 		}
 
 		/// <summary>
-		/// This moves existing history files to names based on the current FileName. File.Copy
-		/// throws when the target exists; the catch reports it in the status bar.
+		/// This moves existing history files to names based on the current FileName, over any
+		/// history files already there.
 		/// </summary>
 		public void UpdateUndoRedo() {
 			string TempPath = Application.StartupPath + "\\TempData\\";
@@ -230,7 +230,7 @@ namespace SelvaTix {
 					// name.
 					m_strUNDO = extension.Replace( ".HWC", "_UNDO.HWC" );
 					m_strUNDO = m_strUNDO.Replace( Application.StartupPath + "\\", TempPath );
-					File.Copy( oldPath, m_strUNDO );
+					File.Copy( oldPath, m_strUNDO, true );
 					File.Delete( oldPath );
 				}
 				if( m_strREDO != string.Empty ) {
@@ -238,7 +238,7 @@ namespace SelvaTix {
 					string extension = FileName.Replace( ".hwc", "_REDO.hwc" );
 					m_strREDO = extension.Replace( ".HWC", "_REDO.HWC" );
 					m_strREDO = m_strREDO.Replace( Application.StartupPath + "\\", TempPath );
-					File.Copy( oldPath, m_strREDO );
+					File.Copy( oldPath, m_strREDO, true );
 					File.Delete( oldPath );
 				}
 			}
