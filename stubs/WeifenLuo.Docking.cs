@@ -387,7 +387,12 @@ namespace WeifenLuo.WinFormsUI
 			try
 			{
 				if (!tabs.TabPages.Contains(page))
+				{
+					TabPage shown = tabs.SelectedTab;
 					tabs.TabPages.Insert(InsertIndex(content), page);
+					// Mono keeps the selected index, not the page, when a tab goes in before it.
+					tabs.SelectedTab = shown;
+				}
 				content.Visible = true;
 				tabs.SelectedTab = page;
 				Visible = true;

@@ -580,6 +580,22 @@ namespace SelvaTix.Tests
 			});
 		}
 
+		[Fact]
+		public void GlobalSettingsClosedAndShownAgainShowsOnlyItsOwnPage()
+		{
+			App.Run(main =>
+			{
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				DummyToolbox toolbox = Drive.Field<DummyToolbox>(main, "m_Toolbox");
+				// the Toolbox's tab shows (it was shown last) while the Global Settings close
+				gs.Close();
+				Assert.True(toolbox.Parent.Visible);
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				Assert.True(gs.Parent.Visible);
+				Assert.False(toolbox.Parent.Visible, "the Toolbox's page shows under the Global Settings");
+			});
+		}
+
 		/// <summary>Info, Distance and two clicks: the distance the status bar shows.</summary>
 		static double Distance(MainForm main, CGarveLinView view, int x0, int y0, int x1, int y1)
 		{
