@@ -243,6 +243,13 @@ namespace SelvaTix.Tests
 				Drive.Choose(view.Menu, "Screen", "Pan", "Real Time");
 				Drive.Drag(view, 100, 100, 150, 130);
 				Assert.Equal(new Point(150, 130), Page(view, world));
+				// at zoom 4 the drawing follows the cursor as well
+				Drive.Choose(view.Menu, "Screen", "Zoom", "In");
+				Drive.Choose(view.Menu, "Screen", "Zoom", "In");
+				world = view.Page2WorldPointF(new PointF(100, 100));
+				Drive.Choose(view.Menu, "Screen", "Pan", "Real Time");
+				Drive.Drag(view, 100, 100, 150, 130);
+				Assert.Equal(new Point(150, 130), Page(view, world));
 			});
 		}
 

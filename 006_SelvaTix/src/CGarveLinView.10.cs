@@ -754,12 +754,11 @@ namespace SelvaTix
                         }
                         else
                         {
-                            Point[] ps = {point1, pNew};
-                            Page2WorldPoint(ref ps);
-                            // The world delta between the anchor and the cursor is subtracted from
-                            // the scroll position; AutoScrollPosition reads back negative, so its
-                            // sign is flipped before setting it.
-                            int x2 = ps[1].X - ps[0].X, y2 = ps[1].Y - ps[0].Y;
+                            // The page delta between the anchor and the cursor (zoomed pixels, as
+                            // the scroll position is) is subtracted from the scroll position;
+                            // AutoScrollPosition reads back negative, so its sign is flipped before
+                            // setting it.
+                            int x2 = pNew.X - point1.X, y2 = pNew.Y - point1.Y;
                             this.AutoScrollPosition = new Point(-AutoScrollPosition.X - x2,
                                                                 -AutoScrollPosition.Y - y2);
                             return;
