@@ -352,6 +352,13 @@ namespace SelvaTix.Tests
 				Drive.Choose(view.Menu, "Info", "Length");
 				Drive.Click(view, 150, 100);
 				Assert.Equal("Length: " + Math.Round(100 / unit, 2) + " ", Status(main));
+				// a circle 100 pixels across: its circumference
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
+				Drive.Click(view, 300, 200);
+				Drive.Click(view, 400, 300);
+				Drive.Choose(view.Menu, "Info", "Length");
+				Drive.Click(view, 350, 200);
+				Assert.Equal("Length: " + Math.Round(2 * Math.PI * 50 / unit, 2) + " ", Status(main));
 
 				Drive.Choose(view.Menu, "Info", "Angle");
 				Drive.Click(view, 100, 100);
@@ -386,6 +393,15 @@ namespace SelvaTix.Tests
 				Assert.Equal("Area: 800 ", Status(main));
 				Drive.Click(view, 350, 50);
 				Assert.Equal("Graphic is not closed.", Status(main));
+				// a circle 100 pixels across is closed: about pi * r * r
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Circle By Free Hand");
+				Drive.Click(view, 450, 150);
+				Drive.Click(view, 550, 250);
+				Drive.Choose(view.Menu, "Info", "Area");
+				Drive.Click(view, 500, 150);
+				double r = 50 / view.GetUnit();
+				Assert.StartsWith("Area: ", Status(main));
+				Assert.InRange(double.Parse(Status(main).Substring(6)), 0.98 * Math.PI * r * r, Math.PI * r * r);
 			});
 		}
 

@@ -681,7 +681,7 @@ namespace SelvaTix {
 						return null;
 					}
 					else {
-						if( TheGraph.DrawType == DRAW_TYPE.SOLID_CIRCLE
+						if( TheGraph.DrawType == DRAW_TYPE.CIRCLE
 							|| TheGraph.DrawType == DRAW_TYPE.POLYGON
 							|| TheGraph.DrawType == DRAW_TYPE.LINE
 							|| TheGraph.DrawType == DRAW_TYPE.CURVE

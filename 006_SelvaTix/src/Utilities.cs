@@ -178,6 +178,9 @@ namespace SelvaTix
 
         public static double ObjectLength(CGraph st)
         {
+            // A circle's path never reaches its stored second point: its length is 2πr.
+            if (st is CCircle)
+                return Math.Round(2 * Math.PI * ((CCircle)st).Radius / MainForm.m_MainFoorm.GetGlobalSettings().GetUnit(), 2);
             // The path is flattened and split into one point list per segment between the object's
             // own control points; the length is the sum over all pieces in model units.
             System.Drawing.Drawing2D.GraphicsPath gp = st.GetGraphicsPath(null, false);
