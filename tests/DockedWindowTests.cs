@@ -623,6 +623,22 @@ namespace SelvaTix.Tests
 			});
 		}
 
+		[Fact]
+		public void GlobalSettingsClosedAndShownAgainShowsOnlyItsOwnPage()
+		{
+			App.Run(main =>
+			{
+				DockGlobalSettings gs = main.GetGlobalSettings();
+				DummyToolbox toolbox = Drive.Field<DummyToolbox>(main, "m_Toolbox");
+				// the Toolbox's tab shows (it was shown last) while the Global Settings close
+				gs.Close();
+				Assert.True(toolbox.Parent.Visible);
+				Drive.Choose(main.Menu, "Window", "Global Settings");
+				Assert.True(gs.Parent.Visible);
+				Assert.False(toolbox.Parent.Visible, "the Toolbox's page shows under the Global Settings");
+			});
+		}
+
 		/// <summary>Info, Distance and two clicks: the distance the status bar shows.</summary>
 		static double Distance(MainForm main, CGarveLinView view, int x0, int y0, int x1, int y1)
 		{
@@ -695,6 +711,15 @@ namespace SelvaTix.Tests
 						Drive.Choose(view.Menu, "Edit", "Delete");
 						System.Threading.Thread.Sleep(500);
 						Assert.False(File.Exists(text), "spoken with the voice prompt off");
+						Press(voice);
+					});
+					// the next start reads the voice prompt off from its record
+					new Security.CSecurity().SetRecord("VOICE_PROMPT", "False");
+					App.Run(main =>
+					{
+						Drive.Choose(main.GetActiveView().Menu, "Edit", "Delete");
+						System.Threading.Thread.Sleep(500);
+						Assert.False(File.Exists(text), "spoken with the stored voice prompt off");
 					});
 				}
 				finally { Environment.SetEnvironmentVariable("PATH", path); }

@@ -128,7 +128,7 @@ namespace SelvaTix.Tests
 				"0", "LWPOLYLINE", "8", "WALLS", "90", "3", "70", "1", "10", "0", "20", "0", "10", "40", "20", "0", "10", "40", "20", "30",
 				"0", "CIRCLE", "10", "50", "20", "50", "40", "20",
 				"0", "ARC", "10", "0", "20", "0", "40", "30", "50", "0", "51", "90",
-				"0", "MTEXT", "10", "4", "20", "5", "11", "8", "21", "9",
+				"0", "MTEXT", "10", "4", "20", "5", "40", "12", "1", "Hello",
 				"0", "ENDSEC", "0", "EOF" }));
 			App.Run(main =>
 			{
@@ -178,7 +178,10 @@ namespace SelvaTix.Tests
 			{
 				CGarveLinView view = main.GetActiveView();
 				string file = Temp("autosave.hwc");
-				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
+				// a name with history files of its own: they are replaced without an error
+				File.WriteAllText(file.Replace(".hwc", "_UNDO.hwc"), "");
+				File.WriteAllText(file.Replace(".hwc", "_REDO.hwc"), "");
+				Assert.Single(Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file)));
 				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
 
 				Timer timer = Drive.Field<Timer>(view, "m_tAutoSave");
