@@ -182,6 +182,10 @@ namespace SelvaTix.Tests
 				File.WriteAllText(file.Replace(".hwc", "_UNDO.hwc"), "");
 				File.WriteAllText(file.Replace(".hwc", "_REDO.hwc"), "");
 				Assert.Single(Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file)));
+				// and its own name again (the drawing's file gone, so no overwrite question): its history files stay
+				File.Delete(file);
+				Assert.Single(Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file)));
+				Assert.True(File.Exists(file.Replace(".hwc", "_UNDO.hwc")));
 				Add(view.GetDocument(), new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
 
 				Timer timer = Drive.Field<Timer>(view, "m_tAutoSave");

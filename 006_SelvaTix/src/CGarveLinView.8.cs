@@ -218,7 +218,7 @@ namespace SelvaTix {
 
 		/// <summary>
 		/// This moves existing history files to names based on the current FileName, over any
-		/// history files already there.
+		/// history files already there; under the same name they stay as they are.
 		/// </summary>
 		public void UpdateUndoRedo() {
 			string TempPath = Application.StartupPath + "\\TempData\\";
@@ -230,16 +230,20 @@ namespace SelvaTix {
 					// name.
 					m_strUNDO = extension.Replace( ".HWC", "_UNDO.HWC" );
 					m_strUNDO = m_strUNDO.Replace( Application.StartupPath + "\\", TempPath );
-					File.Copy( oldPath, m_strUNDO, true );
-					File.Delete( oldPath );
+					if( oldPath != m_strUNDO ) {
+						File.Copy( oldPath, m_strUNDO, true );
+						File.Delete( oldPath );
+					}
 				}
 				if( m_strREDO != string.Empty ) {
 					string oldPath = m_strREDO;
 					string extension = FileName.Replace( ".hwc", "_REDO.hwc" );
 					m_strREDO = extension.Replace( ".HWC", "_REDO.HWC" );
 					m_strREDO = m_strREDO.Replace( Application.StartupPath + "\\", TempPath );
-					File.Copy( oldPath, m_strREDO, true );
-					File.Delete( oldPath );
+					if( oldPath != m_strREDO ) {
+						File.Copy( oldPath, m_strREDO, true );
+						File.Delete( oldPath );
+					}
 				}
 			}
 			catch {
