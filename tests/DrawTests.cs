@@ -702,6 +702,18 @@ namespace SelvaTix.Tests
 				Assert.Equal(3, t.m_nColumnNumber);
 				// The columns fill the 3000 units between the corners.
 				Assert.InRange(t.BoundingRect.Width, (int)(3000 * view.GetUnit()) - 2, (int)(3000 * view.GetUnit()) + 2);
+
+				// Opened again, it shows what was typed; Create (a table placed by a click) keeps it too.
+				decimal width = 0;
+				foreach (string button in new[] { "BtnCreate", "BtnCancel" })
+					Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), f =>
+					{
+						Assert.Equal("10", ((Control)Drive.Field<object>(f, "textBoxFirstPointX")).Text);
+						NumericUpDown fixedWidth = (NumericUpDown)Drive.Field<object>(f, "nudColumnWidth");
+						if (width == 0) width = fixedWidth.Value;
+						Assert.Equal(width, fixedWidth.Value);
+						((Button)Drive.Field<object>(f, button)).PerformClick();
+					});
 			});
 		}
 

@@ -737,7 +737,7 @@ namespace SelvaTix
 			}
 			else if(dlgResult == DialogResult.Yes)
 			{
-				Hashtable htResult = dlg.GetData();
+				Hashtable htResult = (Hashtable)dlg.GetData().Clone();
 				//-----------------------------
 				if(htResult.Contains("FIRST_POINT_X") && htResult.Contains("FIRST_POINT_Y"))
 				{

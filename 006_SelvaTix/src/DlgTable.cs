@@ -670,13 +670,13 @@ namespace SelvaTix
 				nudColumnNumber.Value = (decimal)HT["COLUMN_NUMBER"];
 
 			if (HT.Contains("COLUMN_WIDTH"))
-				nudColumnWidth.Value = (decimal)(HT["COLUMN_WIDTH"]) * (decimal)curUnit;
+				nudColumnWidth.Value = (decimal)(HT["COLUMN_WIDTH"]) / (decimal)curUnit;
 
 			if (HT.Contains("ROW_NUMBER"))
 				nudRowNumber.Value = (decimal)HT["ROW_NUMBER"];
 
 			if (HT.Contains("ROW_HEIGHT"))
-				nudRowHeight.Value = (decimal)(HT["ROW_HEIGHT"]) * (decimal)curUnit;
+				nudRowHeight.Value = (decimal)(HT["ROW_HEIGHT"]) / (decimal)curUnit;
 
 			if (HT.Contains("IS_DYNAMIC_WIDTH"))
 				chbDynamicWidth.Checked = (bool)HT["IS_DYNAMIC_WIDTH"];
