@@ -1080,17 +1080,18 @@ namespace Tools
             // scan below.
             System.Drawing.Drawing2D.Matrix matrix = new System.Drawing.Drawing2D.Matrix();
 
-            // Intersect mutates reg1 in place, so the caller's second region is left holding only
-            // the overlap with reg0 after this call; pass a clone if the original shape is still
-            // needed. reg0 is left unchanged.
-            reg1.Intersect(reg0);
+            // Intersect is applied to a copy of reg1, so neither of the caller's regions is
+            // changed by this call.
+            Region regOverlap = reg1.Clone();
+            regOverlap.Intersect(reg0);
 
             // GetRegionScans splits the region into rectangles under the given transform; an
             // identity matrix keeps them in the region's own coordinates. An empty intersection
             // yields no rectangles, so a zero-length array means the regions do not overlap, while
             // regions that merely touch along an edge give no area and also count as not
             // intersecting.
-            RectangleF[] rects = reg1.GetRegionScans(matrix);
+            RectangleF[] rects = regOverlap.GetRegionScans(matrix);
+            regOverlap.Dispose();
             return rects.Length > 0;
 
         }
