@@ -1611,6 +1611,7 @@ namespace Gradient
 
 			GrBmp.Dispose ();
 			Gr.Dispose ();
+			Bmp.Dispose ();
 		}
 		#endregion
 
@@ -1909,6 +1910,7 @@ namespace Gradient
 				// A stored preset index of 0 or more reapplies that preset, overwriting the slider
 				// values just restored.
 				if (HT.Contains ("LISTBOX_TEXTBLEND")) listBox_TextBlendExamples.SelectedIndex = (int) HT ["LISTBOX_TEXTBLEND"];
+				if (HT.Contains ("ENABLE_TEXT_BLEND")) checkBox_EnableTextBlend.Checked = (bool) HT ["ENABLE_TEXT_BLEND"];
 			}
 		}
 
