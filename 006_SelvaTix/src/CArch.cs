@@ -457,13 +457,13 @@ namespace SelvaTix
 			// piece starts at 60 with sweep 120.
 			if (Math.Abs(angle0) <= Math.Abs(angle1))
 			{
+				restSweep = SweepAngle - angle1;
 				SweepAngle = angle0;
-				restSweep = EndAngle - angle1;
 			}
 			else
 			{
+				restSweep = SweepAngle - angle0;
 				SweepAngle = angle1;
-				restSweep = EndAngle - angle0;
 			}
 			float restBegin = EndAngle - restSweep;
 
@@ -479,6 +479,8 @@ namespace SelvaTix
 				// piece to return.
 				path.AddArc(m_rectBoundRectangle, restBegin, restSweep);
 				PointsAL = Utilities.ConvertArray2AL(path.PathPoints);
+				m_fBeginAngle = restBegin;
+				SweepAngle = restSweep;
 				return null;
 			}
 
@@ -698,6 +700,9 @@ namespace SelvaTix
 			int bottom = (int)Math.Round((double)Math.Max(ptBegin.Y, ptEnd.Y));
 			int left = (int)Math.Round((double)Math.Min(ptBegin.X, ptEnd.X));
 			int right = (int)Math.Round((double)Math.Max(ptBegin.X, ptEnd.X));
+			// A rectangle with no width or height cannot hold an arc, so it is treated like equal points.
+			if (left == right || top == bottom)
+				return true;
 
 			GraphicsPath path = new GraphicsPath();
 			Rectangle rect = new Rectangle(left, top, right - left, bottom - top);
