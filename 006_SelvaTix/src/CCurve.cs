@@ -334,7 +334,8 @@ namespace SelvaTix
 			ArrayList pointsAL = this.PointsAL;
 			// Breaking works on the flattened spline, not on the control points, so the remaining
 			// piece becomes a dense point list.
-			GraphicsPath gp = this.GetGraphicsPath(null, true);
+			GraphicsPath gp = this.GetGraphicsPath(null, false);
+			gp.Flatten();
 			PointF[] ptsBreaking = gp.PathPoints; 
 			PointF[] pts0 = null;	 
 			PointF[] pts1 = null;
@@ -351,12 +352,12 @@ namespace SelvaTix
 					pointsAL.Clear();
 					try
 					{
-						for ( i = 0; i < pts1.Length; i++ )
+						for ( i = 0; pts1 != null && i < pts1.Length; i++ )
 						{
 							pointsAL.Add(pts1[i]);
 						}
 					
-						for ( i = 0; i < pts0.Length; i++ )
+						for ( i = 0; pts0 != null && i < pts0.Length; i++ )
 						{
 							pointsAL.Add(pts0[i]);
 						}
