@@ -233,10 +233,11 @@ namespace SelvaTix
         // Caculate the distance lenth first
         double dDist = Utilities.DistanceOfTwoPoints(pt0, pt1, true);
 
-        string strInteger = strPrefix + dDist;
-        // The fraction text holds the decimal part plus the suffix, so a distance of 12.5 with
-        // suffix "mm" gives "0.5mm".
-        string strFraction = "" + (dDist - (int)dDist) + strSuffix;
+        string strInteger = strPrefix + (int)dDist;
+        // The fraction text holds the decimal digits plus the suffix, so a distance of 12.5 with
+        // suffix "mm" gives "5mm".
+        string strFraction = "" + Math.Round(dDist - (int)dDist, 2);
+        strFraction = (strFraction == "0" ? "" : strFraction.Remove(0, 2)) + strSuffix;
 
         // Fill out the lindard
         htTable["GRAPHICS"] = g;
