@@ -262,11 +262,12 @@ namespace SelvaTix
 			// call class Dimension to get GraphicsPath
 			Dimension myDim = new Dimension();
 			// get dimension string
-			string str = DimPrefix + ((int)DimValue);
+			float fValue = (float)DimValue * (IsRadius ? 1 : 2);
+			string str = DimPrefix + ((int)fValue);
 			// get remain string
-			string str1 = "" + ((float)DimValue - (int)DimValue) + DimSuffix;
+			string str1 = "" + (fValue - (int)fValue);
 			// remove "0."
-			str1 = str1.Remove(0,2);
+			str1 = (str1 == "0" ? "" : str1.Remove(0,2)) + DimSuffix;
 			// This path draws with the fractional part as separate text and no zoom scale or angle
 			// key, unlike the view path above.
 			Hashtable htDrawData = (Hashtable)m_htData.Clone();
