@@ -478,6 +478,7 @@ namespace SelvaTix {
 				else if (obj is CZoomPan)
 				{
 					AddZoomPanUNDO();
+					m_TheDoc.RedoAL.RemoveAt( redoCount - 1 );
 
 					CZoomPan TempZoomPan = (CZoomPan)obj;
 					base.AutoScrollMinSize = 	TempZoomPan.m_sScrollSize;
