@@ -1363,15 +1363,15 @@ namespace SelvaTix
 					st.RefreshObj(this);
 
 					// For lines, the shape is replaced by one CLine per edge of its point list and
-					// removed from the document. The method then returns without visiting the rest
-					// of the hot-spot list.
+					// removed from the document. The loop then moves on to the next shape in the
+					// hot-spot list.
 					if (t == typeof(CLine))
 					{
 						Convert2Lines(htValue, st.PointsAL);
 
 						m_TheDoc.GraphsAL.Remove(st);
 
-						return;
+						continue;
 					}
 	
 					// NO_UNDO is added to the values; this shape's undo copy was already recorded
