@@ -1317,10 +1317,11 @@ namespace SelvaTix
 
                         if (m_pCuttingLine[0] != Utilities.EmptyPoint)
                         {
-                            // The amount is read from the GO input box. float.Parse uses the
-                            // current culture and throws on text that is not a number. Nothing in
-                            // this branch catches that exception.
-                            float float_0 = float.Parse(this.GO.GetValue());
+                            // The amount is read from the GO input box. float.TryParse uses the
+                            // current culture, and text that is not a number returns without
+                            // changing the line.
+                            float float_0;
+                            if (!float.TryParse(this.GO.GetValue(), out float_0)) return;
 
                             // Absolute amounts are converted by GetUnit, but a percentage is left
                             // as typed. A zero amount returns without changing the line.
