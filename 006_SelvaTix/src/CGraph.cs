@@ -67,13 +67,27 @@ namespace SelvaTix
 		{
 			System.DateTime t = System.DateTime.Now;
 			string obj_id = "";
-			obj_id = obj_id + "" + t.Month;
-			obj_id = obj_id + "" + t.Day;
-			obj_id = obj_id + "" + t.Hour;
-			obj_id = obj_id + "" + t.Minute;
-			obj_id = obj_id + "" + t.Second;
-			obj_id = obj_id + "" + t.Millisecond;
-			this.ObjID = Int64.Parse(obj_id);
+			obj_id = obj_id + "" + t.Month.ToString("00");
+			obj_id = obj_id + "" + t.Day.ToString("00");
+			obj_id = obj_id + "" + t.Hour.ToString("00");
+			obj_id = obj_id + "" + t.Minute.ToString("00");
+			obj_id = obj_id + "" + t.Second.ToString("00");
+			obj_id = obj_id + "" + t.Millisecond.ToString("000");
+			this.ObjID = NextObjID(Int64.Parse(obj_id));
+		}
+
+		private static long s_lLastObjID = 0;
+		private static readonly object s_objIDLock = new object();
+
+		private static long NextObjID(long id)
+		{
+			lock(s_objIDLock)
+			{
+				if(id <= s_lLastObjID)
+					id = s_lLastObjID + 1;
+				s_lLastObjID = id;
+				return id;
+			}
 		}
 
 		public CGraph(Hashtable ht)
@@ -889,7 +903,7 @@ namespace SelvaTix
 		{
 			if(m_alSelectionSign == null || m_alSelectionSign.Count == 0)
 			{
-				m_alSelectionSign = PointsAL;
+				m_alSelectionSign = (PointsAL == null) ? null : new ArrayList(PointsAL);
 			}
 
 			PointF[] pts = Utilities.ConvertAL2Array(m_alSelectionSign);
