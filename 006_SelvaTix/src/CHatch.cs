@@ -154,7 +154,7 @@ namespace SelvaTix
 			{
 				using(Region rg = GetRegion(theView, false))
 				{
-					bp = rg.IsVisible(pt);
+					bp = rg != null && rg.IsVisible(pt);
 				}
 			}
 			return bp;
@@ -185,7 +185,7 @@ namespace SelvaTix
 			PointF[] pts = (PointF[])_pts.Clone();
 			GraphicsPath gpath = new GraphicsPath();
             // No path is returned for a NONE type or for fewer than two nodes.
-            // Region(GraphicsPath) then receives null in GetOuterRegion and GetInnerRegion.
+            // GetOuterRegion and GetInnerRegion then build no region for that border.
             if (ht == Tools.HATCH_TYPE.NULL || pts == null || pts.Length < 2)
 			{
 				return null;
@@ -261,6 +261,10 @@ namespace SelvaTix
 		{
 			PointF[] pfs = (PointF[])Utilities.ConvertAL2Array(OuterBorderNodes).Clone();
 			GraphicsPath gpath = GetBorderGraphicsPath(theView, OuterBorderType, pfs);
+			if(gpath == null)
+			{
+				return null;
+			}
 			Region rg = new Region(gpath);
 
 			return rg;
@@ -269,7 +273,7 @@ namespace SelvaTix
 		//helper function . retrieve the region of the islands areas
 		protected Region GetInnerRegion(IWinForm theView)
 		{
-			// Returns null when there are no islands. The first island's region becomes the
+			// Returns null when there are no islands. The first drawable island's region becomes the
 			// running union, and each later island is merged into it.
 			Region rg = null;
 
@@ -277,9 +281,14 @@ namespace SelvaTix
 			for(int i=0; i < InnerIslands.Count; i++)
 			{
 				ch = (CHatchborder)InnerIslands[i];
-				Region rg0 = new Region(GetBorderGraphicsPath(theView, ch.HatchType, ch.HatchNodes));
+				GraphicsPath gp = GetBorderGraphicsPath(theView, ch.HatchType, ch.HatchNodes);
+				if(gp == null)
+				{
+					continue;
+				}
+				Region rg0 = new Region(gp);
 
-				if(i == 0)
+				if(rg == null)
 				{
 					rg = rg0;
 				}
@@ -539,9 +548,19 @@ namespace SelvaTix
 			ht["OUTER_HATCH_TYPE"] = m_htBorderType;//outer border type
 			ht["OUTER_HATCH_NODES"] = Utilities.ConvertAL2Array(PointsAL);//outer border points
 			
-			// The islands list goes into the table by reference, so a graph built from this table
-			// shares the list with this object.
-			ht["INNER_ISLANDES"] = InnerIslands;
+			// The islands list goes into the table as a copy with its own node arrays, so a graph
+			// built from this table does not share geometry with this object.
+			ArrayList alIslands = new ArrayList();
+			foreach(CHatchborder cb in InnerIslands)
+			{
+				CHatchborder c = cb;
+				if(c.m_pfHatchNodes != null)
+				{
+					c.m_pfHatchNodes = (PointF[])c.m_pfHatchNodes.Clone();
+				}
+				alIslands.Add(c);
+			}
+			ht["INNER_ISLANDES"] = alIslands;
 
 			return ht;
 		}
@@ -722,7 +741,7 @@ namespace SelvaTix
 
 				TextureBrush tb = new TextureBrush(HatchImage);
 				Region rg = GetRegion(theView, true);
-				if(tb != null && rg.IsEmpty(g)== false)
+				if(tb != null && rg != null && rg.IsEmpty(g)== false)
 				{
 					g.FillRegion(tb, rg);
 				}
@@ -736,7 +755,7 @@ namespace SelvaTix
 
 			TextureBrush tb = new TextureBrush(HatchImage);
 			Region rg = GetRegion(null, true);
-			if(tb != null && rg.IsEmpty(g)== false)
+			if(tb != null && rg != null && rg.IsEmpty(g)== false)
 			{
 				g.FillRegion(tb, rg);
 			}
@@ -832,7 +851,7 @@ namespace SelvaTix
 				Region rg = GetRegion(theView, true);
 				// The area is filled only with a set colour and a non-empty region; Color.Empty
 				// means no fill.
-				if(HatchColor != Color.Empty && rg.IsEmpty(g) == false)
+				if(HatchColor != Color.Empty && rg != null && rg.IsEmpty(g) == false)
 				{
 					g.FillRegion(b, rg);
 				}
@@ -844,7 +863,7 @@ namespace SelvaTix
 		{
 			Brush b = new SolidBrush(HatchColor);
 			Region rg = GetRegion(null, true);
-			if(HatchColor != Color.Empty && rg.IsEmpty(g) == false)
+			if(HatchColor != Color.Empty && rg != null && rg.IsEmpty(g) == false)
 			{
 				g.FillRegion(b, rg);
 			}
