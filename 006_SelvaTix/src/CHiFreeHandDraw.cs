@@ -157,9 +157,9 @@ namespace SelvaTix
             {
                 theView.World2PagePointF( ref pts ) ;
             }
-            // The view's Graphics is used even when theView is null and bPage is false, so a null
-            // view throws here.
-            Graphics g = theView.GetGraphics() ;
+            // The view's Graphics is used when a view is given. Without a view, a screen Graphics
+            // is used to lay out the arcs.
+            Graphics g = theView != null ? theView.GetGraphics() : Graphics.FromHwnd( IntPtr.Zero ) ;
             try
             {
                 // The arc bulges are worked out from the point list in Utilities. The third
