@@ -247,6 +247,10 @@ namespace SelvaTix
             this.m_nRotateAngle += angle ;
             base.Rotate( theView, angle ) ;
             this.UpdateBorder();
+            if ( this.PointsAL.Count > 0 )
+            {
+                this.m_ptInsertPoint = ( PointF )PointsAL[0];
+            }
         }
 
         /// <summary>
