@@ -413,7 +413,7 @@ namespace SelvaTix
 		}
 		public override void DrawGraph( IWinForm theView )
 		{
-			if( PointBegin == PointEnd )	return;
+			if( !IsLayerOn() || PointBegin == PointEnd )	return;
 			PointF[] ptF = {	PointBegin, PointEnd	};
 			if( theView != null )
 				theView.World2PagePointF( ref ptF );
