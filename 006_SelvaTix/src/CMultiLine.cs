@@ -90,6 +90,13 @@ namespace SelvaTix
 			set 
 			{
 				m_fDistance = value; 
+				if(m_alMultiLines.Count > 0)
+				{
+					CGarveLinView view = MainForm.m_MainFoorm.GetActiveView();
+					ResetPairLine(view);
+					if(IsClosed)
+						SetClose(view,true);
+				}
 			}
 			get{ return m_fDistance; }
 		}
@@ -197,6 +204,12 @@ namespace SelvaTix
 			// With only one segment there is no corner to join, so only the flag changes.
 			if(m_alMultiLines.Count <= 2)
 				return;
+			if(!bClose)
+			{
+				ResetPairLine(theView);
+				base.SetClose(bClose);
+				return;
+			}
 
 			ArrayList alPoints = PointsAL;
 			PointF p0;
@@ -583,14 +596,9 @@ namespace SelvaTix
 			}
 			if(IsClosed)
 			{
-				// Joins the first and last side segments at their intersection so the closed
-				// offset polygon has a clean corner.
-				PointF p0 = (PointF)m_alMultiLines[1];
-				PointF p1 = (PointF)m_alMultiLines[0];
-				PointF p2 = (PointF)m_alMultiLines[m_alMultiLines.Count-1];
-				PointF p3 = (PointF)m_alMultiLines[m_alMultiLines.Count-2];
-				PointF ptNew = ((CGarveLinView)theView)._getIntersection(p0,p1,p2,p3);
-				m_alMultiLines[0] = m_alMultiLines[m_alMultiLines.Count-1] = ptNew;
+				// Joins the first and last side segments to the offset of the closing edge so the
+				// closed offset polygon has clean corners.
+				SetClose((CGarveLinView)theView,true);
 			}
 		}
 		
