@@ -331,7 +331,7 @@ namespace SelvaTix
 
 			theText					= (CText)m_alTableCells[0];
 			fDeltaWidth				= BoundingRect.Width - theText.BoundingRect.Width;
-			theText.m_TextArea.Offset(fDeltaWidth,0);
+			theText.m_TextArea.X		= BoundingRect.X;
 			theText.m_TextArea.Width	= 	BoundingRect.Width;
 			theText.m_TextArea.Height	= m_nRowHeights[0];
 			theText.BoundingRect		= Rectangle.Round(theText.m_TextArea);
@@ -355,12 +355,17 @@ namespace SelvaTix
 				for(int i=m_nSplitInd+1;i<m_alTableCells.Count;i++)
 				{
 					alPerColumn						= (ArrayList)m_alTableCells[i];
-					theText.m_TextArea.Offset(fDeltaWidth,0);
 
 					for(int j=0;j<alPerColumn.Count;j++)
 					{
 						theText					= (CText)alPerColumn[j];
-						theText.m_TextArea.Width	= m_nColumnWidths[m_nSplitInd];
+						// The left edge moves only the first column; any other line moves the
+						// columns after it.
+						if(m_nSplitInd > 0)
+							theText.m_TextArea.Offset(fDeltaWidth,0);
+						else if(i == 1)
+							theText.m_TextArea.X	= BoundingRect.X;
+						theText.m_TextArea.Width	= m_nColumnWidths[i-1];
 						theText.BoundingRect		= Rectangle.Round(theText.m_TextArea);
 					}
 				}
@@ -432,16 +437,19 @@ namespace SelvaTix
 				{
 					alPerColumn						= (ArrayList)m_alTableCells[i];
 					
-					// A line between rows moves the cells from the one above it onward. Only cell
-					// j == nSplitOffset also grows in height.
-					for(int j=nSplitOffset-1;j<alPerColumn.Count;j++)
+					// A line between rows grows the cell just above it (j == nSplitOffset-2) and
+					// moves the cells below it.
+					for(int j=nSplitOffset-2;j<alPerColumn.Count;j++)
 					{
 						theText						= (CText)alPerColumn[j];
-						if(j==nSplitOffset)
+						if(j==nSplitOffset-2)
 						{
 							theText.m_TextArea.Height	+= fDeltaY;
 						}
-						theText.m_TextArea.Y		+= fDeltaY;
+						else
+						{
+							theText.m_TextArea.Y		+= fDeltaY;
+						}
 						theText.BoundingRect		= Rectangle.Round(theText.m_TextArea);
 					}
 
@@ -621,12 +629,26 @@ namespace SelvaTix
 			BoundingRect								= Rectangle.Round(newBoundingRect);
 
 			//recalculate the gridlines
-			pts											= (System.Drawing.PointF[])(m_alTableGridLines[m_nSplitInd]);
-			// Only X is shifted, so a row drag leaves the stored line unchanged. DrawGraphEx does
+			int nLastLine								= (sz.Height == 0) ? m_nColumnNumber : m_alTableGridLines.Count - 1;
+			if(m_nSplitInd == 0 || m_nSplitInd == m_nColumnNumber + 1)
+				nLastLine								= m_nSplitInd;
+			// The dragged line and the parallel lines after it move with the drag. DrawGraphEx does
 			// not refill the list.
-			pts[0].X									+= sz.Width;
-			pts[1].X									+= sz.Width;
-			m_alTableGridLines[m_nSplitInd]				= pts; 
+			for(int k=m_nSplitInd;k<=nLastLine;k++)
+			{
+				pts										= (System.Drawing.PointF[])(m_alTableGridLines[k]);
+				if(sz.Height == 0)
+				{
+					pts[0].X							+= sz.Width;
+					pts[1].X							+= sz.Width;
+				}
+				else
+				{
+					pts[0].Y							+= sz.Height;
+					pts[1].Y							+= sz.Height;
+				}
+				m_alTableGridLines[k]					= pts;
+			}
 
 			//recalculate the bounding rectangle and vertexs for CGraph
 			PointF[] vertexs							= Utilities.ConvertRectangleF2Array(BoundingRect);
@@ -1111,10 +1133,10 @@ namespace SelvaTix
 				selRowHeights.Add(m_nRowHeights[i]);
 			}
 			// The Add branch handles an insert position past the end, where Insert would throw.
-			if(nInsertY > selRowHeights.Count){
+			if(nInsertY + 1 > selRowHeights.Count){
 				selRowHeights.Add((float)nHeight);
 			}else{
-				selRowHeights.Insert(nInsertY,(float)nHeight);
+				selRowHeights.Insert(nInsertY + 1,(float)nHeight);
 			}
 
 			m_nRowHeights				= new float[selRowHeights.Count];
@@ -1186,10 +1208,10 @@ namespace SelvaTix
 				selColumnWidths.Add(m_nColumnWidths[i]);
 			}
 
-			if(nInsertCol > selColumnWidths.Count){
+			if(nInsertCol - 1 > selColumnWidths.Count){
 				selColumnWidths.Add((float)nWidth);
 			}else{
-				selColumnWidths.Insert(nInsertCol,(float)nWidth);
+				selColumnWidths.Insert(nInsertCol - 1,(float)nWidth);
 			}
 			m_nColumnWidths				= new float[selColumnWidths.Count];
 			for(int i=0;i<selColumnWidths.Count;i++)
@@ -1257,7 +1279,7 @@ namespace SelvaTix
 			ArrayList	selRowHeights	= new ArrayList();
 			for(int i=0;i<m_nRowHeights.Length;i++)
 			{
-				if(i != m_spPointer.Y)
+				if(i != m_spPointer.Y + 1)
 				{
 					selRowHeights.Add(m_nRowHeights[i]);
 					fHeight			+= m_nRowHeights[i];
@@ -1321,7 +1343,7 @@ namespace SelvaTix
 			ArrayList	selColumnWidths	= new ArrayList();
 			for(int i=0;i<m_nColumnWidths.Length;i++)
 			{
-				if(i != m_spPointer.X)
+				if(i != m_spPointer.X - 1)
 				{
 					selColumnWidths.Add(m_nColumnWidths[i]);
 					fWidth			+= m_nColumnWidths[i];
@@ -1382,6 +1404,7 @@ namespace SelvaTix
 
                     theText.m_TextArea.Offset(newFirstPoint.X - oldFirstPoint.X, newFirstPoint.Y - oldFirstPoint.Y);
                     theText.m_TextArea.Width	= BoundingRect.Width;
+                    theText.BoundingRect		= Rectangle.Round(theText.m_TextArea);
                 }//end of if
                 else
                 {
@@ -1400,6 +1423,7 @@ namespace SelvaTix
                         theText.m_TextArea.Y	= fY;
 
                         theText.m_TextArea.Width	= m_nColumnWidths[i-1];
+                        theText.BoundingRect		= Rectangle.Round(theText.m_TextArea);
                     }
                 }
             }
