@@ -224,8 +224,9 @@ namespace SelvaTix
 
 			PointF[]	ptTextCenter = new PointF[1];
 			ptTextCenter[0]	= m_ptInsertPoint;
-			if(theView != null)
-				theView.World2PagePointF(ref ptTextCenter);
+			if(theView == null)
+				return;
+			theView.World2PagePointF(ref ptTextCenter);
 
 			Brush	bBrush = new SolidBrush(m_cTextColor);
 			Rectangle	TextArea = Rectangle.Empty;
@@ -313,6 +314,8 @@ namespace SelvaTix
 
 			Brush	bBrush = new SolidBrush(m_cTextColor);
 			Rectangle	TextArea = Rectangle.Empty;
+			if(m_TextArea != RectangleF.Empty)
+				TextArea	= Rectangle.Round(m_TextArea);
 			GraphicsContainer gcGraphing = g.BeginContainer();
 			float	f = 1.0F;
 			// This overload applies no zoom: the font is drawn at its stored size, and the insert
@@ -604,8 +607,9 @@ namespace SelvaTix
 				return;
 
 			PointF[]	pt = new PointF[1] {BoundingRect.Location};
-			if(theView != null)
-				theView.World2PagePointF(ref pt);
+			if(theView == null)
+				return;
+			theView.World2PagePointF(ref pt);
 			Graphics	gCtrl = theView.GetGraphics();
 			try
 			{
