@@ -49,7 +49,7 @@ namespace SelvaTix
 			table["SHORT_SIDE"] = 10;
 			table["LONG_SIDE"] = m_LongSide;
 			table["EXTENSION"] = 4;
-			table["ANCHOR_SIZE"] = m_DimToAnchor;
+			table["DIM_TO_ANCHOR"] = m_DimToAnchor;
 			return table;
 		}
 
@@ -128,9 +128,9 @@ namespace SelvaTix
 			}
 			if(bSideEnd == true)
 			{
-				// Width and Height are left from the begin circle. When only bSideEnd is set the
-				// rectangle starts at 0x0 and Inflate(1, 1) gives a 2x2 ellipse.
+				// The end circle is sized the same way as the begin circle.
 				rect.Location = new Point(ptEnd.X-3*nOffset, ptEnd.Y-3*nOffset);
+				rect.Width = rect.Height = 6*nOffset;
 				rect.Inflate(1, 1);
 				path.StartFigure();
 				path.AddEllipse(rect);
@@ -657,13 +657,13 @@ namespace SelvaTix
 					ptEnd.X = nX;
 					ptEnd.Y = nY;
 					GraphicsPath path = SetAnchor(ref pen, strAnchor, bFillAnchor, ptBegin, ptEnd, bHasBeginSide, bHasEndSide);
-					if(path.PointCount >0)
+					if(path != null && path.PointCount >0)
 					{
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();
 					}
-					path.Dispose();
+					if(path != null) path.Dispose();
 					if(bDrawing == true)
 					{
 						g.DrawLine(pen, ptBegin, ptEnd);
@@ -765,13 +765,13 @@ namespace SelvaTix
 					ptEnd.X = nX;
 					ptEnd.Y = nY;
 					GraphicsPath path = SetAnchor(ref pen, strAnchor, bFillAnchor, ptBegin, ptEnd, bHasBeginSide, bHasEndSide);
-					if(path.PointCount >0)
+					if(path != null && path.PointCount >0)
 					{
 						outline.StartFigure();
 						outline.AddPath(path, false);
 						outline.CloseFigure();
 					}
-					path.Dispose();
+					if(path != null) path.Dispose();
 					if(bDrawing == true)
 					{
 						g.DrawLine(pen, ptBegin, ptEnd);
@@ -896,13 +896,12 @@ namespace SelvaTix
 			}
 			int nCenterX = (int)ptCenter.X;
 			int nCenterY = (int)ptCenter.Y;
-			// RADIUS is already zoomed in fRadian, and the whole point is zoomed again here. At
-			// zoom 1 the arc end points lie on dimArc.
-			float fX = (float)(nCenterX+fRadian*Math.Cos(fBeginAngle*DEGREE_TO_GRAD))*m_fZoomScale;
-			float fY = (float)(nCenterY+fRadian*Math.Sin(fBeginAngle*DEGREE_TO_GRAD))*m_fZoomScale;
+			// RADIUS is already zoomed in fRadian, so the arc end points lie on dimArc.
+			float fX = (float)(nCenterX+fRadian*Math.Cos(fBeginAngle*DEGREE_TO_GRAD));
+			float fY = (float)(nCenterY+fRadian*Math.Sin(fBeginAngle*DEGREE_TO_GRAD));
 			PointF ptdimLineBegin = new PointF(fX, fY);
-			fX = (float)(nCenterX+fRadian*Math.Cos((fBeginAngle+fSweepAngle)*DEGREE_TO_GRAD))*m_fZoomScale;
-			fY = (float)(nCenterY+fRadian*Math.Sin((fBeginAngle+fSweepAngle)*DEGREE_TO_GRAD))*m_fZoomScale;
+			fX = (float)(nCenterX+fRadian*Math.Cos((fBeginAngle+fSweepAngle)*DEGREE_TO_GRAD));
+			fY = (float)(nCenterY+fRadian*Math.Sin((fBeginAngle+fSweepAngle)*DEGREE_TO_GRAD));
 			PointF ptdimLineEnd = new PointF(fX, fY);
 			Point ptBeginPoint = Point.Round(ptdimLineBegin);
 			Point ptEndPoint = Point.Round(ptdimLineEnd);
@@ -1013,6 +1012,7 @@ namespace SelvaTix
 				}
 				else
 				{
+					if(path == null) path = new GraphicsPath();
 					path.Reset();
 					path.AddArc(dimArc, fBeginAngle+fSweepAngle, -fSweepAngle);
 					if(path != null && path.PointCount > 0)
@@ -1098,7 +1098,7 @@ namespace SelvaTix
 				}
 			}
 			pen.Dispose();
-			path.Dispose();
+			if(path != null) path.Dispose();
 			return outline;
 		}
 	}
