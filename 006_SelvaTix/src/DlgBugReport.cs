@@ -116,7 +116,7 @@ namespace SelvaTix
 			// textBoxSmtpServer
 			// 
 			this.textBoxSmtpServer.Location = new System.Drawing.Point(144, 48);
-			this.textBoxSmtpServer.MaxLength = 5;
+			this.textBoxSmtpServer.MaxLength = 32767;
 			this.textBoxSmtpServer.Name = "textBoxSmtpServer";
 			this.textBoxSmtpServer.Size = new System.Drawing.Size(272, 20);
 			this.textBoxSmtpServer.TabIndex = 1;
@@ -125,7 +125,7 @@ namespace SelvaTix
 			// textBoxFromEmail
 			// 
 			this.textBoxFromEmail.Location = new System.Drawing.Point(144, 80);
-			this.textBoxFromEmail.MaxLength = 5;
+			this.textBoxFromEmail.MaxLength = 32767;
 			this.textBoxFromEmail.Name = "textBoxFromEmail";
 			this.textBoxFromEmail.Size = new System.Drawing.Size(272, 20);
 			this.textBoxFromEmail.TabIndex = 2;
