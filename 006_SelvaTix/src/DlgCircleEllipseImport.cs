@@ -869,9 +869,9 @@ namespace SelvaTix
 					}
 					break;
 				case 1: // Center Point/Radius-Diameter
-					// Both axis lengths must be at least 1, for example 0.5 is rejected.
+					// Each axis length in use must be at least 1, for example 0.5 is rejected.
 					if ( double.Parse(textBox1RadiusDiameterX.Text) < 1 ||
-						double.Parse(textBox1RadiusDiameterY.Text) < 1 )
+						( DRAW_TYPE.ELLIPSE == drawType && double.Parse(textBox1RadiusDiameterY.Text) < 1 ) )
 					{
 						CGarveLinView	vw	= MainForm.m_MainFoorm.GetActiveView();
 						vw.SetStatusInfo("Invalide circle radius/diameter", MessageBoxButtons.OK, MessageBoxIcon.Warning);
