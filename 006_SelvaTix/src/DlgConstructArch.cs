@@ -559,18 +559,36 @@ namespace SelvaTix
 
 		private void SaveData()
 		{
-			// The whole table is rebuilt, so every key setData reads is written again. A text that
-			// does not parse throws here before the table is complete.
+			// The whole table is rebuilt, so every key setData reads is written again. Every text
+			// is parsed before the table is cleared; if one does not parse, the table is left as it
+			// was and the dialog stays open.
+			PointF centerPoint, beginPoint, endPoint;
+			float radius, beginAngle, endAngle;
+			try
+			{
+				centerPoint = new PointF(float.Parse(this.textBoxCenterX.Text),float.Parse(this.textBoxCenterY.Text));
+				radius = float.Parse(this.textBoxRadius.Text);
+				beginAngle = float.Parse(ComboBeginAngle.Text);
+				endAngle = float.Parse(ComboBoxEndAngle.Text);
+				beginPoint = new PointF(float.Parse(this.textBoxFirstPointX.Text),float.Parse(this.textBoxFirstPointY.Text));
+				endPoint = new PointF(float.Parse(this.textBoxSecondPointX.Text),float.Parse(this.textBoxSecondPointY.Text));
+			}
+			catch(System.Exception ex)
+			{
+				DialogResult = DialogResult.None;
+				string ss = ex.ToString();
+				return;
+			}
 			m_htDataSet.Clear();
 			m_htDataSet.Add("CENTER_RADIUS",radioButtonCenterRadius.Checked);
-			m_htDataSet.Add("CENTER_POINT",new PointF(float.Parse(this.textBoxCenterX.Text),float.Parse(this.textBoxCenterY.Text)));
-			m_htDataSet.Add("RADIUS_LENGTH",float.Parse(this.textBoxRadius.Text));
+			m_htDataSet.Add("CENTER_POINT",centerPoint);
+			m_htDataSet.Add("RADIUS_LENGTH",radius);
 			m_htDataSet.Add("CLOCKWISE",this.chbClockwise.Checked);
-			m_htDataSet.Add("BEGIN_ANGLE",float.Parse(ComboBeginAngle.Text));
-			m_htDataSet.Add("END_ANGLE",float.Parse(ComboBoxEndAngle.Text));
+			m_htDataSet.Add("BEGIN_ANGLE",beginAngle);
+			m_htDataSet.Add("END_ANGLE",endAngle);
 
-			m_htDataSet.Add("BEGIN_POINT",new PointF(float.Parse(this.textBoxFirstPointX.Text),float.Parse(this.textBoxFirstPointY.Text)));		
-			m_htDataSet.Add("END_POINT",new PointF(float.Parse(this.textBoxSecondPointX.Text),float.Parse(this.textBoxSecondPointY.Text)));
+			m_htDataSet.Add("BEGIN_POINT",beginPoint);		
+			m_htDataSet.Add("END_POINT",endPoint);
 
 			m_htDataSet.Add("DLG_REPEAT_SCHEMA",m_RepeatSchema);
 			// Reset after storing, so only the saved copy carries the pick request into the next
