@@ -1081,7 +1081,7 @@ namespace SelvaTix
 				_HT["FILLED_ANCHOR"] = true;
 				_HT["DIM_COLOR"] = Color.Blue;
 				_HT["DIM_FONT"] = new Font("Arial", 7);
-				_HT["DECIMAL_SEPARATOR"] = ".";
+				_HT["DECIMAL_SEPARATOR"] = ". (Point)";
 				_HT["PRECISION"] = "0.";
 				_HT["FRACTION_HIGHER"] = false;
 				_HT["PREFIX"] = "";
