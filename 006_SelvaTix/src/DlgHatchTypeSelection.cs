@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.ComponentModel;
 using System.Drawing;
@@ -979,7 +980,7 @@ namespace SelvaTix
                     return;
                 }
                 index = listViewAddonHatch.SelectedIndices[0];
-                panelPreview.BackgroundImage = listViewAddonHatch.LargeImageList.Images[index];
+                panelPreview.BackgroundImage = listViewAddonHatch.LargeImageList.Images[listViewAddonHatch.Items[index].ImageIndex];
             }
 		}
 
@@ -1126,9 +1127,9 @@ namespace SelvaTix
         /// </summary>
         private void _LoadAddOnHatchImages(string fullName)
         {
-            // The path is recorded before Image.FromFile runs.
-            m_sAddOnHatchNameArray.Add(fullName);
+            // The path is recorded after Image.FromFile succeeds.
             Image newImage = Image.FromFile(fullName);
+            m_sAddOnHatchNameArray.Add(fullName);
             m_sAddOnHatchImageArray.Add(newImage);
             string name = Path.GetFileNameWithoutExtension(fullName);
             imageListAddOn.Images.Add((Image)m_sAddOnHatchImageArray[m_sAddOnHatchImageArray.Count-1]);
@@ -1138,8 +1139,8 @@ namespace SelvaTix
         }
 		private string _SaveAddOnHatch(string fullName)
 		{
-			string newName = "..\\Hatch\\AddOnHatch";
-			newName += Path.GetFileName(fullName);
+			string newName = "..\\..\\..\\Hatch\\AddOnHatch";
+			newName = Path.Combine(newName, Path.GetFileName(fullName));
 			// A copy is never made over an existing file. The caller treats null as "nothing
 			// added".
 			if (File.Exists(newName))
@@ -1256,7 +1257,7 @@ namespace SelvaTix
             float fScale = 1.0f;
             try
             {
-                fScale = float.Parse(comboBoxScale.Text);
+                fScale = float.Parse(comboBoxScale.Text, CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -2535,12 +2536,15 @@ namespace SelvaTix
 			{
 				BtnPureColor.BackColor = (Color)HT["HATCH_COLOR"];
 			}
-			// The index refers to the add-on list at save time. It must still be in range after
-			// files are added or removed.
+			// The index refers to the add-on list at save time. It is applied only while it is
+			// still in range after files are added or removed.
 			if (HT.Contains("ADD_ON_HATCH"))	
 			{
                 n = (int)HT["ADD_ON_HATCH"];
-                listViewAddonHatch.Items[n].Selected = true;
+                if (n < listViewAddonHatch.Items.Count)
+                {
+                    listViewAddonHatch.Items[n].Selected = true;
+                }
 			}
 		}
 
@@ -2574,7 +2578,7 @@ namespace SelvaTix
             }
             HT["SYS_HATCH_SCALE"] = comboBoxScale.SelectedIndex;
             // The text is one of the fixed items, e.g. index 9 is "1.0".
-            HT["SYS_SCALE_VALUE"] = float.Parse(comboBoxScale.Text);
+            HT["SYS_SCALE_VALUE"] = float.Parse(comboBoxScale.Text, CultureInfo.InvariantCulture);
             HT["SYS_HATCH_COLOR"] = pictureBoxColor.BackColor;
             // SYS_HATCH_RECT is stored only when the last generated image used the 10 by 10 tile.
             // Rectangle equality compares position and size.
@@ -2608,7 +2612,7 @@ namespace SelvaTix
 				// This overwrites the system image written above. HATCH_IMAGE holds the add-on
 				// image whenever the add-on list has items, and TAB_INDEX tells which tab was
 				// active.
-				HT["HATCH_IMAGE"] = listViewAddonHatch.LargeImageList.Images[index];
+				HT["HATCH_IMAGE"] = listViewAddonHatch.LargeImageList.Images[listViewAddonHatch.Items[index].ImageIndex];
 			}
 		}
 
