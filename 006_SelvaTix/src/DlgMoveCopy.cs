@@ -359,9 +359,9 @@ namespace SelvaTix
 
 		private void setData()
 		{
-			// An empty table means no earlier opening saved anything, so the designer defaults
-			// stay.
-			if( HT.Count == 0 )
+			// A table without the saved entries means no earlier opening saved anything, so the
+			// designer defaults stay.
+			if( !HT.Contains("FROM_POINT") )
 			{
 			}
 			else
