@@ -359,12 +359,17 @@ namespace SelvaTix
 						x = (int)(float.Parse(numBoxX.Text)	* MainForm.m_MainFoorm.GetGlobalSettings().GetUnit());
 						y = (int)(float.Parse(numBoxY.Text) * MainForm.m_MainFoorm.GetGlobalSettings().GetUnit());
 						numBoxDistance.Text		= (numBoxDistance.Text.Length == 0 ? "0" : numBoxDistance.Text);
-						y = int.Parse(numBoxDistance.Text);
+						float.Parse(numBoxDistance.Text);
 
 					} catch (System.InvalidCastException exp)
 					{
 						exp.ToString();
 						view.SetStatusInfo("Invalide point at No. " + (i + 1), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
+					} catch (System.FormatException exp)
+					{
+						exp.ToString();
+						view.SetStatusInfo("Invalide number value", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;
 					}
 					
