@@ -311,13 +311,17 @@ namespace SelvaTix
 			else
 			{
 				temp = textBoxSpecifyAngle.Text;
-				sdRandomAngle = double.Parse(temp);
+				if(!double.TryParse(temp, out sdRandomAngle))
+					sdRandomAngle = 0;
 				return;
 			}
 
 			// Atan gives -90 to 90 degrees, so a line and its reverse give the same angle.
 			// Example: (0,0) to (10,10) gives atan(1) * 57.2958 = 45. The * 1.0 makes this a
 			// double division, so equal X values give ±90 instead of throwing.
+			// The same point twice gives no direction, so the previous angle is kept.
+			if(pt0 == pt1)
+				return;
 			sdRandomAngle = Math.Atan((pt1.Y - pt0.Y) * 1.0 / ((pt1.X - pt0.X) * 1.0)) * GRAD_TO_DEGREE;
 		}
 
@@ -414,7 +418,7 @@ namespace SelvaTix
 			String temps = textBoxSpecifyAngle.Text;
 			String tempt = "";
 
-			// An empty box becomes "0" so double.Parse in _setReturnData always gets digits.
+			// An empty box becomes "0"; a lone minus sign is read as 0 in _setReturnData.
 			if(temps.Length == 0)
 			{
 				tempt = "0";
