@@ -439,9 +439,14 @@ namespace SelvaTix
 			Point[] pts = new Point[5];
 			SolidBrush sb;
 
-			// Throws if the combo text is not a number; validation runs only when focus leaves the
+			// Stops drawing if the combo text is not a number; validation runs only when focus leaves the
 			// combo, and Paint can come sooner.
-			double dAngle = double.Parse(ComboDisH.Text);
+			double dAngle;
+			if (!double.TryParse(ComboDisH.Text, out dAngle))
+			{
+				g.Dispose();
+				return;
+			}
 			double dTotalAngle = 0;
 
 			// Sets the preview buttons.
