@@ -483,6 +483,15 @@ namespace SelvaTix
 		/// </summary>
 		private void _setReturnData()
 		{
+			// Both point boxes are read before the table is touched; if either cannot be read the
+			// dialog stays open and the saved settings are left as they were.
+			float fPointX, fPointY;
+			if(!float.TryParse(textBoxPointX.Text, out fPointX) || !float.TryParse(textBoxPointY.Text, out fPointY))
+			{
+				this.DialogResult = System.Windows.Forms.DialogResult.None;
+				return;
+			}
+
 			ht.Clear();
 
 			ht.Add("SCALE_X", textBoxScaleX.Text);
@@ -509,9 +518,7 @@ namespace SelvaTix
 				ht.Add("BASE_CENTER", 0);
 			}
 
-			// Throws if either point box holds text that float.Parse cannot read, and in that case
-			// the table has already been cleared and partly refilled.
-			ht.Add("PICKED_POINT", new System.Drawing.PointF(float.Parse(textBoxPointX.Text), float.Parse(textBoxPointY.Text)) );
+			ht.Add("PICKED_POINT", new System.Drawing.PointF(fPointX, fPointY) );
 		}
 
 		private void radioButtonUniform_CheckedChanged(object sender, System.EventArgs e)
