@@ -226,8 +226,8 @@ namespace SelvaTix
 
             if (e.Button == this.toolBarButtonREDO)
             {
-                // The redo button clears the text box contents through ResetText.
-                m_TB.ResetText();
+                // TextBox keeps a single undo level, so a second Undo restores the last undone edit.
+                m_TB.Undo();
             }
 
             if (e.Button == this.toolBarButtonReseze)
