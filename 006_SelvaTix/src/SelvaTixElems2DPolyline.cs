@@ -955,8 +955,8 @@ namespace SelvaTix
 					pt1 = ptTemp;
 				}
 				ArrayList alpts0=new ArrayList();
-				// If pt0 is the start node, the break only trims the head: nodes up to pt1 are
-				// kept in this object and no second piece is created.
+				// If pt0 is the start node, the break only trims the head: nodes from pt1 onward
+				// are kept in this object and no second piece is created.
 				if(pt0 != ptBegin)
 				{
 					for(int i=0; i<=i0; i++)
@@ -968,12 +968,13 @@ namespace SelvaTix
 				}
 				else
 				{
-					for(int i=0; i<=i1; i++)
+					alpts0.Add(pt1);
+					for(int i=i1+1; i<alpts.Count; i++)
 					{
+						if(i==i1+1 && (PointF)alpts[i]==pt1)
+							continue;
 						alpts0.Add(alpts[i]);
 					}
-					if((PointF)alpts0[alpts0.Count-1]!=pt1)		
-						alpts0.Add(pt1);
 					PointsAL= alpts0;
 					UpdateBorder();
 					return null;
