@@ -1337,12 +1337,11 @@ namespace SelvaTix
 
                             this._ClearSelection(cgTemp_1);
                             // When the picked point equals the second endpoint, the point order is
-                            // reversed and the amount negated. LineLengthen is also told about the
-                            // reversal through its last argument.
+                            // reversed, so the picked end is the one that moves. LineLengthen is
+                            // also told about the reversal through its last argument.
                             if (m_p2 == p3)
                             {
                                 cgTemp_1.PointsAL.Reverse();
-                                float_0 *= -1;
                             }
                             Utilities u = new Utilities();
                             u.LineLengthen(this, ref cgTemp_1, float_0, m_TheDoc.DrawType, (m_p2 == p3));

@@ -438,10 +438,9 @@ namespace SelvaTix
             {
                 ptTemp = pts[i];
                 dis = DistanceOfTwoPoints(ptTemp, pt, false);
-                // The Atan based angle from each point toward the centre loses the quadrant, so
-                // points left of the centre come out mirrored; a point equal to the centre has a 0
-                // distance and stays on the centre.
-                dAngle = AngleOfPoints(ptTemp, pt) - angle;
+                // The Atan2 based angle from the centre toward each point keeps the quadrant; a
+                // point equal to the centre has a 0 distance and stays on the centre.
+                dAngle = AngleOfPoints2(pt, ptTemp) - angle;
                 x = dis * System.Math.Cos(dAngle * DEGREE_TO_GRAD) + pt.X;
                 y = dis * System.Math.Sin(dAngle * DEGREE_TO_GRAD) + pt.Y;
                 pts[i].X = (float)x;
@@ -1146,8 +1145,8 @@ namespace SelvaTix
                 if (i > 10 && dis < fDis)
                 {
                     // dis1 starts at 0, so the loop runs while points keep moving away from the
-                    // start; if it reaches the end of the array, pts[i] throws.
-                    while (dis > dis1)
+                    // start; it stops at the last point of the array.
+                    while (dis > dis1 && i < pts.Length - 1)
                     {
                         i++;
                         p2 = pts[i];
@@ -1600,7 +1599,7 @@ namespace SelvaTix
             {
                 pt1 = pts[i - 1];
                 pt2 = pts[i];
-                dis += DistanceOfTwoPoints(pt1, pt2, false);
+                dis += DistanceOfTwoPoints(pt1, pt2, true);
                 if (dis >= fOffset * iDevideNo)
                 {
                     al.Add(pt1); //the others;						
@@ -1771,13 +1770,15 @@ namespace SelvaTix
                     #region Get highlighting
 
                     lvi = MainForm.m_MainFoorm.GetLayerManager().GetLayerData(st.Layer);
-                    // Unlike the other loops, a missing layer entry here throws because lvi is
-                    // used without a null check.
-                    strOn = lvi.SubItems[1].Text;
-                    strLock = lvi.SubItems[3].Text;
-                    if (strOn == "false" || strLock == "true")
+                    // An object whose layer entry is missing is tested like any other.
+                    if (lvi != null)
                     {
-                        continue;
+                        strOn = lvi.SubItems[1].Text;
+                        strLock = lvi.SubItems[3].Text;
+                        if (strOn == "false" || strLock == "true")
+                        {
+                            continue;
+                        }
                     }
                     #endregion Get highlighting
                     Rectangle rt = st.BoundingRect;
@@ -2107,7 +2108,7 @@ namespace SelvaTix
             PointF pt0 = ((CLine)st).PointBegin, pt1 = ((CLine)st).PointEnd;
             PointF[] pts = new PointF[2] { pt0, pt1 };
             // cache the info
-            float angle = (float)Utilities.AngleOfPoints(pt0, pt1);
+            float angle = (float)Utilities.AngleOfPoints2(pt0, pt1);
             float dis0 = (float)Utilities.DistanceOfTwoPoints(pt0, pt1, false);
             System.Drawing.Graphics g = theView.GetGraphics();
             GraphicsContainer state = g.BeginContainer();
@@ -2122,17 +2123,14 @@ namespace SelvaTix
                 switch (dt)
                 {
                     // Segment span adds fValue to the current length. Example: a line 100 long
-                    // with fValue 20 gets its end at local X 120; with bReverse the length is
-                    // negated first, giving -80.
+                    // with fValue 20 gets its end at local X 120.
                     case DRAW_TYPE.LENGTHEN_DELTA:
-                        dis0 *= (bReverse) ? -1 : 1;
                         pts[1].X = dis0 + fValue;
                         break;
                     // Percent mode scales the current length by |fValue|/100. Example: length 100
                     // and fValue 150 put the end at local X 150; a negative fValue acts like its
                     // absolute value.
                     case DRAW_TYPE.LENGTHEN_PERCENT:
-                        dis0 *= (bReverse) ? -1 : 1;
                         pts[1].X = dis0 * System.Math.Abs(fValue) / 100;
                         break;
                     // Trim places the end at exactly fValue along the line from the begin point,
