@@ -229,6 +229,20 @@ namespace SelvaTix.Tests
 				Assert.Equal(3, pl.PointsAL.Count);
 				Assert.Equal((PointF)view.Display2WorldPoint(new Point(0, 0)), pl.PointsAL[0]);
 				Assert.Equal((PointF)view.Display2WorldPoint(new Point(100, 50)), pl.PointsAL[2]);
+
+				// For a polygon the dialog also takes a distance, which may have decimals.
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f => ((Button)Drive.Field<object>(f, "BtnPickCenter")).PerformClick());
+				inner.Clear();
+				Exception refused = null;
+				Modal.Run(() => Drive.ChooseFromContextMenu(view, "Import Points..."), f =>
+				{
+					((Control)Drive.Field<object>(f, "numBoxDistance")).Text = "2.5";
+					try { inner.AddRange(Modal.Run(((Button)Drive.Field<object>(f, "BtnOK")).PerformClick)); }
+					catch (Exception e) { refused = e; }
+				});
+				Assert.Null(refused);
+				Assert.Empty(inner);
+				Assert.Equal(2, Graphs(view).Count);
 			});
 		}
 

@@ -126,6 +126,19 @@ namespace SelvaTix.Tests
 				Assert.Equal(new Point(250, 150), Pg(view, b, 0));
 				Assert.Equal(new Point(300, 150), Pg(view, b, 1));
 				Assert.NotEqual(a.ObjID, b.ObjID);
+
+				// An arch from 180 to 90 degrees about (200,300), broken at 150 and 120 degrees: the
+				// part left runs from the second click to the arch's end.
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Draw Arch");
+				Drive.Click(view, 100, 300);
+				Drive.Click(view, 200, 400);
+				CArch arch = Assert.IsType<CArch>(Graphs(view)[2]);
+				Point end = Pg(view, arch, arch.PointsAL.Count - 1);
+				Assert.Empty(Edit(view, "Break", new Point(113, 350), new Point(150, 387)));
+				CArch rest = Assert.IsType<CArch>(Graphs(view)[3]);
+				Assert.InRange(Pg(view, rest, 0).X, 148, 152);
+				Assert.InRange(Pg(view, rest, 0).Y, 385, 389);
+				Assert.Equal(end, Pg(view, rest, rest.PointsAL.Count - 1));
 			});
 		}
 
@@ -244,6 +257,46 @@ namespace SelvaTix.Tests
 				Assert.Equal(new Point(300, 150), Pg(view, Assert.IsType<CLine>(Assert.Single(Graphs(view))), 1));
 				Drive.Choose(view.Menu, "Edit", "ReDo");
 				Assert.Same(l, Assert.Single(Graphs(view)));
+			});
+		}
+
+		[Fact]
+		public void LengthenByDeltaMovesThePickedEndWhicheverWayTheLineRuns()
+		{
+			Run(view =>
+			{
+				CGraph right = Line(view, 100, 150, 300, 150), left = Line(view, 300, 250, 100, 250);
+				Drive.Choose(view.Menu, "Edit", "Lengthen");
+				Drive.ChooseFromContextMenu(view, "Delta...");
+				((DlgGopher)Drive.Field<object>(view, "GO")).textBox.Text = (50 / view.GetUnit()).ToString();
+				Drive.Click(view, 400, 400);
+				// The begin of the first line and the end of the second are picked.
+				Assert.Empty(Modal.Run(() => { Drive.Click(view, 110, 150); Drive.Click(view, 110, 250); }));
+				Assert.Equal(new[] { new Point(300, 150), new Point(50, 150) }, new[] { Pg(view, right, 0), Pg(view, right, 1) });
+				Assert.Equal(new[] { new Point(300, 250), new Point(50, 250) }, new[] { Pg(view, left, 0), Pg(view, left, 1) });
+			});
+		}
+
+		[Fact]
+		public void ConvertToLinesTurnsEachSelectedPolygonIntoLines()
+		{
+			Run(view =>
+			{
+				foreach (int x in new[] { 100, 300 })
+				{
+					Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Draw Type", "Polygon"), f =>
+					{
+						((NumericUpDown)Drive.Field<object>(f, "numericUpDownPolyNumber")).Value = 4;
+						((Button)Drive.Field<object>(f, "btnRect")).PerformClick();
+					});
+					Drive.Click(view, x, 100);
+					Drive.Click(view, x + 100, 200);
+				}
+				Drive.Choose(view.Menu, "Edit", "Select Objects");
+				Drive.Drag(view, 50, 50, 450, 250);
+				Drive.ChooseFromContextMenu(view, "Convert to Lines");
+				Assert.Equal(8, Graphs(view).Count);
+				Assert.All(Graphs(view).ToArray(), g => Assert.IsType<CLine>(g));
 			});
 		}
 

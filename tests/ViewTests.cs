@@ -43,6 +43,28 @@ namespace SelvaTix.Tests
 			((Button)Drive.Field<object>(dialog, button)).PerformClick();
 		}
 
+		/// <summary>Draw > Table... with its corners at the page points given and a dynamic or fixed
+		/// width; the dialog's other settings are as set, or as it last kept them.</summary>
+		static CTable Table(CGarveLinView view, Point from, Point to, bool dynamicWidth, Action<Form> set = null)
+		{
+			Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), dialog =>
+			{
+				Point first = view.Page2DisplayPoint(from), second = view.Page2DisplayPoint(to);
+				if (set != null) set(dialog);
+				// Half typed, the points may give cells under the minimum: a warning opens.
+				Modal.Run(() =>
+				{
+					((CheckBox)Drive.Field<object>(dialog, "chbDynamicWidth")).Checked = dynamicWidth;
+					Type(dialog, "textBoxFirstPointX", first.X.ToString());
+					Type(dialog, "textBoxFirstPointY", first.Y.ToString());
+					Type(dialog, "textBoxSecondPointX", second.X.ToString());
+					Type(dialog, "textBoxSecondPointY", second.Y.ToString());
+				});
+				Press(dialog, "BtnOK");
+			});
+			return Assert.IsType<CTable>(Last(view));
+		}
+
 		static string Status(MainForm main)
 		{
 			return main.StatusBar.Panels[9].Text;
@@ -91,6 +113,13 @@ namespace SelvaTix.Tests
 				Assert.Equal(1f, view.m_fZoomScale);
 				Drive.Choose(view.Menu, "Screen", "Zoom", "Previous");
 				Assert.Equal(2f, view.m_fZoomScale);
+				// UnDo takes Previous back; ReDo does it again, once, and drops its entry.
+				Drive.Choose(view.Menu, "Edit", "UnDo");
+				Assert.Equal(1f, view.m_fZoomScale);
+				int redo = view.GetDocument().RedoAL.Count;
+				Drive.Choose(view.Menu, "Edit", "ReDo");
+				Assert.Equal(2f, view.m_fZoomScale);
+				Assert.Equal(redo - 1, view.GetDocument().RedoAL.Count);
 			});
 		}
 
@@ -547,22 +576,8 @@ namespace SelvaTix.Tests
 		{
 			Run((main, view) =>
 			{
-				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), dialog =>
-				{
-					Point first = view.Page2DisplayPoint(new Point(80, 80)), second = view.Page2DisplayPoint(new Point(300, 200));
-					// Half typed, the points may give cells under the minimum: a warning opens. The
-					// dialog keeps its last settings: a fixed width is asked for.
-					Modal.Run(() =>
-					{
-						((CheckBox)Drive.Field<object>(dialog, "chbDynamicWidth")).Checked = false;
-						Type(dialog, "textBoxFirstPointX", first.X.ToString());
-						Type(dialog, "textBoxFirstPointY", first.Y.ToString());
-						Type(dialog, "textBoxSecondPointX", second.X.ToString());
-						Type(dialog, "textBoxSecondPointY", second.Y.ToString());
-					});
-					Press(dialog, "BtnOK");
-				});
-				CTable table = Assert.IsType<CTable>(Last(view));
+				// The dialog keeps its last settings: a fixed width is asked for.
+				CTable table = Table(view, new Point(80, 80), new Point(300, 200), false);
 				Rectangle onPage = view.World2PageRect(table.BoundingRect);
 				Point inCell = new Point(onPage.X + 10, onPage.Y + onPage.Height / 2);
 
@@ -582,6 +597,72 @@ namespace SelvaTix.Tests
 		}
 
 		[Fact]
+		public void TableLinesAreDraggedAndRowsAndColumnsGoInAndOut()
+		{
+			Run((main, view) =>
+			{
+				CTable table = Table(view, new Point(80, 80), new Point(380, 280), true, dialog =>
+				{
+					((NumericUpDown)Drive.Field<object>(dialog, "nudColumnNumber")).Value = 3;
+					((NumericUpDown)Drive.Field<object>(dialog, "nudRowNumber")).Value = 2;
+				});
+				// Three columns about 101 wide from x 79, a header and three rows about 20 high from y 81.
+				Func<int, int, Rectangle> cell = (column, row) => view.World2PageRect(((CText)((ArrayList)table.m_alTableCells[column])[row]).BoundingRect);
+				Action<int, int, int, int> drag = (x0, y0, x1, y1) =>
+				{
+					Drive.Move(view, x0, y0);
+					Drive.Down(view, x0, y0);
+					Drive.Move(view, x1, y1, MouseButtons.Left);
+					Drive.Up(view, x1, y1);
+					// Releasing the button ends the capture, as a real release does.
+					view.Capture = false;
+				};
+				Drive.Choose(view.Menu, "Edit", "Select Objects");
+				Drive.Click(view, 120, 130);
+
+				// The line right of the first column: the columns after it move along.
+				drag(180, 130, 200, 130);
+				Assert.Equal(new Rectangle(79, 101, 121, 20), cell(1, 0));
+				Assert.Equal(200, cell(2, 0).X);
+				Assert.Equal(301, cell(3, 2).X);
+				Assert.Equal(view.World2PageRect(table.BoundingRect).X, view.World2PageRect(((CText)table.m_alTableCells[0]).BoundingRect).X);
+				Drive.Move(view, 301, 130);
+				Assert.Equal(Cursors.VSplit, view.Cursor);
+				// The left edge: only the first column narrows.
+				drag(79, 130, 89, 130);
+				Assert.Equal(new Rectangle(89, 101, 111, 20), cell(1, 0));
+				Assert.Equal(200, cell(2, 0).X);
+				// The line under the first row: that row grows and the rows under it move down.
+				drag(150, 120, 150, 130);
+				Assert.Equal(new Rectangle(89, 101, 111, 30), cell(1, 0));
+				Assert.Equal(new Rectangle(89, 130, 111, 20), cell(1, 1));
+
+				// A row goes in above the third, with the third's height; the second row is removed.
+				Cursor.Position = view.PointToScreen(new Point(250, 160));
+				Drive.ChooseFromContextMenu(view, "Insert Row Above");
+				Assert.Equal(20f, table.m_nRowHeights[3]);
+				Assert.Equal(170, cell(3, 3).Y);
+				Drive.Choose(view.Menu, "Edit", "Select Objects");
+				Drive.Click(view, 120, 140);
+				Cursor.Position = view.PointToScreen(new Point(250, 140));
+				Modal.Run(() => Drive.ChooseFromContextMenu(view, "Remove Row"), f =>
+				{
+					foreach (Control c in f.Controls)
+						if (c is Button && c.Text.Replace("&", "") == "Yes") ((Button)c).PerformClick();
+				});
+				Assert.Equal(30f, table.m_nRowHeights[1], 0);
+				Assert.Equal(4, table.m_nRowHeights.Length);
+				// A column goes in right of the first, as wide as it.
+				Drive.Choose(view.Menu, "Edit", "Select Objects");
+				Drive.Click(view, 120, 140);
+				Cursor.Position = view.PointToScreen(new Point(120, 140));
+				Drive.ChooseFromContextMenu(view, "Insert Column Right");
+				Assert.Equal(new[] { 111f, 111f, 101f, 101f }, table.m_nColumnWidths.Select(w => (float)Math.Round(w)));
+				Assert.Equal(311, cell(3, 0).X);
+			});
+		}
+
+		[Fact]
 		public void LimitedTextIsTypedIntoItsBoxAndEditedAgain()
 		{
 			Run((main, view) =>
@@ -593,6 +674,12 @@ namespace SelvaTix.Tests
 				DlgGopher box = (DlgGopher)Drive.Field<object>(view, "GO");
 				Assert.True(box.Visible);
 				box.textBox.Text = "Hello";
+				// The toolbar's ReDo keeps the typed text.
+				Form bar = (Form)Drive.Field<object>(box, "dlg");
+				ToolBar tools = (ToolBar)Drive.Field<object>(bar, "toolBar");
+				bar.GetType().GetMethod("toolBar_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar,
+					new object[] { tools, new ToolBarButtonClickEventArgs((ToolBarButton)Drive.Field<object>(bar, "toolBarButtonREDO")) });
+				Assert.Equal("Hello", box.GetValue());
 				Drive.Click(view, 300, 300);
 				CText text = Assert.IsType<CText>(Assert.Single(view.GetDocument().GraphsAL));
 				Assert.Equal("Hello", text.GetText());
