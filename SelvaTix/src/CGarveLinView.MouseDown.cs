@@ -116,16 +116,16 @@ namespace SelvaTix
                     }
                     else
                     {
-                        Point point_1 = World2PagePoint(m_FirstPoint);
-                        Point point_2 = World2PagePoint(m_LastPoint);
+                        Point ptFirst = World2PagePoint(m_FirstPoint);
+                        Point ptLast = World2PagePoint(m_LastPoint);
 
                         // The corners are normalised so the rectangle has a non-negative size. For
                         // example, corners (50,80) and (20,10) give left 20, top 10, width 30 and
                         // height 70.
-                        int l = Math.Min(point_1.X, point_2.X);
-                        int r = Math.Max(point_1.X, point_2.X);
-                        int t = Math.Min(point_1.Y, point_2.Y);
-                        int b = Math.Max(point_1.Y, point_2.Y);
+                        int l = Math.Min(ptFirst.X, ptLast.X);
+                        int r = Math.Max(ptFirst.X, ptLast.X);
+                        int t = Math.Min(ptFirst.Y, ptLast.Y);
+                        int b = Math.Max(ptFirst.Y, ptLast.Y);
 
                         Rectangle rect = new Rectangle(l, t, r - l, b - t);
 
@@ -734,24 +734,22 @@ namespace SelvaTix
                             {
                                 // The first segment is copied out before the second
                                 // _setCuttingLine call overwrites m_pCuttingLine.
-                                PointF pp_11 = (PointF)m_pCuttingLine[0];
-                                PointF pp_12 = (PointF)m_pCuttingLine[1];
-                                PointF pp_13 = (PointF)m_pCuttingLine[2];
-                                int iIdx_1 = m_pCuttingLine[3].X;
+                                PointF ptFirstBegin = (PointF)m_pCuttingLine[0];
+                                PointF ptFirstEnd = (PointF)m_pCuttingLine[1];
+                                int nFirstLine = m_pCuttingLine[3].X;
 
                                 this._setCuttingLine(e);
 
-                                PointF pp_21 = (PointF)m_pCuttingLine[0];
-                                PointF pp_22 = (PointF)m_pCuttingLine[1];
-                                PointF pp_23 = (PointF)m_pCuttingLine[2];
-                                int iIdx_2 = m_pCuttingLine[3].X;
+                                PointF ptSecondBegin = (PointF)m_pCuttingLine[0];
+                                PointF ptSecondEnd = (PointF)m_pCuttingLine[1];
+                                int nSecondLine = m_pCuttingLine[3].X;
 
                                 // The two picks are compared by GraphsAL index. Picking the same
                                 // segment twice leaves the first pick in place and only reports
                                 // the error.
-                                if (iIdx_1 != iIdx_2)  // Check if different line segments
+                                if (nFirstLine != nSecondLine)  // Check if different line segments
                                 {
-                                    this.CreateAngularDim(pp_11, pp_12, pp_21, pp_22, 200f);
+                                    this.CreateAngularDim(ptFirstBegin, ptFirstEnd, ptSecondBegin, ptSecondEnd, 200f);
                                     this.SetStatusInfo("Angular dimension created");
 
                                     this.setCursor(1);
@@ -1239,13 +1237,13 @@ namespace SelvaTix
                             // The line index was stored in m_pCuttingLine[3].X when the line was
                             // picked. The start becomes the stored click, and the end becomes this
                             // click.
-                            int iNum_1 = m_pCuttingLine[3].X;
-                            CGraph cgTemp_1 = (CGraph)this.m_TheDoc.GraphsAL[iNum_1];
-                            CGraph cgUndo = cgTemp_1.Clone() as CGraph;
+                            int nLine = m_pCuttingLine[3].X;
+                            CGraph cgLine = (CGraph)this.m_TheDoc.GraphsAL[nLine];
+                            CGraph cgUndo = cgLine.Clone() as CGraph;
                             cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                             this.AddUNDO(cgUndo);
-                            cgTemp_1.PointsAL[0] = (PointF)m_pCuttingLine[2];
-                            cgTemp_1.PointsAL[1] = (PointF)this.Page2WorldPoint(my_Point);
+                            cgLine.PointsAL[0] = (PointF)m_pCuttingLine[2];
+                            cgLine.PointsAL[1] = (PointF)this.Page2WorldPoint(my_Point);
 
                             this.resetCuttingLine();
                             gPath.AddLine(m_pCuttingLine[2], my_Point);
@@ -1291,17 +1289,17 @@ namespace SelvaTix
                                 // The click is projected onto the picked line, so the new end lies
                                 // on the line's own direction and only its length changes.
                                 my_point = _perpendicularPoint(m_p1, m_p2, my_point);
-                                int iNum_1 = m_pCuttingLine[3].X;
-                                CGraph cgTemp_1 = (CGraph)this.m_TheDoc.GraphsAL[iNum_1];
+                                int nLine = m_pCuttingLine[3].X;
+                                CGraph cgLine = (CGraph)this.m_TheDoc.GraphsAL[nLine];
                                 // The MODIFY snapshot must be pushed before PointsAL is rewritten,
                                 // otherwise undo would restore the already lengthened line.
-                                CGraph cgUndo = cgTemp_1.Clone() as CGraph;
+                                CGraph cgUndo = cgLine.Clone() as CGraph;
                                 cgUndo.IsSelected = cgUndo.IsHighlighted = false;
                                 cgUndo.ActionType = ACTION_TYPE.MODIFIED;
                                 this.AddUNDO(cgUndo);
-                                cgTemp_1.PointsAL[0] = (Object)(PointF)m_pCuttingLine[2];
-                                cgTemp_1.PointsAL[1] = (Object)(PointF)my_point;
-                                cgTemp_1.UpdateBorder();
+                                cgLine.PointsAL[0] = (PointF)m_pCuttingLine[2];
+                                cgLine.PointsAL[1] = (PointF)my_point;
+                                cgLine.UpdateBorder();
 
                                 this.resetCuttingLine();
                                 this.m_TheDoc.DrawType = DRAW_TYPE.STAND_BY;
@@ -1320,32 +1318,32 @@ namespace SelvaTix
                             // The amount is read from the GO input box. float.TryParse uses the
                             // current culture, and text that is not a number returns without
                             // changing the line.
-                            float float_0;
-                            if (!float.TryParse(this.GO.GetValue(), out float_0)) return;
+                            float fAmount;
+                            if (!float.TryParse(this.GO.GetValue(), out fAmount)) return;
 
                             // Absolute amounts are converted by GetUnit, but a percentage is left
                             // as typed. A zero amount returns without changing the line.
-                            if (m_TheDoc.DrawType != DRAW_TYPE.LENGTHEN_PERCENT) float_0 *= GetUnit();
-                            if (Math.Abs(float_0) == 0f) return;
+                            if (m_TheDoc.DrawType != DRAW_TYPE.LENGTHEN_PERCENT) fAmount *= GetUnit();
+                            if (Math.Abs(fAmount) == 0f) return;
 
                             Point m_p1 = m_pCuttingLine[0];
                             Point m_p2 = m_pCuttingLine[1];
                             Point p3 = m_pCuttingLine[2];
 
-                            int iNum_1 = (int)m_pCuttingLine[3].X;
-                            CGraph cgTemp_1 = (CGraph)this.m_TheDoc.GraphsAL[iNum_1];
+                            int nLine = m_pCuttingLine[3].X;
+                            CGraph cgLine = (CGraph)this.m_TheDoc.GraphsAL[nLine];
 
-                            this._ClearSelection(cgTemp_1);
+                            this._ClearSelection(cgLine);
                             // When the picked point equals the second endpoint, the point order is
                             // reversed, so the picked end is the one that moves. LineLengthen is
                             // also told about the reversal through its last argument.
                             if (m_p2 == p3)
                             {
-                                cgTemp_1.PointsAL.Reverse();
+                                cgLine.PointsAL.Reverse();
                             }
                             Utilities u = new Utilities();
-                            u.LineLengthen(this, ref cgTemp_1, float_0, m_TheDoc.DrawType, (m_p2 == p3));
-                            FlashObject(cgTemp_1);
+                            u.LineLengthen(this, ref cgLine, fAmount, m_TheDoc.DrawType, (m_p2 == p3));
+                            FlashObject(cgLine);
                             resetCuttingLine();
                         }
                     }
@@ -1468,14 +1466,14 @@ namespace SelvaTix
                             {
                                 for (int index = 0; index < m_TheDoc.GraphsAL.Count; index++)
                                 {
-                                    CGraph gTemp_1 = (CGraph)m_TheDoc.GraphsAL[index];
-                                    if (gTemp_1.IsSelected == true)
+                                    CGraph cgSelected = (CGraph)m_TheDoc.GraphsAL[index];
+                                    if (cgSelected.IsSelected == true)
                                     {
-                                        gTemp_1.IsSelected = false;
-                                        gTemp_1.RefreshObj(this);
+                                        cgSelected.IsSelected = false;
+                                        cgSelected.RefreshObj(this);
 
                                         float fDist = m_TheDoc.OFFSET_DISTANCE;
-                                        this.m_CurrentGraph = (CGraph)gTemp_1.Clone();
+                                        this.m_CurrentGraph = (CGraph)cgSelected.Clone();
                                         this.m_CurrentGraph.OffsetObject(this, (PointF)my_point, fDist);
                                         this.m_CurrentGraph.DrawGraph(this);
 
