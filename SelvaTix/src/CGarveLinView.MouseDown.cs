@@ -1335,14 +1335,13 @@ namespace SelvaTix
 
                             this._ClearSelection(cgLine);
                             // When the picked point equals the second endpoint, the point order is
-                            // reversed, so the picked end is the one that moves. LineLengthen is
-                            // also told about the reversal through its last argument.
+                            // reversed, so the picked end is the one that moves.
                             if (m_p2 == p3)
                             {
                                 cgLine.PointsAL.Reverse();
                             }
                             Utilities u = new Utilities();
-                            u.LineLengthen(this, ref cgLine, fAmount, m_TheDoc.DrawType, (m_p2 == p3));
+                            u.LineLengthen(this, ref cgLine, fAmount, m_TheDoc.DrawType);
                             FlashObject(cgLine);
                             resetCuttingLine();
                         }

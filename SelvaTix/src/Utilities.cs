@@ -2093,7 +2093,7 @@ namespace SelvaTix
         /// Lengthen the line off its end(picked point), that it will give the extend line
         /// </summary>
         /// <param name="st"></param>
-        public void LineLengthen(CGarveLinView theView, ref CGraph st, float fValue, DRAW_TYPE dt, Boolean bReverse)
+        public void LineLengthen(CGarveLinView theView, ref CGraph st, float fValue, DRAW_TYPE dt)
         {
             if (!(st is CLine))
             {
