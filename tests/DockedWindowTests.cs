@@ -79,7 +79,7 @@ namespace SelvaTix.Tests
 				{ "ibZoomWindow", "Zoom/Window" }, { "ibZoomDynimic", "Zoom/Dynamic" }, { "ibZoomScale", "Zoom/Scale" },
 				{ "ibZoomCenter", "Zoom/Center" }, { "ibZoomIn", "Zoom/In" }, { "ibZoomOut", "Zoom/Out" },
 				{ "ibZoomAll", "Zoom/All" }, { "ibZoomExtents", "Zoom/Extend" },
-				{ "ibEreaser", "Edit/Delete All" }, { "ibMove", "Edit/Move" }, { "ibExtend", "Edit/Extend" },
+				{ "ibEreaser", "Edit/Delete" }, { "ibMove", "Edit/Move" }, { "ibExtend", "Edit/Extend" },
 				{ "ibTrim", "Edit/Trim" }, { "ibBreak", "Edit/Break" }, { "ibChamfer", "Edit/Chamfer" },
 				{ "ibFillet", "Edit/Fillet" }, { "ibLengthen", "Edit/Lengthen" }, { "ibStretch", "Edit/Stretch" },
 				{ "ibMirror", "Edit/Mirror" }, { "ibOffset", "Edit/Line Offset" }, { "ibScale", "Edit/Scale" },
@@ -371,6 +371,26 @@ namespace SelvaTix.Tests
 				List<string> reported = null;
 				Modal.Run(() => Drive.Field<Button>(lm, "btnReport").PerformClick(), f => { if (f is CrystalReport.DlgReport) reported = ReportColumn(f, "Name"); });
 				Assert.Equal(new[] { "0", "New Layer" }, reported);
+
+				// A broken layer file is reported and adds nothing.
+				string broken = temp.File("broken.xml");
+				File.WriteAllText(broken, "<SelvaTix><Layer Name=");
+				lm.m_TreeListView.SelectedItems.Clear();
+				Assert.Contains("SelvaTix", Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, broken); }));
+				Assert.Equal(new[] { "0", "New Layer" }, Names(lm));
+
+				// A collapsed group of three layers comes in collapsed and opens with all three.
+				string group = temp.File("collapsed.xml");
+				var xml = new System.Text.StringBuilder("<SelvaTix>");
+				foreach (string[] layer in new[] { new[] { "Walls", "1", "0", "" }, new[] { "Inner", "3", "1", "Walls" }, new[] { "Outer", "3", "1", "Walls" }, new[] { "Doors", "3", "1", "Walls" } })
+					xml.Append("<Layer Name=\"" + layer[0] + "\" Index=\"1\" ImageIndex=\"" + layer[1] + "\" Level=\"" + layer[2] + "\" Parent=\"" + layer[3] + "\" Checked=\"False\" On=\"true\" "
+						+ "Freeze=\"false\" Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />");
+				File.WriteAllText(group, xml.Append("</SelvaTix>").ToString());
+				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, group); });
+				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
+				SelectRow(lm, "Walls");
+				ContextMenu(lm, "Expand All");
+				Assert.Equal(new[] { "0", "New Layer", "Walls", "Inner", "Outer", "Doors" }, Names(lm));
 			});
 		}
 
@@ -620,6 +640,29 @@ namespace SelvaTix.Tests
 				Assert.Null(view.BackgroundImage);
 				// clearing goes back to the first colour chosen
 				Assert.Equal(Color.LightYellow.ToArgb(), view.BackColor.ToArgb());
+
+				// A file that is no image is reported, and the background stays as it is.
+				string text = temp.File("notes.txt");
+				File.WriteAllText(text, "no image");
+				Modal.Run(() => Drive.Field<Button>(gs, "btnImage").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, text); });
+				Assert.Equal("\"notes.txt\" is not an image", main.StatusBar.Panels[9].Text);
+				Assert.Null(view.BackgroundImage);
+			});
+		}
+
+		[Fact]
+		public void GlobalSettingsStartWithTheSavedNumberFormatAndVoiceCommand()
+		{
+			WithSettingsRestored(new[] { "NUMBER_FORMAT", "VOICE_COMMAND" }, () =>
+			{
+				var security = new Security.CSecurity();
+				security.SetRecord("NUMBER_FORMAT", 1);
+				security.SetRecord("VOICE_COMMAND", "False");
+				App.Run(main =>
+				{
+					Assert.Equal(0, Drive.Field<ComboBox>(main.GetGlobalSettings(), "cmbNumberFormat").SelectedIndex);
+					Assert.False(DockGlobalSettings.VoiceCommand);
+				});
 			});
 		}
 

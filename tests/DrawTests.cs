@@ -701,13 +701,28 @@ namespace SelvaTix.Tests
 				var inner = new System.Collections.Generic.List<string>();
 				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Table..."), f =>
 				{
-					((NumericUpDown)Drive.Field<object>(f, "nudColumnNumber")).Value = 3;
-					((NumericUpDown)Drive.Field<object>(f, "nudRowNumber")).Value = 2;
-					Fill(f, "textBoxFirstPointX", "10", "textBoxFirstPointY", "10", "textBoxSecondPointY", "110");
-					((CheckBox)Drive.Field<object>(f, "chbDynamicWidth")).Checked = true;
+					Button ok = (Button)Drive.Field<object>(f, "BtnOK");
+					NumericUpDown columns = (NumericUpDown)Drive.Field<object>(f, "nudColumnNumber");
+					// With the second point still at its empty value there is no table to make.
+					Modal.Run(() => Fill(f, "textBoxSecondPointX", "-1234", "textBoxSecondPointY", "-1234", "textBoxFirstPointX", "10", "textBoxFirstPointY", "10"));
+					Assert.False(ok.Enabled);
+					Modal.Run(() =>
+					{
+						columns.Value = 3;
+						((NumericUpDown)Drive.Field<object>(f, "nudRowNumber")).Value = 2;
+						Fill(f, "textBoxSecondPointY", "110");
+						((CheckBox)Drive.Field<object>(f, "chbDynamicWidth")).Checked = true;
+					});
 					// Three columns in 20 units are too narrow.
 					inner.AddRange(Modal.Run(() => Fill(f, "textBoxSecondPointX", "30")));
-					Assert.False(((Button)Drive.Field<object>(f, "BtnOK")).Enabled);
+					Assert.False(ok.Enabled);
+					// So are a hundred in 2000, when the count goes up; back at three they fit again.
+					Fill(f, "textBoxSecondPointX", "2010");
+					Assert.True(ok.Enabled);
+					Modal.Run(() => columns.Value = 100);
+					Assert.False(ok.Enabled);
+					columns.Value = 3;
+					Assert.True(ok.Enabled);
 					Fill(f, "textBoxSecondPointX", "3010");
 					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
@@ -762,10 +777,13 @@ namespace SelvaTix.Tests
 				Modal.Run(() => Drive.Click(view, 100, 100), f =>
 				{
 					((TextBox)Drive.Field<object>(f, "textBox")).Text = "Hello";
+					// The colour picker cancelled leaves the colour the text came with.
+					Modal.Run(() => ((Button)Drive.Field<object>(f, "BtnColor")).PerformClick());
 					((Button)Drive.Field<object>(f, "BtnOK")).PerformClick();
 				});
 				CText t = Only<CText>(view);
 				Assert.Equal("Hello", t.GetText());
+				Assert.Equal(Color.Blue.ToArgb(), t.GetTextColor().ToArgb());
 			});
 		}
 

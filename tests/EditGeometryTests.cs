@@ -224,6 +224,27 @@ namespace SelvaTix.Tests
 				Assert.Contains(Graphs(view).ToArray(), g => Pg(view, (CGraph)g, 0) == new Point(100, 150) && Pg(view, (CGraph)g, 1) == new Point(200, 150));
 				Repeat(view, "ReDo", 2);
 				Assert.Same(pl, Assert.Single(Graphs(view)));
+
+				// A line joined on to the poly line's end: the poly line's border takes its new end in.
+				Line(view, 300, 200, 400, 260);
+				Assert.Empty(Edit(view, "Lines Join", new Point(290, 195), new Point(310, 206)));
+				Assert.Same(pl, Assert.Single(Graphs(view)));
+				Rectangle border = pl.BoundingRect;
+				border.Inflate(2, 2);
+				Assert.True(border.Contains(view.Page2WorldPoint(new Point(400, 260))), border.ToString());
+
+				// A line and a poly line with the same two ends are not joined, and the undo list has
+				// nothing of it: one UnDo takes the poly line drawn last away.
+				Line(view, 100, 300, 200, 300);
+				Drive.Choose(view.Menu, "Draw", "Draw Type", "Poly Line");
+				Drive.Click(view, 100, 300);
+				Drive.Click(view, 150, 350);
+				Drive.DoubleClick(view, 200, 300);
+				Assert.Empty(Edit(view, "Lines Join", new Point(130, 300), new Point(125, 325)));
+				Assert.Equal(3, Graphs(view).Count);
+				Repeat(view, "UnDo", 1);
+				Assert.Equal(2, Graphs(view).Count);
+				Assert.IsType<CLine>(Graphs(view)[1]);
 			});
 		}
 

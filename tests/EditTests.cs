@@ -257,6 +257,24 @@ namespace SelvaTix.Tests
 				}
 				foreach (PointF expected in new[] { new PointF(100, 0), new PointF(0, -100), new PointF(-100, 0), new PointF(0, 100) })
 					Assert.Contains(ends, p => Math.Abs(p.X - centre.X - expected.X) <= 5 && Math.Abs(p.Y - centre.Y - expected.Y) <= 5);
+
+				// Seven copies over 360 degrees: 360 / 7 apart, the seventh on the line again.
+				CGraph line = Line(view, 300, 300, 400, 300);
+				Select(view, new Point(350, 300));
+				Edit(view, "Polar Copy", f =>
+				{
+					Type(f, "ComboNoH", "7");
+					Type(f, "ComboDisH", "360");
+					Check(f, "RadioTotalAngle", true);
+					Check(f, "CheckRoteteObject", true);
+					Check(f, "CheckBoxDeleteOrigenal", false);
+					Press(f, "BtnPickCenter");
+				});
+				Modal.Run(() => Drive.Click(view, 300, 300), f => Press(f, "BtnOK"));
+				Assert.Equal(13, Graphs(view).Count);
+				CGraph seventh = Last(view);
+				Near(P(line, 0), P(seventh, 0), 2);
+				Near(P(line, 1), P(seventh, 1), 2);
 			});
 		}
 
@@ -318,6 +336,29 @@ namespace SelvaTix.Tests
 				Drive.Choose(view.Menu, "Edit", "ReDo");
 				Drive.Choose(view.Menu, "Edit", "ReDo");
 				Assert.Equal(new[] { a, b }, Graphs(view).ToArray());
+
+				// A line whose centre is the centre typed turns where it is.
+				Point typed = view.Page2DisplayPoint(new Point(250, 300));
+				PointF mid = view.Display2WorldPoint(typed);
+				float half = view.Page2WorldPointF(new PointF(300, 300)).X - view.Page2WorldPointF(new PointF(250, 300)).X;
+				CGraph c = view.GetDocument().NewGraph(new Hashtable { { "TYPE", typeof(CLine) },
+					{ "BEGIN_POINT", new PointF(mid.X - half, mid.Y) }, { "END_POINT", new PointF(mid.X + half, mid.Y) } });
+				c.UpdateBorder();
+				Graphs(view).Add(c);
+				Drive.Choose(view.Menu, "Edit", "Clear Selection");
+				Select(view, new Point(250, 300));
+				Edit(view, "Rotate", f =>
+				{
+					Check(f, "RadioPickedCenter", true);
+					Check(f, "CheckRoteteObject", true);
+					Check(f, "CheckCounterClockwise", true);
+					Type(f, "ComboDisH", "90");
+					Type(f, "textBoxX", "" + typed.X);
+					Type(f, "textBoxY", "" + typed.Y);
+					Press(f, "BtnOK");
+				});
+				Near(new PointF(mid.X, mid.Y + half), P(c, 0), 2);
+				Near(new PointF(mid.X, mid.Y - half), P(c, 1), 2);
 			});
 		}
 
@@ -370,6 +411,19 @@ namespace SelvaTix.Tests
 					Assert.Equal(new[] { block }, Graphs(view).ToArray());
 					Drive.Choose(view.Menu, "Edit", "ReDo");
 					Assert.Equal(new CGraph[] { block, inserted }, Graphs(view).ToArray());
+
+					// Opened again in a folder with no block, it shows the path kept from before, and
+					// its preview draws nothing.
+					Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(dir, "empty")).FullName;
+					Exception fault = null;
+					Edit(view, "Insert Block", f =>
+					{
+						Assert.EndsWith("Pair.hwc", Drive.Field<TextBox>(f, "textBoxPath").Text);
+						try { typeof(DlgInsertBlock).GetMethod("DrawPreview", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null); }
+						catch (Exception e) { fault = e; }
+						f.CancelButton.PerformClick();
+					});
+					Assert.Null(fault);
 				});
 			}
 			finally

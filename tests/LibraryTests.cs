@@ -71,6 +71,7 @@ namespace SelvaTix.Tests
 				"0", "SECTION", "2", "TABLES",
 				"0", "TABLE", "2", "LAYER",
 				"0", "LAYER", "2", "WALLS", "70", "0", "62", "1", "6", "CONTINUOUS", "290", "1", "370", "-3", "390", "F",
+				"0", "LAYER", "2", "OLD", "70", "0", "62", "7", "6", "CONTINUOUS",
 				"0", "ENDTAB", "0", "ENDSEC",
 				"0", "SECTION", "2", "ENTITIES",
 				"0", "LINE", "8", "WALLS", "10", "1.5", "20", "2", "11", "30", "21", "40",
@@ -79,7 +80,14 @@ namespace SelvaTix.Tests
 				"0", "ARC", "10", "0", "20", "0", "40", "3", "50", "0", "51", "90",
 				"0", "MTEXT", "8", "NOTES", "10", "4", "20", "5", "40", "2.5", "1", "Hello", "11", "8", "21", "9",
 				"0", "LINE", "10", "0", "20", "0", "11", "7", "21", "7",
-				"0", "ENDSEC", "0", "EOF" }));
+				"0", "IMAGE", "10", "1", "20", "2", "11", "0.5", "21", "0", "12", "0", "22", "0.5", "13", "640.0", "23", "480.0",
+				"280", "1", "71", "1", "91", "2", "14", "-0.5", "24", "-0.5", "14", "639.5", "24", "479.5",
+				"0", "LINE", "10", "0", "20", "0", "11", "3", "21", "3",
+				"0", "ENDSEC",
+				"0", "SECTION", "2", "BLOCKS",
+				"0", "BLOCK", "8", "0", "2", "DOOR", "70", "0", "10", "0", "20", "0",
+				"0", "LINE", "10", "1", "20", "1", "11", "2", "21", "2",
+				"0", "ENDBLK", "0", "ENDSEC", "0", "EOF" }));
 
 			ArrayList entities = new DXF.DXF(5).ReadFromFile(file);
 
@@ -112,6 +120,16 @@ namespace SelvaTix.Tests
 			Assert.Equal(2.5f, ((Font)text["TEXT_FONT"]).Size);
 			// the entity after an MTEXT is read too
 			Assert.Equal(new PointF(7, 7), ((Hashtable)entities[5])["END_POINT"]);
+			// an IMAGE is read to its end, size and clipping vertices too, and what follows it
+			Hashtable image = (Hashtable)entities[6];
+			Assert.Equal(640, image["IMAGE_WIDTH"]);
+			Assert.Equal(480, image["IMAGE_HEIGHT"]);
+			Assert.Equal("ON", image["CLIPPING_STATE"]);
+			Assert.Equal(new ArrayList { new PointF(-0.5f, -0.5f), new PointF(639.5f, 479.5f) }, image["BOUNDARY_VERTICES"]);
+			Assert.Equal(new PointF(3, 3), ((Hashtable)entities[7])["END_POINT"]);
+			// the entity right after a BLOCK record, and the layer table without plot styles, are not lost
+			Assert.Equal(new PointF(2, 2), ((Hashtable)entities[8])["END_POINT"]);
+			Assert.Equal(9, entities.Count);
 		}
 
 		[Fact]

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -94,7 +95,24 @@ namespace SelvaTix.Tests
 				var layers = new ArrayList();
 				foreach (Hashtable layer in opened.GetDocument().LayerAL) layers.Add(layer["Name"]);
 				Assert.Equal(new ArrayList { "0", "WALLS" }, layers);
+
+				// A file holding a class that no drawing holds is refused before that class is built,
+				// and no window opens for it.
+				string foreign = Temp("foreign.hwc");
+				using (var stream = File.Create(foreign))
+					new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new ArrayList { new ArrayList { new Foreign() } });
+				Modal.Run(() => Drive.Choose(main.Menu, "File", "Open..."), FileName(foreign));
+				Assert.False(Foreign.Built);
+				Assert.Same(opened, main.GetActiveView());
 			});
+		}
+
+		[Serializable]
+		class Foreign
+		{
+			public static bool Built;
+			[System.Runtime.Serialization.OnDeserialized]
+			void Deserialized(System.Runtime.Serialization.StreamingContext context) { Built = true; }
 		}
 
 		[Fact]
@@ -105,15 +123,40 @@ namespace SelvaTix.Tests
 				CGarveLinDoc doc = main.GetActiveView().GetDocument();
 				Add(doc, new Hashtable { { "TYPE", typeof(CLine) }, { "BEGIN_POINT", new PointF(1, 2) }, { "END_POINT", new PointF(30, 40) } });
 				Add(doc, new Hashtable { { "TYPE", typeof(CCircle) }, { "BEGIN_POINT", new PointF(10, 10) }, { "END_POINT", new PointF(50, 50) } });
+				// a hatch in a rectangle round two others: its two islands
+				CGarveLinView view = main.GetActiveView();
+				foreach (Rectangle r in new[] { new Rectangle(100, 100, 300, 200), new Rectangle(120, 120, 40, 40), new Rectangle(200, 200, 40, 40) })
+				{
+					Drive.Choose(view.Menu, "Draw", "Draw Type", "Rectangle");
+					Drive.Click(view, r.Left, r.Top);
+					Drive.Click(view, r.Right, r.Bottom);
+				}
+				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
+				{
+					((TabControl)Drive.Field<object>(f, "tabControl1")).SelectedIndex = 1;
+					((RadioButton)Drive.Field<object>(f, "radioButtonPickInsidePoint")).Checked = true;
+					((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = false;
+					((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
+				});
+				Drive.Click(view, 300, 150);
+				Assert.Equal(2, ((CGraph)doc.GraphsAL[5]).GetHatchInnerIslands().Count);
 				string file = Temp("drawing.xml");
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
 				var xml = new System.Xml.XmlDocument();
 				xml.Load(file);
 				var elements = xml.DocumentElement.SelectNodes("GraphicElement");
-				Assert.Equal(2, elements.Count);
+				Assert.Equal(6, elements.Count);
 				Assert.Equal("SelvaTix.CLine", elements[0].Attributes["ClassName"].Value);
 				Assert.StartsWith("{X=1, Y=2}", elements[0].Attributes["PointsAL"].Value);
 				Assert.Equal("SelvaTix.CCircle", elements[1].Attributes["ClassName"].Value);
+				// both islands of the hatch, in one attribute each
+				Assert.Equal("POLYGON; POLYGON", elements[5].Attributes["HatchType"].Value);
+				Assert.Equal(2, elements[5].Attributes["HatchNodes"].Value.Split('|').Length);
+				// read back, each element gives its own table, typed by its class
+				ArrayList read = doc.OpenDocument(file);
+				Assert.Equal(new[] { typeof(CLine), typeof(CCircle), typeof(CRectangle), typeof(CRectangle), typeof(CRectangle), typeof(CStandardHatch) },
+					read.ToArray().Select(h => ((Hashtable)h)["TYPE"]));
+				Assert.Equal("POLYGON; POLYGON", ((Hashtable)read[5])["HATCH_TYPE"]);
 				Assert.StartsWith("Temperary", main.GetActiveView().Text);
 			});
 		}

@@ -484,6 +484,21 @@ namespace SelvaTix.Tests
 				Assert.Equal("Pasted", text.GetText());
 				Point centre = Point.Round(Utilities.CenterOfRectangle(view.ClientRectangle));
 				Assert.Equal(view.Page2WorldPoint(centre), text.BoundingRect.Location);
+
+				// The text dialog cancelled makes nothing, and adds nothing again.
+				Modal.Run(() => Drive.Choose(view.Menu, "Info", "Paste from Clipboard"), dialog => Press(dialog, "BtnCancel"));
+				Assert.Same(text, Assert.Single(view.GetDocument().GraphsAL));
+
+				// A layer's copied row gives the selected objects its layer, colour, line type and width.
+				CGraph line = Line(view, 100, 100, 200, 100);
+				Drive.Choose(view.Menu, "Edit", "Select Objects");
+				Drive.Click(view, 150, 100);
+				Clipboard.SetText("SelvaTix Layer,WALLS,true,false,false,Red,Dash,2 mm,,true,");
+				Drive.Choose(view.Menu, "Info", "Paste from Clipboard");
+				Assert.Equal("WALLS", line.Layer);
+				Assert.Equal(Color.Red.ToArgb(), line.GetPenColor().ToArgb());
+				Assert.Equal(System.Drawing.Drawing2D.DashStyle.Dash, line.GetDashStyle());
+				Assert.Equal(2 * view.GetUnit(), line.GetPenWidth(), 3);
 			});
 		}
 

@@ -121,23 +121,28 @@ namespace DXF
 					// trimming.
 					if (line2 == "LAYER")
 					{
-						LAYER(reader);
+						LAYER(reader, out line2);
+						continue;
 					}
 					else if (line2 == "BLOCK")
 					{
-						BLOCK(reader);
+						BLOCK(reader, out line2);
+						continue;
 					}
 					else if (line2 ==  "LTYPE")
 					{
-						LTYPE(reader);
+						LTYPE(reader, out line2);
+						continue;
 					}
 					else if (line2 ==  "STYLE")
 					{
-						STYLE(reader);
+						STYLE(reader, out line2);
+						continue;
 					}
 					else if (line2 ==  "DIMSTYLE")
 					{
-						DIMSTYLE(reader);
+						DIMSTYLE(reader, out line2);
+						continue;
 					}
 					else if (line2 ==  "LINE")
 					{
@@ -173,11 +178,12 @@ namespace DXF
 					}
 					else if (line2 == "IMAGE")
 					{
-						htEntity = IMAGE(reader);
+						htEntity = IMAGE(reader, out line2);
 						if (htEntity != null)
 						{
 							alEntities.Add(htEntity);
 						}
+						continue;
 					}
 					else if (line2 == "INSERT")
 					{
@@ -192,7 +198,8 @@ namespace DXF
 						{
 							alEntities.Add(htEntity);
 						}
-						// MLINE and MTEXT read on to the next code "0" and give back the name after it.
+						// MLINE and MTEXT, like the table records and IMAGE, read on to the next code "0"
+						// and give back the name after it.
 						continue;
 					}
 					else if (line2 == "MTEXT")
@@ -423,12 +430,11 @@ namespace DXF
 		}
 		//=========================================================================
 		//读取图层
-		private void LAYER(StreamReader reader)
+		private void LAYER(StreamReader reader, out string line2)
 		{
 			Hashtable htLayer = new Hashtable()			; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			
 			do
 			{
@@ -501,20 +507,19 @@ namespace DXF
 				else if (line1 == "390")	//打印风格
 				{
 					htLayer["LAYER_PLOT_STYLE"] = line2; 
-					m_alLayer.Add(htLayer); 
 				}
 				
-			}while (line1 != "390");
+			}while (line1 != "0");
+			m_alLayer.Add(htLayer); 
 		}
 		
 		//========================================================================
 		//读取块
-		private void BLOCK(StreamReader reader)
+		private void BLOCK(StreamReader reader, out string line2)
 		{
 			Hashtable htBlock = new Hashtable()			; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			
 			do
 			{
@@ -595,12 +600,11 @@ namespace DXF
 		
 		//========================================================================
 		//读取线形
-		private void LTYPE(StreamReader reader)
+		private void LTYPE(StreamReader reader, out string line2)
 		{
 			Hashtable htLType = new Hashtable()			; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			
 			do
 			{
@@ -701,12 +705,11 @@ namespace DXF
 		
 		//========================================================================
 		//读取文字类型
-		private void STYLE(StreamReader reader)
+		private void STYLE(StreamReader reader, out string line2)
 		{
 			Hashtable htStyle = new Hashtable()			; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			
 			do
 			{
@@ -756,12 +759,11 @@ namespace DXF
 		
 		//========================================================================
 		//读取标注样式
-		private void DIMSTYLE(StreamReader reader)
+		private void DIMSTYLE(StreamReader reader, out string line2)
 		{
 			Hashtable htDimStyle = new Hashtable()			; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			
 			do
 			{
@@ -1306,7 +1308,7 @@ namespace DXF
 		
 		//========================================================================
 		//读取图像实体
-		private Hashtable IMAGE(StreamReader reader)
+		private Hashtable IMAGE(StreamReader reader, out string line2)
 		{
 			Hashtable htAttributes = new Hashtable() ; 
 			htAttributes["TYPE"] = "CImage"; 
@@ -1317,7 +1319,6 @@ namespace DXF
 			htAttributes["COMMENT"] = ""; 
 
 			string	line1 = "0"; 
-			string	line2 = "0"; 
 			float		nLeftTopX = 0; 
 			float		nLeftTopY = 0; 
 			float		nBottomRightX = 0; 
@@ -1351,11 +1352,11 @@ namespace DXF
 				}
 				else if (line1 == "13")
 				{
-					htAttributes["IMAGE_WIDTH"] = System.Convert.ToInt32(line2); 
+					htAttributes["IMAGE_WIDTH"] = (int)System.Convert.ToDouble(line2); 
 				}
 				else if (line1 == "23")
 				{
-					htAttributes["IMAGE_HEIGHT"] = System.Convert.ToInt32(line2); 
+					htAttributes["IMAGE_HEIGHT"] = (int)System.Convert.ToDouble(line2); 
 				}
 				else if (line1 == "340")
 				{
@@ -1390,18 +1391,16 @@ namespace DXF
 				}
 				else if (line1 == "14")
 				{
-					// Vertex coordinates go through Convert.ToInt32. Whole-number text parses, but
-					// a value with a fractional part throws FormatException.
-					nVertextX = System.Convert.ToInt32(line2); 
+					nVertextX = (float)System.Convert.ToDouble(line2); 
 				}
 				else if (line1 == "24")
 				{
-					nVertextY = System.Convert.ToInt32(line2); 
+					nVertextY = (float)System.Convert.ToDouble(line2); 
 					// A vertex is added only when its Y (code 24) arrives, using the most recent
 					// X.
 					alVertexes.Add(new PointF(nVertextX,nVertextY)); 
 				}
-			}while (line1 != "21");
+			}while (line1 != "0");
 
 			// LAYER is stored here as the unsigned integer 0, while LINE stores the layer name as
 			// a string. Consumers must handle both types.

@@ -595,10 +595,17 @@ namespace SelvaTix
 								{
 									w.WriteAttributeString("ImageHatchImage", cGraph.GetImageHatchImage().ToString());
 								}
+								// One attribute each holds all the islands: types parted by "; ", islands' points by " | ".
+								string types = "", nodes = "";
 								for (int n = 0; n < cGraph.GetHatchInnerIslands().Count; n++)
 								{
-									w.WriteAttributeString("HatchType", cGraph.GetHatchInnerBorderType(n).ToString());
-									w.WriteAttributeString("HatchNodes", cGraph.GetHatchInnerBorderNodes(n).ToString());
+									types += (n > 0 ? "; " : "") + cGraph.GetHatchInnerBorderType(n).ToString();
+									nodes += (n > 0 ? " | " : "") + string.Join("; ", cGraph.GetHatchInnerBorderNodes(n));
+								}
+								if (types.Length > 0)
+								{
+									w.WriteAttributeString("HatchType", types);
+									w.WriteAttributeString("HatchNodes", nodes);
 								}
 							}
 							try
@@ -743,6 +750,7 @@ namespace SelvaTix
 						return null;
 					}
 					BinaryFormatter bf = new BinaryFormatter();
+					bf.Binder = new DrawingBinder();
 					GraphsArrayList = (ArrayList)bf.Deserialize(s);
 					s.Close();
                     if (GraphsArrayList.Count > 0)
@@ -796,17 +804,16 @@ namespace SelvaTix
 						reader.WhitespaceHandling = WhitespaceHandling.None;
 						reader.MoveToContent();
 						string rString = reader.Name;
-						Hashtable ht = new Hashtable();
 						while (reader.Read())
 						{
 							if (reader.IsStartElement())
 							{
 								rString = reader.LocalName;
-								GraphsArrayList.Clear();
+								Hashtable ht = new Hashtable();
 								rString = reader.GetAttribute("ClassName");
 								if (rString != null)
 								{
-									ht["TYPE"] = "";
+									ht["TYPE"] = Type.GetType(rString);
 								}
 								else
 								{
@@ -1213,6 +1220,37 @@ namespace SelvaTix
 			{
 				sOrigenalName = value;
 			}
+		}
+	}
+
+	/// <summary>
+	/// Lets a drawing file build only what a drawing holds: the program's own classes, the
+	/// drawing types and plain values, lists and tables of them; any other class is refused.
+	/// </summary>
+	sealed class DrawingBinder : System.Runtime.Serialization.SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type t = Type.GetType(typeName + ", " + assemblyName);
+			if (t == null || !IsDrawingType(t))
+				throw new System.Runtime.Serialization.SerializationException("\"" + typeName + "\" can not be read from a drawing");
+			return t;
+		}
+
+		static bool IsDrawingType(Type t)
+		{
+			if (t.HasElementType)
+				return IsDrawingType(t.GetElementType());
+			if (t.IsGenericType)
+			{
+				foreach (Type a in t.GetGenericArguments())
+					if (!IsDrawingType(a))
+						return false;
+			}
+			System.Reflection.Assembly asm = t.Assembly;
+			return !typeof(Delegate).IsAssignableFrom(t) && (asm == typeof(CGraph).Assembly || asm == typeof(DRAW_TYPE).Assembly
+				|| asm == typeof(Color).Assembly || t.IsPrimitive || t.IsEnum || t == typeof(string)
+				|| (asm == typeof(ArrayList).Assembly && (t.Namespace == "System.Collections" || t.Namespace == "System.Collections.Generic")));
 		}
 	}
 }

@@ -164,9 +164,9 @@ namespace SelvaTix
 			if (iData.GetDataPresent(DataFormats.Text))
 			{
 				string str = (string)iData.GetData(DataFormats.Text);
-				// Layer text is expected as "SelvaTix Layer,name,?,?,color,linetype,width": after
-				// dropping the first field, index 0 is the layer name, 3 the color, 4 the line
-				// type and 5 the width.
+				// Layer text is expected as "SelvaTix Layer,name,on,freeze,lock,color,linetype,width":
+				// after dropping the first field, index 0 is the layer name, 4 the color, 5 the
+				// line type and 6 the width ("0 mm").
 				if(str.StartsWith("SelvaTix Layer"))
 				{
 					ArrayList al = GetSelectedObjects();
@@ -203,7 +203,7 @@ namespace SelvaTix
 						//It has color data
 						if(g.m_ColorType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
-							str = astrLayer[3];
+							str = astrLayer[4];
 							// Color.FromName does not throw on an unknown name; it returns a color
 							// with all-zero ARGB.
 							Color crT = Color.FromName(str);
@@ -215,18 +215,18 @@ namespace SelvaTix
 						//It has line-type data
 						if(g.m_LineTypeType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
-							str = astrLayer[4];
-							g.SetDashStyle(System.Drawing.Drawing2D.DashStyle.DashDot);
+							str = astrLayer[5];
+							g.SetDashStyle((System.Drawing.Drawing2D.DashStyle)Enum.Parse(typeof(System.Drawing.Drawing2D.DashStyle), str));
 							bIsRedraw = true;
 						}
 
 						//It has line-width data
 						if(g.m_LineWeightType == APPEARANCE_TYPE.BY_SYSTEM)
 						{
-							str = astrLayer[5];
+							str = astrLayer[6];
 							// float.Parse uses the current culture and throws on text that is not
 							// a number, which ends the paste partway through the selection.
-							g.SetPenWidth(float.Parse(str));
+							g.SetPenWidth(float.Parse(str.Replace(" mm", "")) * GetUnit());
 							bIsRedraw = true;
 						}
 

@@ -650,6 +650,9 @@ namespace SelvaTix
 
 		private void CreateTextObject(Hashtable _ht, Point p)
 		{
+			// Nothing is made for a null table or an empty point, so nothing is added either.
+			if(_ht == null || p == Utilities.EmptyPoint)
+				return;
 			CreateTextClass(_ht, p);
 			m_TheDoc.GraphsAL.Add(m_CurrentGraph);
 			AddUNDO(m_CurrentGraph);
@@ -724,6 +727,13 @@ namespace SelvaTix
 			PointF ptSecondGph = (PointF)gph2.PointsAL[0];
 			PointF ptLastSecondGph = (PointF)gph2.PointsAL[gph2.PointsAL.Count - 1];
 
+			// Two shapes with the same pair of endpoints, in either order, are not joined, and
+			// nothing goes into the undo list.
+			if((ptFirstGph == ptSecondGph && ptLastFirstGph == ptLastSecondGph) || (ptFirstGph == ptLastSecondGph && ptLastFirstGph == ptSecondGph))
+			{
+				return;
+			}
+
 			// The undo entries are cloned before any point changes, so they hold the shapes as
 			// they were.
 			CGraph tmpGraph = gph2.Clone() as CGraph;
@@ -736,11 +746,6 @@ namespace SelvaTix
 			// Both regions are taken before the points change, so both old outlines get repainted.
 			Region rgn0 = gph1.GetRegion(this, true);			//1st object's area
 			rgn0.Union(gph2.GetRegion(this, true));				//1st object'area join 2nd object's area
-			// Two shapes with the same pair of endpoints, in either order, are not joined.
-			if((ptFirstGph == ptSecondGph && ptLastFirstGph == ptLastSecondGph) || (ptFirstGph == ptLastSecondGph && ptLastFirstGph == ptSecondGph))
-			{
-				return;
-			}
 			if(! bSecondSide)
 				gph2.PointsAL.Reverse();
 			// ConvertObject takes the shape by ref, so gph1 and gph2 may refer to new objects
@@ -775,7 +780,7 @@ namespace SelvaTix
 					gph1.PointsAL.Add(pt);
 				}
 			}
-			m_CurrentGraph.UpdateBorder();
+			gph1.UpdateBorder();
 			m_TheDoc.GraphsAL.Remove(gph2);
 			Invalidate(rgn0);
 			Update();

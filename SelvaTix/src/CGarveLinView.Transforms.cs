@@ -99,9 +99,10 @@ namespace SelvaTix
                         // direction in degrees from Atan of the slope, so it only spans -90..90.
                         // The sign factor on the offsets below makes up for the half-plane Atan
                         // cannot tell apart. When both X values are equal, the double division
-                        // gives infinity and A becomes +90 or -90.
+                        // gives infinity and A becomes +90 or -90. A shape centred on the pivot
+                        // (R is 0) takes A as 0, so it is not moved, only turned if asked.
                         double R = System.Math.Sqrt((ptCenter.X - ptCenterObj.X) * (ptCenter.X - ptCenterObj.X) + (ptCenter.Y - ptCenterObj.Y) * (ptCenter.Y - ptCenterObj.Y));
-                        double A = System.Math.Atan((ptCenterObj.Y - ptCenter.Y) * 1.0 / (ptCenterObj.X - ptCenter.X) * 1.0) * (180.0 / Math.PI);
+                        double A = R > 0 ? System.Math.Atan((ptCenterObj.Y - ptCenter.Y) * 1.0 / (ptCenterObj.X - ptCenter.X) * 1.0) * (180.0 / Math.PI) : 0;
                         // The constant converts degrees to radians. Rx and Ry rebuild the shape's
                         // present offset from the pivot.
                         double Rx = R * System.Math.Cos(A * 0.017453292519943295);
@@ -202,13 +203,13 @@ namespace SelvaTix
                 // negative.
                 double fClockwise = (Math.PI / 180.0) * ((bClockwise) ? -1 : 1);
                 double angle, total;
-                // In total-angle mode the span is split by integer division. 360 over 4 copies
-                // gives steps of 90, so copies land at 90, 180, 270 and 360. 100 over 3 gives 33,
-                // so three copies land at 33, 66 and 99. A count of zero throws here.
+                // In total-angle mode the span is split evenly. 360 over 4 copies gives steps of
+                // 90, so copies land at 90, 180, 270 and 360. 100 over 3 gives 33.3, so the three
+                // copies land at 33.3, 66.7 and 100.
                 if (bTotalAngle)
                 {
                     total = iAngle;
-                    angle = iAngle / iNumber;
+                    angle = (double)iAngle / iNumber;
                 }
                 else
                 {
@@ -250,13 +251,14 @@ namespace SelvaTix
 
                     int xOffset = 0,yOffset = 0;
 
-                    // Runs from one step up to and including the total, with the step as a double.
-                    for (double i = angle; i <= total; i+= angle)
+                    // Runs from one step up to and including the total, with the step as a double;
+                    // half a step of room keeps the last copy when the sum of the steps rounds past it.
+                    for (double i = angle; i < total + angle / 2; i+= angle)
                     {
                         m_CurrentGraph = (CGraph)theGraph.Clone();
-                        // The id seed joins the source index and the step, e.g. j=2 and i=90 give
-                        // "290".
-                        m_CurrentGraph.ObjID = GetDocument().NewObjID("" + j + "" + i);
+                        // The id seed joins the source index and the step's whole degrees, e.g. j=2
+                        // and i=90 give "290".
+                        m_CurrentGraph.ObjID = GetDocument().NewObjID("" + j + "" + (int)i);
                         m_CurrentGraph.IsSelected = false;
                         // When the shape's centre sits on the pivot, R is 0 and copies are not
                         // moved, only turned if asked.

@@ -1390,11 +1390,12 @@ namespace SelvaTix
 
 		private void ConvertObject(ref CGraph st, Type t)
 		{
-			// Unlike the loop version, no undo copy is recorded here.
+			// Unlike the loop version, no undo copy is recorded here. st comes back as the new shape.
 			Hashtable htValue			= st.Convert(t);
 			_ClearSelection(st);
 			htValue["NO_UNDO"]			= "";
 			CreateNewGraph(htValue, st);
+			st = m_CurrentGraph;
 		}
 
 

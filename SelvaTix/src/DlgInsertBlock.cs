@@ -487,12 +487,12 @@ namespace SelvaTix
 		}
 		
 		/// <summary>
-		/// Nothing is drawn until a block path is set.
+		/// Nothing is drawn until a block path is set and a block is loaded.
 		/// </summary>
 		private void DrawPreview()
 		{
 			String path = textBoxPath.Text;
-			if (path == null || path == "") return;
+			if (path == null || path == "" || m_Block == null) return;
 
 			m_Block.DrawGraph(this);
 		}

@@ -536,11 +536,12 @@ namespace SelvaTix
 
 
 		/// <summary>
-		/// Event handle be raised when value changed
+		/// Event handle be raised when value changed; the cell sizes and buttons follow the counts.
 		/// </summary>
 		private void RefreshPreview(object sender, EventArgs e)
 		{
 			panelPreview.Invalidate();
+			SetOKbtnState(sender, e);
 		}
 
 		/// <summary>
@@ -880,7 +881,7 @@ namespace SelvaTix
 				float w = Math.Abs(x1 - x2) / nColumn;
 				float h = Math.Abs(y1 - y2) / nRow;
 				bool isEnable = (!(x1 == Utilities.EmptyPointF.X && y1 == Utilities.EmptyPointF.Y))
-					|| (x2 == Utilities.EmptyPointF.X && y2 == Utilities.EmptyPointF.Y);
+					&& !(x2 == Utilities.EmptyPointF.X && y2 == Utilities.EmptyPointF.Y);
 				textBoxColumnWidth.Text = "" + w;
 				textBoxRowHeight.Text = string.Empty + h;
 				if (isEnable)
@@ -920,6 +921,7 @@ namespace SelvaTix
 			// A calculated width replaces the fixed one, so the fixed-width spinner is locked
 			// while Dynamic Width is checked.
 			nudColumnWidth.Enabled = !chbDynamicWidth.Checked;
+			SetOKbtnState(sender, e);
 		}
 
 		private void checkBoxDynamicHeight_CheckedChanged(object sender, EventArgs e)
@@ -927,6 +929,7 @@ namespace SelvaTix
 			// A calculated height replaces the fixed one, so the fixed-height spinner is locked
 			// while Dynamic Height is checked.
 			nudRowHeight.Enabled = !chbDynamicHeight.Checked;
+			SetOKbtnState(sender, e);
 		}
 
 		private void BtnHelp_Click(object sender, EventArgs e)

@@ -637,21 +637,21 @@ namespace SelvaTix {
 		#region [ Indirizzamento dei Controlli su apertura form a video ]
 
 		/// <summary>
-		/// The dialog result is not checked, so the button takes colorDialog.Color even when the
-		/// user cancels; that is then the dialog's current colour.
+		/// The button takes colorDialog.Color only when the user presses OK; a cancel keeps the
+		/// colour it had.
 		/// </summary>
 		private void BtnColor_Click(object sender, System.EventArgs e) {
-            colorDialog.ShowDialog();
-            BtnColor.BackColor=colorDialog.Color;
+            if (colorDialog.ShowDialog() == DialogResult.OK)
+                BtnColor.BackColor=colorDialog.Color;
 		}
 
         /// <summary>
-        /// The dialog result is not checked, so a cancel still copies fontDialog.Font into the
-        /// field.
+        /// fontDialog.Font goes into the field only when the user presses OK; a cancel keeps the
+        /// font it had.
         /// </summary>
         private void BtnFont_Click(System.Object sender, System.EventArgs e) {
-            fontDialog.ShowDialog();
-            font = fontDialog.Font;
+            if (fontDialog.ShowDialog() == DialogResult.OK)
+                font = fontDialog.Font;
 		}
 	    #endregion // [ Indirizzamento dei Controlli su apertura form a video ]
         #region [ Metodi GET & SET ]

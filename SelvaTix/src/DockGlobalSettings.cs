@@ -55,10 +55,10 @@ namespace SelvaTix
 			CSecurity security = new CSecurity();
 			try
 			{
-				// Setting the index raises cmbNumberFormat_SelectedIndexChanged, so NUMBER_FORMAT
-				// is written as 3 each time the panel is built. The stored format is never read
-				// back here.
-				cmbNumberFormat.SelectedIndex = 2;
+				// The stored format is one-based; with none stored yet the third one is shown.
+				// Setting the index raises cmbNumberFormat_SelectedIndexChanged, which saves it back.
+				object numberFormat = security.GetRecord("NUMBER_FORMAT");
+				cmbNumberFormat.SelectedIndex = numberFormat is int ? (int)numberFormat - 1 : 2;
 			}
 			catch(Exception)
 			{
@@ -70,7 +70,7 @@ namespace SelvaTix
 			chbShowSplash.Checked	= isSplash;
 			//语音命令
 			bool isVoiceCmd = ((string)security.GetRecord("VOICE_COMMAND"))[0]=='T';
-			chbVoiceCommand.Checked	= isVoiceCmd;
+			IsVoiceCommand = chbVoiceCommand.Checked	= isVoiceCmd;
 			//语音提示
 			bool isVoicePmt = ((string)security.GetRecord("VOICE_PROMPT"))[0]=='T';
 			IsVoicePrompt = chbVoicePrompt.Checked	= isVoicePmt;
@@ -153,8 +153,15 @@ namespace SelvaTix
 				string URLStr = Path.GetFileName(filepath);
 
 				CGarveLinView v = MainForm.m_MainFoorm.GetActiveView();
-				if(v != null)
-					v.BackgroundImage = new Bitmap(filepath);
+				try
+				{
+					if(v != null)
+						v.BackgroundImage = new Bitmap(filepath);
+				}
+				catch(ArgumentException)
+				{
+					MainForm.m_MainFoorm.SetStatusInfo("\"" + URLStr + "\" is not an image", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}			
 
 		}

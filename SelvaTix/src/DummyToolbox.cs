@@ -2130,7 +2130,7 @@ namespace SelvaTix
 					break;
 
 				case "ibEreaser":
-					hView.menuItemEditDeleteAll.PerformClick();
+					hView.menuItemEditDelete.PerformClick();
 					break;
 				case "ibMove":
 					hView.menuItemEditMove.PerformClick();

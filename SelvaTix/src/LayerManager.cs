@@ -1013,9 +1013,10 @@ namespace SelvaTix
             }
             else
             {
+                // alSub has no parent entry, so its entry 0, the child itself, goes in too.
                 ListViewItem lviSub;
                 ArrayList alTag = lviParent.Tag as ArrayList;
-                for (int i = 1; i < alSub.Count; i++)
+                for (int i = 0; i < alSub.Count; i++)
                 {
                     lviSub = alSub[i] as ListViewItem;
                     if (!alTag.Contains(lviSub))
@@ -1201,9 +1202,10 @@ namespace SelvaTix
             }
 
             ArrayList alRegistryKeys = new ArrayList();
-            FileStream openFile = new FileStream(fullName, FileMode.Open);
+            FileStream openFile = null;
             try
             {
+                openFile = new FileStream(fullName, FileMode.Open);
                 XmlTextReader reader = new XmlTextReader(openFile);
                 reader.XmlResolver = null;
                 reader.WhitespaceHandling = WhitespaceHandling.None;
@@ -1267,9 +1269,15 @@ namespace SelvaTix
                     }
                 }
             }
+            catch (Exception e)
+            {
+                // A missing (nothing copied yet), broken or Parent-less file gives no layers.
+                alRegistryKeys.Clear();
+                MainForm.m_MainFoorm.SetStatusInfo(e.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
             finally
             {
-                openFile.Close();
+                if (openFile != null) openFile.Close();
             }
             return alRegistryKeys;
 
