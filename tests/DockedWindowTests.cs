@@ -381,11 +381,8 @@ namespace SelvaTix.Tests
 
 				// A collapsed group of three layers comes in collapsed and opens with all three.
 				string group = temp.File("collapsed.xml");
-				var xml = new System.Text.StringBuilder("<SelvaTix>");
-				foreach (string[] layer in new[] { new[] { "Walls", "1", "0", "" }, new[] { "Inner", "3", "1", "Walls" }, new[] { "Outer", "3", "1", "Walls" }, new[] { "Doors", "3", "1", "Walls" } })
-					xml.Append("<Layer Name=\"" + layer[0] + "\" Index=\"1\" ImageIndex=\"" + layer[1] + "\" Level=\"" + layer[2] + "\" Parent=\"" + layer[3] + "\" Checked=\"False\" On=\"true\" "
-						+ "Freeze=\"false\" Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />");
-				File.WriteAllText(group, xml.Append("</SelvaTix>").ToString());
+				File.WriteAllText(group, "<SelvaTix>" + LayerXml("Walls", 1, 0, "") + LayerXml("Inner", 3, 1, "Walls")
+					+ LayerXml("Outer", 3, 1, "Walls") + LayerXml("Doors", 3, 1, "Walls") + "</SelvaTix>");
 				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, group); });
 				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
 				SelectRow(lm, "Walls");
@@ -459,9 +456,16 @@ namespace SelvaTix.Tests
 		{
 			var xml = new System.Text.StringBuilder("<SelvaTix>");
 			foreach (string name in names)
-				xml.Append("<Layer Name=\"" + name + "\" Index=\"1\" ImageIndex=\"3\" Level=\"0\" Parent=\"\" Checked=\"False\" On=\"true\" Freeze=\"false\" "
-					+ "Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />");
+				xml.Append(LayerXml(name, 3, 0, ""));
 			File.WriteAllText(file, xml.Append("</SelvaTix>").ToString());
+		}
+
+		/// <summary>One Layer element as Export Layer writes it, with the image (1 a collapsed group,
+		/// 3 a layer), level and parent given.</summary>
+		static string LayerXml(string name, int imageIndex, int level, string parent)
+		{
+			return "<Layer Name=\"" + name + "\" Index=\"1\" ImageIndex=\"" + imageIndex + "\" Level=\"" + level + "\" Parent=\"" + parent + "\" Checked=\"False\" On=\"true\" Freeze=\"false\" "
+				+ "Lock=\"false\" Color=\"Blue\" LineType=\"Solid\" LineWeight=\"0.30 mm\" Material=\"\" Printing=\"true\" Remarks=\"\" />";
 		}
 
 		static void Raise(Control c, string method, EventArgs e)

@@ -555,6 +555,20 @@ namespace SelvaTix.Tests
 			});
 		}
 
+		/// <summary>Draw > Hatch Definition, picking an inside point and keeping the border, then a
+		/// click on that point (a page point).</summary>
+		internal static void HatchInside(CGarveLinView view, Point inside)
+		{
+			Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
+			{
+				((TabControl)Drive.Field<object>(f, "tabControl1")).SelectedIndex = 1;
+				((RadioButton)Drive.Field<object>(f, "radioButtonPickInsidePoint")).Checked = true;
+				((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = false;
+				((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
+			});
+			Drive.Click(view, inside.X, inside.Y);
+		}
+
 		static void DrawRectangle(CGarveLinView view)
 		{
 			Drive.Choose(view.Menu, "Draw", "Draw Type", "Rectangle");
@@ -571,14 +585,7 @@ namespace SelvaTix.Tests
 				// With nothing drawn there is nothing to hatch.
 				Assert.Equal(new[] { "SelvaTix" }, Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Create Hatch")));
 				DrawRectangle(view);
-				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
-				{
-					((TabControl)Drive.Field<object>(f, "tabControl1")).SelectedIndex = 1;
-					((RadioButton)Drive.Field<object>(f, "radioButtonPickInsidePoint")).Checked = true;
-					((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = false;
-					((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
-				});
-				Drive.Click(view, 200, 180);
+				HatchInside(view, new Point(200, 180));
 				Assert.Equal(2, Graphs(view).Count);
 				CStandardHatch h = Assert.IsType<CStandardHatch>(Graphs(view)[1]);
 				Rectangle border = ((CGraph)Graphs(view)[0]).BoundingRect;

@@ -230,18 +230,24 @@ namespace SelvaTix.Tests
 		{
 			Run(view =>
 			{
-				Line(view, 100, 100, 200, 100);
-				Select(view, new Point(150, 100));
-				Edit(view, "Polar Copy", f =>
+				// Copies of the line clicked at, turned and spread over 360 degrees round the centre
+				// clicked (page points).
+				Action<Point, string, Point> polarCopy = (on, copies, centrePicked) =>
 				{
-					Type(f, "ComboNoH", "4");
-					Type(f, "ComboDisH", "360");
-					Check(f, "RadioTotalAngle", true);
-					Check(f, "CheckRoteteObject", true);
-					Check(f, "CheckBoxDeleteOrigenal", false);
-					Press(f, "BtnPickCenter");
-				});
-				Modal.Run(() => Drive.Click(view, 100, 100), f => Press(f, "BtnOK"));
+					Select(view, on);
+					Edit(view, "Polar Copy", f =>
+					{
+						Type(f, "ComboNoH", copies);
+						Type(f, "ComboDisH", "360");
+						Check(f, "RadioTotalAngle", true);
+						Check(f, "CheckRoteteObject", true);
+						Check(f, "CheckBoxDeleteOrigenal", false);
+						Press(f, "BtnPickCenter");
+					});
+					Modal.Run(() => Drive.Click(view, centrePicked.X, centrePicked.Y), f => Press(f, "BtnOK"));
+				};
+				Line(view, 100, 100, 200, 100);
+				polarCopy(new Point(150, 100), "4", new Point(100, 100));
 
 				// Four copies, a quarter turn apart round the line's begin point; the last lies on
 				// the original.
@@ -260,17 +266,7 @@ namespace SelvaTix.Tests
 
 				// Seven copies over 360 degrees: 360 / 7 apart, the seventh on the line again.
 				CGraph line = Line(view, 300, 300, 400, 300);
-				Select(view, new Point(350, 300));
-				Edit(view, "Polar Copy", f =>
-				{
-					Type(f, "ComboNoH", "7");
-					Type(f, "ComboDisH", "360");
-					Check(f, "RadioTotalAngle", true);
-					Check(f, "CheckRoteteObject", true);
-					Check(f, "CheckBoxDeleteOrigenal", false);
-					Press(f, "BtnPickCenter");
-				});
-				Modal.Run(() => Drive.Click(view, 300, 300), f => Press(f, "BtnOK"));
+				polarCopy(new Point(350, 300), "7", new Point(300, 300));
 				Assert.Equal(13, Graphs(view).Count);
 				CGraph seventh = Last(view);
 				Near(P(line, 0), P(seventh, 0), 2);

@@ -131,14 +131,7 @@ namespace SelvaTix.Tests
 					Drive.Click(view, r.Left, r.Top);
 					Drive.Click(view, r.Right, r.Bottom);
 				}
-				Modal.Run(() => Drive.Choose(view.Menu, "Draw", "Hatch Definition"), f =>
-				{
-					((TabControl)Drive.Field<object>(f, "tabControl1")).SelectedIndex = 1;
-					((RadioButton)Drive.Field<object>(f, "radioButtonPickInsidePoint")).Checked = true;
-					((CheckBox)Drive.Field<object>(f, "checkBoxEreaseBounder")).Checked = false;
-					((Button)Drive.Field<object>(f, "btnHatch")).PerformClick();
-				});
-				Drive.Click(view, 300, 150);
+				DrawTests.HatchInside(view, new Point(300, 150));
 				Assert.Equal(2, ((CGraph)doc.GraphsAL[5]).GetHatchInnerIslands().Count);
 				string file = Temp("drawing.xml");
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
