@@ -174,13 +174,13 @@ namespace SelvaTix.Tests
 			});
 		}
 
-		/// <summary>Clicks the flag image of a layer row's cell; a click on a row not yet selected only selects it, as there.</summary>
-		static List<string> ClickCell(LayerManager lm, string layer, int column)
+		/// <summary>Clicks the flag image of a layer row's cell (or the point x into it); a click on a row not yet selected only selects it, as there.</summary>
+		static List<string> ClickCell(LayerManager lm, string layer, int column, int x = 3)
 		{
 			ListViewItem row = Row(lm, layer);
 			Rectangle cell = row.SubItems[column].Bounds;
 			MethodInfo onClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
-			var args = new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 3, cell.Y + cell.Height / 2, 0) };
+			var args = new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + x, cell.Y + cell.Height / 2, 0) };
 			if (!row.Selected)
 			{
 				SelectRow(lm, layer);
@@ -209,6 +209,8 @@ namespace SelvaTix.Tests
 				LayerManager lm = main.GetLayerManager();
 				DrawLine(view, 100, 100, 200, 100);
 				Assert.True(Picks(view, 150, 100), "line not picked");
+				// the user has dragged the Lock column in front of On
+				lm.m_TreeListView.Columns[3].DisplayIndex = 1;
 				// ticked: the row's settings go to its sub-layers too
 				Row(lm, "0").Checked = true;
 				ClickCell(lm, "0", 1);
@@ -388,6 +390,23 @@ namespace SelvaTix.Tests
 				SelectRow(lm, "Walls");
 				ContextMenu(lm, "Expand All");
 				Assert.Equal(new[] { "0", "New Layer", "Walls", "Inner", "Outer", "Doors" }, Names(lm));
+
+				// Imported under a sub-layer, a layer goes one level under it.
+				SelectRow(lm, "Inner");
+				string stairs = temp.File("stairs.xml");
+				WriteLayers(stairs, "Stairs");
+				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, stairs); });
+				Assert.Equal(2, Row(lm, "Stairs").IndentCount);
+				// Exported collapsed, the group writes each layer once, under its own parent.
+				SelectRow(lm, "Walls");
+				ClickCell(lm, "Walls", 0, 19);
+				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
+				lm.m_TreeListView.SelectedItems.Clear();
+				string all = temp.File("all.xml");
+				Modal.Run(() => Drive.Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, all); });
+				Assert.Equal(7, LoadXml(all).GetElementsByTagName("Layer").Count);
+				Assert.Equal("Inner", ((System.Xml.XmlElement)LoadXml(all).SelectSingleNode("//Layer[@Name='Stairs']").ParentNode).GetAttribute("Name"));
+				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
 			});
 		}
 

@@ -83,6 +83,7 @@ namespace SelvaTix.Tests
 				"0", "IMAGE", "10", "1", "20", "2", "11", "0.5", "21", "0", "12", "0", "22", "0.5", "13", "640.0", "23", "480.0",
 				"280", "1", "71", "1", "91", "2", "14", "-0.5", "24", "-0.5", "14", "639.5", "24", "479.5",
 				"0", "LINE", "10", "0", "20", "0", "11", "3", "21", "3",
+				"0", "MLINE", "2", "STANDARD", "40", "1", "42", "0.5",
 				"0", "ENDSEC",
 				"0", "SECTION", "2", "BLOCKS",
 				"0", "BLOCK", "8", "0", "2", "DOOR", "70", "0", "10", "0", "20", "0",
@@ -127,9 +128,11 @@ namespace SelvaTix.Tests
 			Assert.Equal("ON", image["CLIPPING_STATE"]);
 			Assert.Equal(new ArrayList { new PointF(-0.5f, -0.5f), new PointF(639.5f, 479.5f) }, image["BOUNDARY_VERTICES"]);
 			Assert.Equal(new PointF(3, 3), ((Hashtable)entities[7])["END_POINT"]);
+			// an MLINE's area fill parameter may have a fraction
+			Assert.Equal(0.5, ((Hashtable)entities[8])["AREA_PARAMETER"]);
 			// the entity right after a BLOCK record, and the layer table without plot styles, are not lost
-			Assert.Equal(new PointF(2, 2), ((Hashtable)entities[8])["END_POINT"]);
-			Assert.Equal(9, entities.Count);
+			Assert.Equal(new PointF(2, 2), ((Hashtable)entities[9])["END_POINT"]);
+			Assert.Equal(10, entities.Count);
 		}
 
 		[Fact]

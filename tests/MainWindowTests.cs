@@ -133,12 +133,13 @@ namespace SelvaTix.Tests
 				}
 				DrawTests.HatchInside(view, new Point(300, 150));
 				Assert.Equal(2, ((CGraph)doc.GraphsAL[5]).GetHatchInnerIslands().Count);
+				Add(doc, new Hashtable { { "TYPE", typeof(CImage) }, { "IMAGE", new Bitmap(4, 3) }, { "IMAGE_WIDTH", 4f }, { "IMAGE_HEIGHT", 3f } });
 				string file = Temp("drawing.xml");
 				Modal.Run(() => Drive.Choose(main.Menu, "File", "Save As..."), FileName(file));
 				var xml = new System.Xml.XmlDocument();
 				xml.Load(file);
 				var elements = xml.DocumentElement.SelectNodes("GraphicElement");
-				Assert.Equal(6, elements.Count);
+				Assert.Equal(7, elements.Count);
 				Assert.Equal("SelvaTix.CLine", elements[0].Attributes["ClassName"].Value);
 				Assert.StartsWith("{X=1, Y=2}", elements[0].Attributes["PointsAL"].Value);
 				Assert.Equal("SelvaTix.CCircle", elements[1].Attributes["ClassName"].Value);
@@ -147,9 +148,10 @@ namespace SelvaTix.Tests
 				Assert.Equal(2, elements[5].Attributes["HatchNodes"].Value.Split('|').Length);
 				// read back, each element gives its own table, typed by its class
 				ArrayList read = doc.OpenDocument(file);
-				Assert.Equal(new[] { typeof(CLine), typeof(CCircle), typeof(CRectangle), typeof(CRectangle), typeof(CRectangle), typeof(CStandardHatch) },
+				Assert.Equal(new[] { typeof(CLine), typeof(CCircle), typeof(CRectangle), typeof(CRectangle), typeof(CRectangle), typeof(CStandardHatch), typeof(CImage) },
 					read.ToArray().Select(h => ((Hashtable)h)["TYPE"]));
 				Assert.Equal("POLYGON; POLYGON", ((Hashtable)read[5])["HATCH_TYPE"]);
+				Assert.Equal(new Size(4, 3), ((Image)((Hashtable)read[6])["IMAGE"]).Size);
 				Assert.StartsWith("Temperary", main.GetActiveView().Text);
 			});
 		}

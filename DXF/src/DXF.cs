@@ -1562,9 +1562,7 @@ namespace DXF
 				}
 				else if (line1 == "42")
 				{
-					// The area parameter goes through Convert.ToInt32, so a value with a
-					// fractional part throws FormatException.
-					htAttributes["AREA_PARAMETER"] = System.Convert.ToInt32(line2); 
+					htAttributes["AREA_PARAMETER"] = System.Convert.ToDouble(line2); 
 				}
 			}while (line1 != "0");
 

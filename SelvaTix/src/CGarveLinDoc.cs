@@ -559,7 +559,7 @@ namespace SelvaTix
 							}
 							if (cGraph is CImage)
 							{
-								w.WriteAttributeString("Image", TypeDescriptor.GetConverter(cGraph.GetImage()).ConvertToString(cGraph.GetImage()));
+								w.WriteAttributeString("Image", Convert.ToBase64String((byte[])TypeDescriptor.GetConverter(cGraph.GetImage()).ConvertTo(cGraph.GetImage(), typeof(byte[]))));
 							}
 							string pps="";
 							for (int n = 0; n < cGraph.PointsAL.Count; n++)
@@ -922,7 +922,7 @@ namespace SelvaTix
 								rString = reader.GetAttribute("Image");
 								if (rString != null)
 								{
-									ht["IMAGE"] = (Image)TypeDescriptor.GetConverter(typeof(Image)).ConvertFromString(rString);
+									ht["IMAGE"] = (Image)TypeDescriptor.GetConverter(typeof(Image)).ConvertFrom(Convert.FromBase64String(rString));
 								}
 								rString = reader.GetAttribute("StandardHatchBackColor");
 								if (rString != null)

@@ -524,13 +524,15 @@ namespace SelvaTix
 
 		private Cursor getSelectionCursor()
 		{
-			Bitmap bmp = new Bitmap(7, 7);
-			Graphics gImg = Graphics.FromImage(bmp);
-			// A 6 by 6 outline covers pixels 0 to 6, filling the 7 by 7 bitmap exactly.
-			gImg.DrawRectangle(m_TheDoc.GetCurrentPen(), 0, 0, 6, 6);
-			IntPtr iP = bmp.GetHicon();
-			Cursor cur = new Cursor(iP);
-			return cur;
+			using (Bitmap bmp = new Bitmap(7, 7))
+			using (Graphics gImg = Graphics.FromImage(bmp))
+			{
+				// A 6 by 6 outline covers pixels 0 to 6, filling the 7 by 7 bitmap exactly.
+				gImg.DrawRectangle(m_TheDoc.GetCurrentPen(), 0, 0, 6, 6);
+				IntPtr iP = bmp.GetHicon();
+				Cursor cur = new Cursor(iP);
+				return cur;
+			}
 		}
 
 		private Cursor getCursorResX(string strCursor)

@@ -714,13 +714,19 @@ namespace SelvaTix
         }
 
         /// <summary>
-        /// Maps a sub-item to its column through the x of its bounds.
+        /// Maps a sub-item to its column through its place in its row, which holds whatever order
+        /// the user dragged the columns into and however far the list is scrolled. A null sub-item
+        /// gives -1.
         /// </summary>
         private int GetColumnIndex(ListViewItem.ListViewSubItem lvsi)
         {
-            Rectangle rcCell = lvsi.Bounds;
-            int nOffsetX = rcCell.X;
-            return GetColumnIndex(nOffsetX);
+            foreach (ListViewItem lvi in m_TreeListView.Items)
+            {
+                int nColInd = lvi.SubItems.IndexOf(lvsi);
+                if (nColInd >= 0)
+                    return nColInd;
+            }
+            return -1;
         }
 
         /// <summary>
@@ -1149,8 +1155,8 @@ namespace SelvaTix
         }
 
         /// <summary>
-        /// Writes one Layer element with nested children. Collapsed nodes take their children from
-        /// Tag; expanded nodes take them from the visible rows. Plain layers have no children.
+        /// Writes one Layer element with nested children. Collapsed nodes are expanded from Tag
+        /// for the write; expanded nodes take their children from the visible rows. Plain layers have no children.
         /// </summary>
         private void WriteRecursiveXML(ref XmlTextWriter writer, ListViewItem tlvi)
         {
@@ -1173,11 +1179,15 @@ namespace SelvaTix
             ArrayList alSub;
             if (tlvi.ImageIndex == 1)
             {
-                alSub = tlvi.Tag as ArrayList;
-                for (int i = 1; i < alSub.Count; i++)
+                // Tag holds all the hidden rows, grandchildren too, so they are shown while the
+                // direct children are written and then hidden again.
+                ShowTreeLef(tlvi);
+                alSub = GetDirectSubNodes(tlvi);
+                for (int i = 0; i < alSub.Count; i++)
                 {
                     WriteRecursiveXML(ref writer, alSub[i] as ListViewItem);
                 }
+                HideTreeLef(tlvi);
             }
             else if (tlvi.ImageIndex == 2)
             {
@@ -1285,7 +1295,7 @@ namespace SelvaTix
 
         /// <summary>
         /// Adds layers from attribute maps. With a row selected, they are inserted after it one
-        /// level deeper and the selected row (if not row 0) is marked as an expanded group.
+        /// level deeper than it and the selected row (if not row 0) is marked as an expanded group.
         /// Otherwise they are appended.
         /// </summary>
         private void ParseXML(ArrayList al)
@@ -1347,7 +1357,7 @@ namespace SelvaTix
                     }
                     else
                     {
-                        lvi.IndentCount += 1;
+                        lvi.IndentCount += m_TreeListView.SelectedItems[0].IndentCount + 1;
                         m_TreeListView.Items.Insert(nIndex, lvi);                        
                         nIndex++;
                     }
@@ -2318,7 +2328,7 @@ namespace SelvaTix
 		{
 			ListViewHitTestInfo hitTest = m_TreeListView.HitTest(e.X, e.Y);
             m_LVSI = hitTest.SubItem;
-            int nColInd = GetColumnIndex(e.X);
+            int nColInd = GetColumnIndex(m_LVSI);
             if (nColInd == 0)
             {
                 Rectangle rc = m_LVSI.Bounds;
