@@ -354,10 +354,13 @@ namespace SelvaTix.Tests
 			App.Run(main =>
 			{
 				LayerManager lm = main.GetLayerManager();
+				// Export Layer or Import Layer with the file chosen in its file dialog: the other dialogs shown.
+				Func<string, string, List<string>> exportOrImport = (button, chosen) =>
+					Modal.Run(() => Drive.Field<Button>(lm, button).PerformClick(), f => { if (f.Text.StartsWith("Save") || f.Text.StartsWith("Open")) ChooseFile(f, chosen); });
 				Drive.Field<Button>(lm, "btnNewLayer").PerformClick();
 				lm.m_TreeListView.SelectedItems.Clear();
 				string file = temp.File("layers.xml");
-				Modal.Run(() => Drive.Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, file); });
+				exportOrImport("btnExportLayer", file);
 				var names = new List<string>();
 				foreach (System.Xml.XmlElement layer in LoadXml(file).GetElementsByTagName("Layer")) names.Add(layer.GetAttribute("Name"));
 				Assert.Equal(new[] { "0", "New Layer" }, names);
@@ -365,7 +368,7 @@ namespace SelvaTix.Tests
 				SelectRow(lm, "New Layer");
 				Modal.Run(() => Drive.Field<Button>(lm, "btnDeleteLayer").PerformClick(), Answer("Yes"));
 				lm.m_TreeListView.SelectedItems.Clear();
-				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, file); });
+				exportOrImport("btnImportLayer", file);
 				Assert.NotNull(Row(lm, "New Layer"));
 				Assert.Equal(2, lm.m_TreeListView.Items.Count);
 				Assert.Equal("One duplicated layer skiped out", main.StatusBar.Panels[9].Text);
@@ -378,14 +381,14 @@ namespace SelvaTix.Tests
 				string broken = temp.File("broken.xml");
 				File.WriteAllText(broken, "<SelvaTix><Layer Name=");
 				lm.m_TreeListView.SelectedItems.Clear();
-				Assert.Contains("SelvaTix", Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, broken); }));
+				Assert.Contains("SelvaTix", exportOrImport("btnImportLayer", broken));
 				Assert.Equal(new[] { "0", "New Layer" }, Names(lm));
 
 				// A collapsed group of three layers comes in collapsed and opens with all three.
 				string group = temp.File("collapsed.xml");
 				File.WriteAllText(group, "<SelvaTix>" + LayerXml("Walls", 1, 0, "") + LayerXml("Inner", 3, 1, "Walls")
 					+ LayerXml("Outer", 3, 1, "Walls") + LayerXml("Doors", 3, 1, "Walls") + "</SelvaTix>");
-				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, group); });
+				exportOrImport("btnImportLayer", group);
 				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
 				SelectRow(lm, "Walls");
 				ContextMenu(lm, "Expand All");
@@ -395,7 +398,7 @@ namespace SelvaTix.Tests
 				SelectRow(lm, "Inner");
 				string stairs = temp.File("stairs.xml");
 				WriteLayers(stairs, "Stairs");
-				Modal.Run(() => Drive.Field<Button>(lm, "btnImportLayer").PerformClick(), f => { if (f.Text.StartsWith("Open")) ChooseFile(f, stairs); });
+				exportOrImport("btnImportLayer", stairs);
 				Assert.Equal(2, Row(lm, "Stairs").IndentCount);
 				// Exported collapsed, the group writes each layer once, under its own parent.
 				SelectRow(lm, "Walls");
@@ -403,9 +406,10 @@ namespace SelvaTix.Tests
 				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
 				lm.m_TreeListView.SelectedItems.Clear();
 				string all = temp.File("all.xml");
-				Modal.Run(() => Drive.Field<Button>(lm, "btnExportLayer").PerformClick(), f => { if (f.Text.StartsWith("Save")) ChooseFile(f, all); });
-				Assert.Equal(7, LoadXml(all).GetElementsByTagName("Layer").Count);
-				Assert.Equal("Inner", ((System.Xml.XmlElement)LoadXml(all).SelectSingleNode("//Layer[@Name='Stairs']").ParentNode).GetAttribute("Name"));
+				exportOrImport("btnExportLayer", all);
+				System.Xml.XmlDocument exported = LoadXml(all);
+				Assert.Equal(7, exported.GetElementsByTagName("Layer").Count);
+				Assert.Equal("Inner", ((System.Xml.XmlElement)exported.SelectSingleNode("//Layer[@Name='Stairs']").ParentNode).GetAttribute("Name"));
 				Assert.Equal(new[] { "0", "New Layer", "Walls" }, Names(lm));
 			});
 		}

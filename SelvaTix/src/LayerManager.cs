@@ -697,22 +697,6 @@ namespace SelvaTix
                 m_TreeListView.SelectedItems[0].ImageIndex != 1);
         }
 
-        // return the index of the column that contains the given x coordinate
-        private int GetColumnIndex(int x)
-        {
-            // Adds column widths in Columns order. With the default widths 200 and 50, x=230 falls
-            // in column 1 (200..250), and x past the last column gives -1.
-            int nOffsetX = 0;
-            for (int i = 0; i < m_TreeListView.Columns.Count; ++i)
-            {
-                ColumnHeader ch = m_TreeListView.Columns[i];
-                if (x >= nOffsetX && x < nOffsetX + ch.Width)
-                    return i;
-                nOffsetX += ch.Width;
-            }
-            return -1;
-        }
-
         /// <summary>
         /// Maps a sub-item to its column through its place in its row, which holds whatever order
         /// the user dragged the columns into and however far the list is scrolled. A null sub-item
